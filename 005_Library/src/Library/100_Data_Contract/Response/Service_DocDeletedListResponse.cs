@@ -1,0 +1,50 @@
+using System.Collections.Generic;
+using System.Runtime.Serialization;
+
+namespace Document.Library
+{
+    [DataContract]
+    public class DeletedDocListResponse : IDocResponse
+    {
+        #region Private-Level Members
+
+        private List<DeletedSelleRen> _docList;
+        private long? _rowCount;
+
+        #endregion
+
+
+        #region Public-Level Members
+
+        [DataMember]
+        public long? RowCount
+        {
+            get
+            {
+                return _rowCount;
+            }
+
+            set
+            {
+                _rowCount = value;
+            }
+        }
+
+        [DataMember]
+        public List<DeletedSelleRen> DocList
+        {
+            get
+            {
+                return _docList;
+            }
+
+            set
+            {
+                _docList = value;
+            }
+        }
+
+        #endregion
+
+    }
+}

@@ -1,0 +1,78 @@
+using Util.DataLibrary;
+
+namespace Util.TableLibrary
+{
+	public partial class DOC_USER_GROUP_EXT_ROLE : BaseTable
+	{
+		public LongField AddAddress
+		{
+			get { return _addAddress; }
+			set { _addAddress = value; }
+		}
+		public LongField AddCategory
+		{
+			get { return _addCategory; }
+			set { _addCategory = value; }
+		}
+		public LongField CustomerId
+		{
+			get { return _customerId; }
+			set { _customerId = value; }
+		}
+		public LongField DeleteAddress
+		{
+			get { return _deleteAddress; }
+			set { _deleteAddress = value; }
+		}
+		public LongField DeleteCategory
+		{
+			get { return _deleteCategory; }
+			set { _deleteCategory = value; }
+		}
+		public LongField GroupId
+		{
+			get { return _groupId; }
+			set { _groupId = value; }
+		}
+		public LongField UpdateAddress
+		{
+			get { return _updateAddress; }
+			set { _updateAddress = value; }
+		}
+		public LongField UpdateCategory
+		{
+			get { return _updateCategory; }
+			set { _updateCategory = value; }
+		}
+		public LongField ViewDoccountbycat
+		{
+			get { return _viewDoccountbycat; }
+			set { _viewDoccountbycat = value; }
+		}
+		public DOC_USER_GROUP_EXT_ROLE()
+		{
+			_addAddress = new LongField();
+			_addCategory = new LongField();
+			_customerId = new LongField();
+			_deleteAddress = new LongField();
+			_deleteCategory = new LongField();
+			_groupId = new LongField();
+			_updateAddress = new LongField();
+			_updateCategory = new LongField();
+			_viewDoccountbycat = new LongField();
+
+			_groupId.IsPrimary = true;
+			_tableName = "DOC_USER_GROUP_EXT_ROLE";
+
+			_addAddress.ColumnName = "ADD_ADDRESS";
+			_addCategory.ColumnName = "ADD_CATEGORY";
+			_customerId.ColumnName = "CUSTOMER_ID";
+			_deleteAddress.ColumnName = "DELETE_ADDRESS";
+			_deleteCategory.ColumnName = "DELETE_CATEGORY";
+			_groupId.ColumnName = "GROUP_ID";
+			_updateAddress.ColumnName = "UPDATE_ADDRESS";
+			_updateCategory.ColumnName = "UPDATE_CATEGORY";
+			_viewDoccountbycat.ColumnName = "VIEW_DOCCOUNTBYCAT";
+		}
+	}
+}

@@ -1,0 +1,36 @@
+using Util.DataLibrary;
+
+namespace Util.TableLibrary
+{
+    //@generated-start@3ffedadf51a5234c524a7e0faff2977e
+    public partial class DOC : BaseTable
+    {
+        public LongField CustomerId
+        {
+            set { _customerId = value; }
+            get { return _customerId; }
+        }
+        public LongField DocId
+        {
+            set { _docId = value; }
+            get { return _docId; }
+        }
+        public LongField DocVerId
+        {
+            set { _docVerId = value; }
+            get { return _docVerId; }
+        }
+        public DOC()
+        {
+            _customerId = new LongField();
+            _docId = new LongField();
+            _docVerId = new LongField();
+            _docId.IsPrimary = true;
+            _tableName = "DOC";
+            _customerId.ColumnName = "CUSTOMER_ID";
+            _docId.ColumnName = "DOC_ID";
+            _docVerId.ColumnName = "DOC_VER_ID";
+        }
+    }
+    //@generated-end@
+}

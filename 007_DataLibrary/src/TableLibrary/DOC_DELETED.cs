@@ -1,0 +1,125 @@
+using System.Data.SqlTypes;
+using Util.DataLibrary;
+
+namespace Util.TableLibrary
+{
+    /// <summary>
+    /// This object keeps the DOC_DELETED
+    /// database records in an object model. It has no object dependencies.
+    /// </summary>
+    public partial class DOC_DELETED : BaseTable
+    {
+        public StringField ApplicationName { get { return _applicationName; } set { _applicationName = value; } }
+        public StringField BpmId { get { return _bpmId; } set { _bpmId = value; } }
+        public DateField CreatedDate { get { return _createdDate; } set { _createdDate = value; } }
+        public LongField CreatedDeptId { get { return _createdDeptId; } set { _createdDeptId = value; } }
+        public LongField CreatedUserId { get { return _createdUserId; } set { _createdUserId = value; } }
+        public LongField CustomerId { get { return _customerId; } set { _customerId = value; } }
+        public DateField DeletedDate { get { return _deletedDate; } set { _deletedDate = value; } }
+        public LongField DeletedDeptId { get { return _deletedDeptId; } set { _deletedDeptId = value; } }
+        public StringField DeletedDescription { get { return _deletedDescription; } set { _deletedDescription = value; } }
+        public StringField DeletedFilePath { get { return _deletedFilePath; } set { _deletedFilePath = value; } }
+        public LongField DeletedUserId { get { return _deletedUserId; } set { _deletedUserId = value; } }
+        public StringField Description { get { return _description; } set { _description = value; } }
+        public StringField DescriptionHtml { get { return _descriptionHtml; } set { _descriptionHtml = value; } }
+        public LongField DocCategoryId { get { return _docCategoryId; } set { _docCategoryId = value; } }
+        public LongField DocId { get { return _docId; } set { _docId = value; } }
+        public LongField DocVerId { get { return _docVerId; } set { _docVerId = value; } }
+        public StringField Encryption { get { return _encryption; } set { _encryption = value; } }
+        public StringField EncryptionKey { get { return _encryptionKey; } set { _encryptionKey = value; } }
+        public DateField ExpiryDate { get { return _expiryDate; } set { _expiryDate = value; } }
+        public LongField FileCompressedSize { get { return _fileCompressedSize; } set { _fileCompressedSize = value; } }
+        public StringField FileCompressionType { get { return _fileCompressionType; } set { _fileCompressionType = value; } }
+        public StringField FileExtension { get { return _fileExtension; } set { _fileExtension = value; } }
+        public StringField FileName { get { return _fileName; } set { _fileName = value; } }
+        public StringField FilePath { get { return _filePath; } set { _filePath = value; } }
+        public LongField FileSize { get { return _fileSize; } set { _fileSize = value; } }
+        public StringField FileType { get { return _fileType; } set { _fileType = value; } }
+        public LongField Height { get { return _height; } set { _height = value; } }
+        public StringField Length { get { return _length; } set { _length = value; } }
+        public DateField ModifiedDate { get { return _modifiedDate; } set { _modifiedDate = value; } }
+        public LongField ModifiedDeptId { get { return _modifiedDeptId; } set { _modifiedDeptId = value; } }
+        public LongField ModifiedUserId { get { return _modifiedUserId; } set { _modifiedUserId = value; } }
+        public LongField VerLevel0 { get { return _verLevel0; } set { _verLevel0 = value; } }
+        public LongField VerLevel1 { get { return _verLevel1; } set { _verLevel1 = value; } }
+        public StringField VideoCodec { get { return _videoCodec; } set { _videoCodec = value; } }
+        public LongField Width { get { return _width; } set { _width = value; } }
+
+        public DOC_DELETED()
+        {
+            _applicationName = new StringField();
+            _bpmId = new StringField();
+            _createdDate = new DateField();
+            _createdDeptId = new LongField();
+            _createdUserId = new LongField();
+            _customerId = new LongField();
+            _deletedDate = new DateField();
+            _deletedDeptId = new LongField();
+            _deletedDescription = new StringField();
+            _deletedFilePath = new StringField();
+            _deletedUserId = new LongField();
+            _description = new StringField();
+            _descriptionHtml = new StringField();
+            _docCategoryId = new LongField();
+            _docId = new LongField();
+            _docVerId = new LongField();
+            _encryption = new StringField();
+            _encryptionKey = new StringField();
+            _expiryDate = new DateField();
+            _fileCompressedSize = new LongField();
+            _fileCompressionType = new StringField();
+            _fileExtension = new StringField();
+            _fileName = new StringField();
+            _filePath = new StringField();
+            _fileSize = new LongField();
+            _fileType = new StringField();
+            _height = new LongField();
+            _length = new StringField();
+            _modifiedDate = new DateField();
+            _modifiedDeptId = new LongField();
+            _modifiedUserId = new LongField();
+            _verLevel0 = new LongField();
+            _verLevel1 = new LongField();
+            _videoCodec = new StringField();
+            _width = new LongField();
+
+            this._tableName = "DOC_DELETED";
+            _applicationName.ColumnName = "APPLICATION_NAME";
+            _bpmId.ColumnName = "BPM_ID";
+            _createdDate.ColumnName = "CREATED_DATE";
+            _createdDeptId.ColumnName = "CREATED_DEPT_ID";
+            _createdUserId.ColumnName = "CREATED_USER_ID";
+            _customerId.ColumnName = "CUSTOMER_ID";
+            _deletedDate.ColumnName = "DELETED_DATE";
+            _deletedDeptId.ColumnName = "DELETED_DEPT_ID";
+            _deletedDescription.ColumnName = "DELETED_DESCRIPTION";
+            _deletedFilePath.ColumnName = "DELETED_FILE_PATH";
+            _deletedUserId.ColumnName = "DELETED_USER_ID";
+            _description.ColumnName = "DESCRIPTION";
+            _descriptionHtml.ColumnName = "DESCRIPTION_HTML";
+            _docCategoryId.ColumnName = "DOC_CATEGORY_ID";
+            _docId.ColumnName = "DOC_ID";
+            _docVerId.ColumnName = "DOC_VER_ID";
+            _encryption.ColumnName = "ENCRYPTION";
+            _encryptionKey.ColumnName = "ENCRYPTION_KEY";
+            _expiryDate.ColumnName = "EXPIRY_DATE";
+            _fileCompressedSize.ColumnName = "FILE_COMPRESSED_SIZE";
+            _fileCompressionType.ColumnName = "FILE_COMPRESSION_TYPE";
+            _fileExtension.ColumnName = "FILE_EXTENSION";
+            _fileName.ColumnName = "FILE_NAME";
+            _filePath.ColumnName = "FILE_PATH";
+            _fileSize.ColumnName = "FILE_SIZE";
+            _fileType.ColumnName = "FILE_TYPE";
+            _height.ColumnName = "HEIGHT";
+            _length.ColumnName = "LENGTH";
+            _modifiedDate.ColumnName = "MODIFIED_DATE";
+            _modifiedDeptId.ColumnName = "MODIFIED_DEPT_ID";
+            _modifiedUserId.ColumnName = "MODIFIED_USER_ID";
+            _verLevel0.ColumnName = "VER_LEVEL0";
+            _verLevel1.ColumnName = "VER_LEVEL1";
+            _videoCodec.ColumnName = "VIDEO_CODEC";
+            _width.ColumnName = "WIDTH";
+
+        }
+    }
+}

@@ -1,0 +1,9 @@
+namespace Util.Scan
+{
+    public enum PaperEdge
+    {
+        None,
+        TopEdgeAbove,
+        BottomEdgeAbove
+    }
+}

@@ -1,0 +1,44 @@
+using System;
+using System.Collections.Generic;
+
+namespace Util.Scan
+{
+    public class IScanResponse
+    {
+        #region Members
+
+        private bool _success;
+        #endregion
+
+        #region Properties
+
+        /// <summary>
+        /// Scanning successful?
+        /// </summary>
+        public bool Success
+        {
+            get { return _success; }
+            set { _success = value; }
+        }
+
+        #endregion
+    }
+    
+
+    public class ScanSaveResponse : IScanResponse
+    {
+        #region Members
+        private List<String> _filePathList;
+        #endregion
+
+        #region Properties
+
+        public List<String> FilePathList
+        {
+            get { return _filePathList; }
+            set { _filePathList = value; }
+        }
+
+        #endregion
+    }
+}
