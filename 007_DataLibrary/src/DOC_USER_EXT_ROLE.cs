@@ -4,6 +4,15 @@ namespace Util.TableLibrary
 {
 	public partial class DOC_USER_EXT_ROLE : BaseTable
 	{
+		private LongField _addAddress;
+		private LongField _addCategory;
+		private LongField _customerId;
+		private LongField _deleteAddress;
+		private LongField _deleteCategory;
+		private LongField _updateAddress;
+		private LongField _updateCategory;
+		private LongField _userId;
+		private LongField _viewDoccountbycat;
 		public LongField AddAddress
 		{
 			get { return _addAddress; }

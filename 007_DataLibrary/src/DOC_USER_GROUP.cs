@@ -4,6 +4,9 @@ namespace Util.TableLibrary
 {
 	public partial class DOC_USER_GROUP : BaseTable
 	{
+		private LongField _customerId;
+		private LongField _groupId;
+		private StringField _groupName;
 		public LongField CustomerId
 		{
 			get { return _customerId; }

@@ -4,6 +4,9 @@ namespace Util.TableLibrary
 {
 	public partial class DOC_USER_GROUP_USER : BaseTable
 	{
+		private LongField _customerId;
+		private LongField _groupId;
+		private LongField _userId;
 		public LongField CustomerId
 		{
 			get { return _customerId; }

@@ -4,6 +4,13 @@ namespace Util.TableLibrary
 {
 	public partial class DOC_USER_ROLE : BaseTable
 	{
+		private LongField _customerId;
+		private LongField _docCategoryId;
+		private LongField _userId;
+		private LongField _xdelete;
+		private LongField _xread;
+		private LongField _xupdate;
+		private LongField _xwrite;
 		public LongField CustomerId
 		{
 			get { return _customerId; }

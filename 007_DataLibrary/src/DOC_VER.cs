@@ -4,6 +4,38 @@ namespace Util.TableLibrary
 {
 	public partial class DOC_VER : BaseTable
 	{
+		private StringField _applicationName;
+		private StringField _bpmId;
+		private DateField _createdDate;
+		private LongField _createdDeptId;
+		private LongField _createdUserId;
+		private LongField _customerId;
+		private StringField _description;
+		private StringField _descriptionHtml;
+		private LongField _docCategoryId;
+		private LongField _docId;
+		private LongField _docVerId;
+		private StringField _encryption;
+		private StringField _encryptionKey;
+		private DateField _expiryDate;
+		private LongField _fileCompressedSize;
+		private StringField _fileCompressionType;
+		private StringField _fileExtension;
+		private StringField _fileName;
+		private StringField _filePath;
+		private LongField _fileSize;
+		private StringField _fileType;
+		private LongField _height;
+		private StringField _length;
+		private StringField _mobileThumbPath;
+		private DateField _modifiedDate;
+		private LongField _modifiedDeptId;
+		private LongField _modifiedUserId;
+		private StringField _thumbPath;
+		private LongField _verLevel0;
+		private LongField _verLevel1;
+		private StringField _videoCodec;
+		private LongField _width;
 		public StringField ApplicationName
 		{
 			get { return _applicationName; }

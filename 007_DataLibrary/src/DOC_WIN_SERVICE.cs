@@ -4,6 +4,21 @@ namespace Util.TableLibrary
 {
 	public partial class DOC_WIN_SERVICE : BaseTable
 	{
+		private LongField _active;
+		private LongField _cycleDuration;
+		private StringField _description;
+		private LongField _friday;
+		private DateField _lastRunDate;
+		private StringField _methodName;
+		private LongField _monday;
+		private DateField _nextRunDate;
+		private LongField _saturday;
+		private StringField _startTime;
+		private LongField _sunday;
+		private LongField _thursday;
+		private LongField _tuesday;
+		private LongField _wednesday;
+		private LongField _winServiceId;
 		public LongField Active
 		{
 			get { return _active; }

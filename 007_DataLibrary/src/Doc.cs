@@ -5,6 +5,9 @@ namespace Util.TableLibrary
     //@generated-start@3ffedadf51a5234c524a7e0faff2977e
     public partial class DOC : BaseTable
     {
+        private LongField _customerId;
+        private LongField _docId;
+        private LongField _docVerId;
         public LongField CustomerId
         {
             set { _customerId = value; }

@@ -5,6 +5,21 @@ namespace Util.TableLibrary
     //@generated-start@e888bb669a5f2eba08693940d1a2fcfe
     public partial class DOC_ACCESS_LOG : BaseTable
     {
+        private StringField _applicationName;
+        private DateField _createdDate;
+        private LongField _customerId;
+        private LongField _deptId;
+        private StringField _dmlType;
+        private StringField _docCategoryDesc;
+        private LongField _docCategoryId;
+        private LongField _docId;
+        private LongField _docVerId;
+        private LongField _duration;
+        private StringField _fileName;
+        private LongField _fileSize;
+        private StringField _ip;
+        private LongField _userId;
+        private StringField _userName;
         public StringField ApplicationName
         {
             set { _applicationName = value; }

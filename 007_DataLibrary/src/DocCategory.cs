@@ -5,6 +5,26 @@ namespace Util.TableLibrary
     //@generated-start@e508d43e97e0ca24d192b2a88ff34c53
     public partial class DOC_CATEGORY : BaseTable
     {
+        private LongField _customerId;
+        private LongField _deptDeleteControl;
+        private LongField _deptReadControl;
+        private LongField _deptUpdateControl;
+        private StringField _description;
+        private LongField _docCategoryId;
+        private LongField _fileSave;
+        private StringField _fileType;
+        private LongField _isAddressTagMandatory;
+        private LongField _isDeptTagMandatory;
+        private LongField _isDescMandatory;
+        private LongField _isExpiryDateMandatory;
+        private LongField _isTagMandatory;
+        private StringField _mandatoryTagGroup;
+        private LongField _maxFileSize;
+        private LongField _ownerDeleteControl;
+        private LongField _ownerReadControl;
+        private LongField _ownerUpdateControl;
+        private LongField _parentDocCategoryId;
+        private LongField _xorder;
         public LongField CustomerId
         {
             set { _customerId = value; }

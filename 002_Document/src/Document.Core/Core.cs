@@ -7,7 +7,6 @@ using Document.Library;
 using Util.TableLibrary;
 using Util.DataMapping;
 using Util.FileSystemManager;
-using Document.TableLibrary;
 using Util.Encryption;
 using System.Text;
 using System.Data.Common;
@@ -17,7 +16,6 @@ using Util.Imaging;
 using Util.DataLibrary;
 using System.Reflection;
 using System.Globalization;
-using Util.Web.Helper;
 
 namespace Document.Core
 {

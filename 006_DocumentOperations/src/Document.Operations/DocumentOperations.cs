@@ -6,7 +6,8 @@ namespace Document.Operations
     using System.Text;
     using Document.Library;
     using Util.DataAccess;
-    using Document.TableLibrary;
+    using Document.Operations.Interface;
+    using Function = Document.Function.Function;
     using TableLibrary = Util.TableLibrary;
     using System.Reflection;
     using System.Data;
@@ -32,11 +33,11 @@ namespace Document.Operations
 
             if (string.IsNullOrEmpty(req.LangCode))
             {
-                LocalizedMessages.Culture = new System.Globalization.CultureInfo(LangCode.English);
+                LocalizedStrings.Culture = new System.Globalization.CultureInfo(LangCode.English);
             }
             else
             {
-                LocalizedMessages.Culture = new System.Globalization.CultureInfo(req.LangCode);
+                LocalizedStrings.Culture = new System.Globalization.CultureInfo(req.LangCode);
             }
         }
 
@@ -1143,13 +1144,13 @@ namespace Document.Operations
                     if (string.IsNullOrEmpty(req.EMail))
                     {
                         resp.ErrorCode = 1;
-                        resp.ErrorMessage = LocalizedMessages.emailMandatory;
+                        resp.ErrorMessage = LocalizedStrings.emailMandatory;
                         return resp;
                     }
                     else if (req.ApplicationName != ApplicationName.Desktop && req.ApplicationName != ApplicationName.Ios && req.ApplicationName != ApplicationName.Android && req.ApplicationName != ApplicationName.Web)
                     {
                         resp.ErrorCode = 1;
-                        resp.ErrorMessage = LocalizedMessages.generalErrMsg;
+                        resp.ErrorMessage = LocalizedStrings.generalErrMsg;
                         return resp;
                     }
 
@@ -1160,7 +1161,7 @@ namespace Document.Operations
                     if (dbUserList.Count == 0)
                     {
                         resp.ErrorCode = 1;
-                        resp.ErrorMessage = LocalizedMessages.userNotFound;
+                        resp.ErrorMessage = LocalizedStrings.userNotFound;
                         return resp;
                     }
 
@@ -1177,13 +1178,13 @@ namespace Document.Operations
                     // Mail gönderme
                     MailMessage mail = new MailMessage();
                     mail.To.Add(req.EMail);
-                    mail.Subject = LocalizedMessages.changePassReqDesc1;
+                    mail.Subject = LocalizedStrings.changePassReqDesc1;
                     StringBuilder MAIL_BODY = new StringBuilder();
-                    MAIL_BODY.AppendLine(LocalizedMessages.dear + " " + table.Name.Value);
-                    MAIL_BODY.AppendLine("<br><br>" + LocalizedMessages.changePassReqDesc2);
-                    MAIL_BODY.AppendLine("<br><br>" + LocalizedMessages.changePassReqDesc3 + ": " + newPassword);
-                    MAIL_BODY.AppendLine("<br>" + LocalizedMessages.changePassReqDesc4);
-                    MAIL_BODY.AppendLine("<br><br>" + LocalizedMessages.informationSystem);
+                    MAIL_BODY.AppendLine(LocalizedStrings.dear + " " + table.Name.Value);
+                    MAIL_BODY.AppendLine("<br><br>" + LocalizedStrings.changePassReqDesc2);
+                    MAIL_BODY.AppendLine("<br><br>" + LocalizedStrings.changePassReqDesc3 + ": " + newPassword);
+                    MAIL_BODY.AppendLine("<br>" + LocalizedStrings.changePassReqDesc4);
+                    MAIL_BODY.AppendLine("<br><br>" + LocalizedStrings.informationSystem);
                     mail.Body = MAIL_BODY.ToString();
 
                     function.SendEmail(mail, dbManager);
@@ -1910,7 +1911,7 @@ namespace Document.Operations
                 {
                     if (req.ApplicationName != ApplicationName.Desktop)
                     {
-                        throw new DocException(1, LocalizedMessages.invalidChannel);
+                        throw new DocException(1, LocalizedStrings.invalidChannel);
                     }
 
                     RESP.LdapPath = FUNCTION.GetValueFromIssConfig(IssCfgVariable.LdapPath, dbManager);

@@ -9,6 +9,9 @@ namespace Util.TableLibrary
     /// </summary>
     public partial class DOC_ADMIN : BaseTable
     {
+        private LongField _customerId;
+        private StringField _staticIp;
+        private LongField _userId;
         /// <summary>
         /// Public type LongField property CustomerId
         /// </summary>

@@ -9,6 +9,21 @@ namespace Util.TableLibrary
     /// </summary>
     public partial class DOC_CUSTOMER : BaseTable
     {
+        private LongField _active;
+        private StringField _companyName;
+        private LongField _customerId;
+        private LongField _diskLimit;
+        private LongField _diskUsage;
+        private DateField _endDate;
+        private StringField _invoiceAddress;
+        private DateField _startDate;
+        private LongField _taxNumber;
+        private StringField _taxOffice;
+        private LongField _tcKn;
+        private LongField _tradeRegNum;
+        private LongField _userCount;
+        private LongField _userId;
+        private LongField _userLimit;
         public LongField Active { get { return _active; } set { _active = value; } }
         public StringField CompanyName { get { return _companyName; } set { _companyName = value; } }
         public LongField CustomerId { get { return _customerId; } set { _customerId = value; } }

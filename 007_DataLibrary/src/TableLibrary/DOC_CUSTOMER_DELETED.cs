@@ -9,6 +9,18 @@ namespace Util.TableLibrary
     /// </summary>
     public partial class DOC_CUSTOMER_DELETED : BaseTable
     {
+        private StringField _companyName;
+        private LongField _customerId;
+        private DateField _deletedDate;
+        private LongField _diskLimit;
+        private LongField _diskUsage;
+        private StringField _eMail;
+        private DateField _endDate;
+        private StringField _name;
+        private DateField _startDate;
+        private LongField _userCount;
+        private LongField _userId;
+        private LongField _userLimit;
         public StringField CompanyName { get { return _companyName; } set { _companyName = value; } }
         public LongField CustomerId { get { return _customerId; } set { _customerId = value; } }
         public DateField DeletedDate { get { return _deletedDate; } set { _deletedDate = value; } }

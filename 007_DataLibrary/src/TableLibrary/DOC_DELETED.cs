@@ -9,6 +9,41 @@ namespace Util.TableLibrary
     /// </summary>
     public partial class DOC_DELETED : BaseTable
     {
+        private StringField _applicationName;
+        private StringField _bpmId;
+        private DateField _createdDate;
+        private LongField _createdDeptId;
+        private LongField _createdUserId;
+        private LongField _customerId;
+        private DateField _deletedDate;
+        private LongField _deletedDeptId;
+        private StringField _deletedDescription;
+        private StringField _deletedFilePath;
+        private LongField _deletedUserId;
+        private StringField _description;
+        private StringField _descriptionHtml;
+        private LongField _docCategoryId;
+        private LongField _docId;
+        private LongField _docVerId;
+        private StringField _encryption;
+        private StringField _encryptionKey;
+        private DateField _expiryDate;
+        private LongField _fileCompressedSize;
+        private StringField _fileCompressionType;
+        private StringField _fileExtension;
+        private StringField _fileName;
+        private StringField _filePath;
+        private LongField _fileSize;
+        private StringField _fileType;
+        private LongField _height;
+        private StringField _length;
+        private DateField _modifiedDate;
+        private LongField _modifiedDeptId;
+        private LongField _modifiedUserId;
+        private LongField _verLevel0;
+        private LongField _verLevel1;
+        private StringField _videoCodec;
+        private LongField _width;
         public StringField ApplicationName { get { return _applicationName; } set { _applicationName = value; } }
         public StringField BpmId { get { return _bpmId; } set { _bpmId = value; } }
         public DateField CreatedDate { get { return _createdDate; } set { _createdDate = value; } }

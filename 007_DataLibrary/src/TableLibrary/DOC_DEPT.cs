@@ -9,6 +9,10 @@ namespace Util.TableLibrary
     /// </summary>
     public partial class DOC_DEPT : BaseTable
     {
+        private LongField _customerId;
+        private StringField _deptCode;
+        private LongField _deptId;
+        private StringField _deptName;
         /// <summary>
         /// Public type LongField property CustomerId
         /// </summary>

@@ -9,6 +9,15 @@ namespace Util.TableLibrary
     /// </summary>
     public partial class DOC_DEPT_EXT_ROLE : BaseTable
     {
+        private LongField _addAddress;
+        private LongField _addCategory;
+        private LongField _customerId;
+        private LongField _deleteAddress;
+        private LongField _deleteCategory;
+        private LongField _deptId;
+        private LongField _updateAddress;
+        private LongField _updateCategory;
+        private LongField _viewDoccountbycat;
         /// <summary>
         /// Public type LongField property AddAddress
         /// </summary>

@@ -9,6 +9,13 @@ namespace Util.TableLibrary
     /// </summary>
     public partial class DOC_DEPT_ROLE : BaseTable
     {
+        private LongField _customerId;
+        private LongField _deptId;
+        private LongField _docCategoryId;
+        private LongField _xdelete;
+        private LongField _xread;
+        private LongField _xupdate;
+        private LongField _xwrite;
         /// <summary>
         /// Public type LongField property CustomerId
         /// </summary>

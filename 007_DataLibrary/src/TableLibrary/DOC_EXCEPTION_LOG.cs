@@ -9,6 +9,17 @@ namespace Util.TableLibrary
     /// </summary>
     public partial class DOC_EXCEPTION_LOG : BaseTable
     {
+        private StringField _applicationName;
+        private DateField _createdDate;
+        private LongField _customerId;
+        private LongField _docId;
+        private LongField _docVerId;
+        private StringField _exMessage;
+        private StringField _innerException;
+        private StringField _ip;
+        private StringField _methodName;
+        private StringField _stackTrace;
+        private LongField _userId;
         public StringField ApplicationName { get { return _applicationName; } set { _applicationName = value; } }
         public DateField CreatedDate { get { return _createdDate; } set { _createdDate = value; } }
         public LongField CustomerId { get { return _customerId; } set { _customerId = value; } }

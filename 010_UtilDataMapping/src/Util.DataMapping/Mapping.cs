@@ -48,7 +48,7 @@ namespace Util.DataMapping
 			}
 		}
 
-		public void ObjectToBaseTable(object objTarget, BaseTable baseTable, bool isSuppress, params string[] ignoreList)
+		public void ObjectToBaseTable(object objTarget, BaseTable baseTable, bool isSuppress = false, params string[] ignoreList)
 		{
 			if (baseTable == null)
 			{
@@ -93,7 +93,7 @@ namespace Util.DataMapping
 			}
 		}
 
-		public void BaseTableToObject(BaseTable baseTable, object objTarget, bool isSuppress, params string[] ignoreList)
+		public void BaseTableToObject(BaseTable baseTable, object objTarget, bool isSuppress = false, params string[] ignoreList)
 		{
 			if (baseTable == null)
 			{
@@ -164,7 +164,7 @@ namespace Util.DataMapping
 			}
 		}
 
-		public void DataRowToObject(DataRow dataRow, object objTarget, bool isSuppress, params string[] ignoreList)
+		public void DataRowToObject(DataRow dataRow, object objTarget, bool isSuppress = false, params string[] ignoreList)
 		{
 			if (dataRow == null)
 			{
@@ -220,7 +220,7 @@ namespace Util.DataMapping
 			}
 		}
 
-		public void BaseTableToBaseTable(BaseTable baseTableSource, BaseTable baseTableTarget, bool isSuppress, params string[] ignoreList)
+		public void BaseTableToBaseTable(BaseTable baseTableSource, BaseTable baseTableTarget, bool isSuppress = false, params string[] ignoreList)
 		{
 			if (baseTableSource == null)
 			{

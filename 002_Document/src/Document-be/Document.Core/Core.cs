@@ -7,10 +7,12 @@ using Util.DataMapping;
 using Util.FileSystemManager;
 using Util.Imaging;
 using Util.TableLibrary;
-using Util.Web;
+using Util;
 
 namespace Document.Core
 {
+    using Function = Document.Function.Function;
+
     public partial class Core
     {
 

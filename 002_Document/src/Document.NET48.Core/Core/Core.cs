@@ -419,15 +419,5 @@ namespace Document.Core
             res.Success = true;
             return res;
         }
-
-        private static bool IsInsideFolder(string baseFolder, string path)
-        {
-            string root = Path.GetFullPath(string.IsNullOrEmpty(baseFolder) ? "." : baseFolder);
-            if (!root.EndsWith(Path.DirectorySeparatorChar.ToString()))
-            {
-                root += Path.DirectorySeparatorChar;
-            }
-            return Path.GetFullPath(path).StartsWith(root, StringComparison.OrdinalIgnoreCase);
-        }
     }
 }

@@ -7,7 +7,6 @@ using Util.DataLibrary;
 using Util.DataMapping;
 using Util.FileSystemManager;
 using Util.TableLibrary;
-using Util.Web.Helper;
 using Document.Function;
 using System.Runtime.CompilerServices;
 

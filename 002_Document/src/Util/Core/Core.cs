@@ -1,6 +1,5 @@
 using Document.Function;
 using Document.Library;
-using Document.TableLibrary;
 using Util;
 using Util.DataMapping;
 using System;
@@ -11,7 +10,6 @@ using Util.DataAccess;
 using Util.DataLibrary;
 using Util.Encryption;
 using Util.FileSystemManager;
-using Util.Helper;
 using Util.Imaging;
 using Util.TableLibrary;
 using System.Reflection;
@@ -105,7 +103,7 @@ namespace Document.Core
             }
             catch (Exception ex)
             {
-                fun.InsertExceptionLog(ex, req, MethodBase.GetCurrentMethod().Name, docId: req.SearchCriteria.DocId, docVerId: docVerId.Value);
+                fun.InsertExceptionLog(ex, req, MethodBase.GetCurrentMethod().Name, documentId: req.SearchCriteria.DocId, documentVersionId: docVerId.Value);
                 ret.ErrorCode = 2;
                 ret.ErrorMessage = Messages.generalErrMsg;
                 return ret;

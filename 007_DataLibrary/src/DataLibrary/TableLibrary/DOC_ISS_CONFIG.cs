@@ -2,6 +2,9 @@ using Util.DataLibrary;
 
 namespace Util.TableLibrary{
     public partial class DOC_ISS_CONFIG : BaseTable{
+        private StringField _description;
+        private StringField _name;
+        private StringField _value;
 
         public StringField Description{
             get{return _description;}

@@ -2,6 +2,12 @@ using Util.DataLibrary;
 
 namespace Util.TableLibrary{
     public partial class DOC_LINK : BaseTable{
+        private LongField _customerId;
+        private LongField _docVerId;
+        private LongField _downloadCount;
+        private DateField _endDate;
+        private StringField _id;
+        private DateField _startDate;
 
         public LongField CustomerId{
             get{return _customerId;}

@@ -2,6 +2,12 @@ using Util.DataLibrary;
 
 namespace Util.TableLibrary{
     public partial class DOC_LOGIN_LOG : BaseTable{
+        private DateField _createdDate;
+        private LongField _customerId;
+        private StringField _eMail;
+        private StringField _ip;
+        private LongField _success;
+        private LongField _userId;
 
         public DateField CreatedDate{
             get{return _createdDate;}

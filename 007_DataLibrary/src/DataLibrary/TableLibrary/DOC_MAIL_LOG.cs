@@ -2,6 +2,12 @@ using Util.DataLibrary;
 
 namespace Util.TableLibrary{
     public partial class DOC_MAIL_LOG : BaseTable{
+        private StringField _body;
+        private DateField _createdDate;
+        private LongField _customerId;
+        private StringField _eMail;
+        private StringField _subject;
+        private LongField _userId;
 
         public StringField Body{
             get{return _body;}

@@ -2,6 +2,14 @@ using Util.DataLibrary;
 
 namespace Util.TableLibrary{
     public partial class DOC_METHOD_LOG : BaseTable{
+        private DateField _createdDate;
+        private LongField _customerId;
+        private LongField _duration;
+        private LongField _errCode;
+        private StringField _errMessage;
+        private StringField _ip;
+        private StringField _methodName;
+        private LongField _userId;
 
         public DateField CreatedDate{
             get{return _createdDate;}

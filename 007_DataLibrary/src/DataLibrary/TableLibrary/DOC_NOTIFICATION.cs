@@ -2,6 +2,11 @@ using Util.DataLibrary;
 
 namespace Util.TableLibrary{
     public partial class DOC_NOTIFICATION : BaseTable{
+        private LongField _customerId;
+        private LongField _day;
+        private LongField _docNotificationId;
+        private StringField _eMail;
+        private LongField _notificationTypeId;
 
         public LongField CustomerId{
             get{return _customerId;}

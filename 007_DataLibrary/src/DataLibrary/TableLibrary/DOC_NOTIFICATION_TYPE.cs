@@ -2,6 +2,8 @@ using Util.DataLibrary;
 
 namespace Util.TableLibrary{
     public partial class DOC_NOTIFICATION_TYPE : BaseTable{
+        private StringField _description;
+        private LongField _notificationTypeId;
 
         public StringField Description{
             get{return _description;}

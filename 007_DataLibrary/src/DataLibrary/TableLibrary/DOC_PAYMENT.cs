@@ -2,6 +2,23 @@ using Util.DataLibrary;
 
 namespace Util.TableLibrary{
     public partial class DOC_PAYMENT : BaseTable{
+        private LongField _amount;
+        private StringField _companyName;
+        private LongField _customerId;
+        private LongField _diskLimit;
+        private StringField _eMail;
+        private DateField _endDate;
+        private StringField _gsm;
+        private StringField _invoiceAddress;
+        private StringField _ip;
+        private StringField _name;
+        private StringField _password;
+        private LongField _paymentId;
+        private DateField _startDate;
+        private LongField _taxNumber;
+        private StringField _taxOffice;
+        private LongField _tcKn;
+        private LongField _userLimit;
 
         public LongField Amount{
             get{return _amount;}

@@ -2,6 +2,8 @@ using Util.DataLibrary;
 
 namespace Util.TableLibrary{
     public partial class DOC_SEQUENCE : BaseTable{
+        private StringField _name;
+        private LongField _nextval;
 
         public StringField Name{
             get{return _name;}

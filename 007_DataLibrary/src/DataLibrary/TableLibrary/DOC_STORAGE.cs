@@ -2,6 +2,10 @@ using Util.DataLibrary;
 
 namespace Util.TableLibrary{
     public partial class DOC_STORAGE : BaseTable{
+        private LongField _canSaveDoc;
+        private LongField _capacity;
+        private StringField _path;
+        private LongField _used;
 
         public LongField CanSaveDoc{
             get{return _canSaveDoc;}

@@ -2,6 +2,12 @@ using Util.DataLibrary;
 
 namespace Util.TableLibrary{
     public partial class DOC_SUBS_LOG : BaseTable{
+        private LongField _customerId;
+        private LongField _diskLimit;
+        private DateField _endDate;
+        private DateField _startDate;
+        private LongField _userId;
+        private LongField _userLimit;
 
         public LongField CustomerId{
             get{return _customerId;}

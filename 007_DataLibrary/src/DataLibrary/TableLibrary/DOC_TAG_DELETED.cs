@@ -2,6 +2,9 @@ using Util.DataLibrary;
 
 namespace Util.TableLibrary{
     public partial class DOC_TAG_DELETED : BaseTable{
+        private LongField _customerId;
+        private LongField _docVerId;
+        private StringField _tag;
 
         public LongField CustomerId{
             get{return _customerId;}

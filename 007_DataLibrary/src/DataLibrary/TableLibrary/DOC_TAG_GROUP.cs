@@ -2,6 +2,9 @@ using Util.DataLibrary;
 
 namespace Util.TableLibrary{
     public partial class DOC_TAG_GROUP : BaseTable{
+        private LongField _customerId;
+        private StringField _name;
+        private LongField _tagGroupId;
 
         public LongField CustomerId{
             get{return _customerId;}

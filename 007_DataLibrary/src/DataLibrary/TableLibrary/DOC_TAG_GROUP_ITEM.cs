@@ -2,6 +2,9 @@ using Util.DataLibrary;
 
 namespace Util.TableLibrary{
     public partial class DOC_TAG_GROUP_ITEM : BaseTable{
+        private LongField _customerId;
+        private StringField _tag;
+        private LongField _tagGroupId;
 
         public LongField CustomerId{
             get{return _customerId;}

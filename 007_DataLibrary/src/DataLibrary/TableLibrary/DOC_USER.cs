@@ -2,6 +2,23 @@ using Util.DataLibrary;
 
 namespace Util.TableLibrary{
     public partial class DOC_USER : BaseTable{
+        private LongField _userId;
+        private LongField _active;
+        private StringField _androidToken;
+        private LongField _customerId;
+        private LongField _deptId;
+        private LongField _diskLimit;
+        private LongField _diskUsage;
+        private StringField _domainUserName;
+        private StringField _eMail;
+        private StringField _gsm;
+        private StringField _iosToken;
+        private StringField _langCode;
+        private StringField _name;
+        private StringField _password;
+        private StringField _sessionId;
+        private StringField _staticIp;
+        private LongField _ikiAdimliDogrulama;
 
         public LongField IkiAdimliDogrulama{
             get{return _ikiAdimliDogrulama;}

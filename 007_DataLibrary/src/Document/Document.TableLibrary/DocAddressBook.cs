@@ -5,6 +5,18 @@ namespace Util.TableLibrary
     //@generated-start@709ca24743513cdda915428ae55270c3
     public partial class DOC_ADDRESS_BOOK : BaseTable
     {
+        private StringField _address;
+        private StringField _companyName;
+        private LongField _customerId;
+        private StringField _description;
+        private LongField _docAddressBookId;
+        private StringField _eMail;
+        private StringField _gsm;
+        private StringField _homePhone;
+        private StringField _name;
+        private LongField _userId;
+        private StringField _web;
+        private StringField _workPhone;
         public StringField Address
         {
             set { _address = value; }

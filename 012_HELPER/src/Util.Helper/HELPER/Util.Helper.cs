@@ -126,6 +126,13 @@ namespace Util
 
         #endregion
 
+        #region Web Config
+        public static string GetValueFromWebConfig(string key)
+        {
+            return System.Web.Configuration.WebConfigurationManager.AppSettings[key];
+        }
+        #endregion
+
         #region Binary Serialize / Deserialize
 
         /// <summary>

@@ -22,10 +22,12 @@ using System.IO;
 using System.Reflection;
 using Util;
 
-namespace Document
+namespace Document.Function
 {
     public class Function
     {
+        public Function() : this((string)null) { }
+
         public Function(string langCode)
         {
             if (string.IsNullOrEmpty(langCode))
@@ -82,7 +84,7 @@ namespace Document
             }
         }
 
-        public void InsertExceptionLog(Exception ex, IDocRequest req, string methodName, long? documentId, long? documentVersionId)
+        public void InsertExceptionLog(Exception ex, IDocRequest req, string methodName, long? documentId = null, long? documentVersionId = null)
         {
             using (DbManager dbMan = new DbManager())
             {

@@ -8,7 +8,6 @@ using System.Data;
 using System.Data.Common;
 using System.Text;
 using Util.FileSystemManager;
-using Util.Helper;
 using System.IO;
 using System;
 using System.Linq;

@@ -6,6 +6,7 @@ using System;
 using System.IO;
 using System.Reflection;
 using System.ServiceModel;
+using rs = Document.Core.Messages;
 
 namespace Document.Operations
 {
