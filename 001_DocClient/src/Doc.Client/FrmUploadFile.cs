@@ -3,8 +3,6 @@ using System.Windows.Forms;
 using System.Data;
 using System.Collections.Generic;
 using System.IO;
-using Doc.Library;
-using Doc.Client.Localization;
 
 namespace Doc.Client
 {

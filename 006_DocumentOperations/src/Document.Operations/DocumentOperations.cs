@@ -960,6 +960,7 @@ namespace Document.Operations
                 {
                     List<Util.TableLibrary.DOC_USER> UTIL_DOC_USER_LIST = new List<Util.TableLibrary.DOC_USER>();
                     Util.TableLibrary.DOC_USER UTIL_DOC_USER = FUNCTION.AuthenticateUser(req, true, dbManager);
+                    req.SessionId = UTIL_DOC_USER.SessionId.Value;
                     Core.Core CORE = new Core.Core(req, dbManager);
                     // 3. Exec func
                     RESP = CORE.Login(req, dbManager);

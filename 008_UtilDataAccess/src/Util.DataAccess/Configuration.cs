@@ -1,5 +1,5 @@
 using System;
-using System.Web.Configuration;
+using WebConfigurationManager = System.Configuration.ConfigurationManager;
 
 namespace Util.DataAccess
 {

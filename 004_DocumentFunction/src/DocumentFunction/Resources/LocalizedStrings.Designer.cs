@@ -91,6 +91,30 @@ namespace Document {
             }
         }
         
+        internal static string changePassReqDesc1 {
+            get {
+                return ResourceManager.GetString("changePassReqDesc1", resourceCulture);
+            }
+        }
+        
+        internal static string changePassReqDesc2 {
+            get {
+                return ResourceManager.GetString("changePassReqDesc2", resourceCulture);
+            }
+        }
+        
+        internal static string changePassReqDesc3 {
+            get {
+                return ResourceManager.GetString("changePassReqDesc3", resourceCulture);
+            }
+        }
+        
+        internal static string changePassReqDesc4 {
+            get {
+                return ResourceManager.GetString("changePassReqDesc4", resourceCulture);
+            }
+        }
+        
         internal static string dear {
             get {
                 return ResourceManager.GetString("dear", resourceCulture);
@@ -148,6 +172,18 @@ namespace Document {
         internal static string endDateMandatory {
             get {
                 return ResourceManager.GetString("endDateMandatory", resourceCulture);
+            }
+        }
+        
+        internal static string generalErrMsg {
+            get {
+                return ResourceManager.GetString("generalErrMsg", resourceCulture);
+            }
+        }
+        
+        internal static string informationSystem {
+            get {
+                return ResourceManager.GetString("informationSystem", resourceCulture);
             }
         }
         

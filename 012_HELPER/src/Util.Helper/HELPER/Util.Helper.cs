@@ -129,7 +129,7 @@ namespace Util
         #region Web Config
         public static string GetValueFromWebConfig(string key)
         {
-            return System.Web.Configuration.WebConfigurationManager.AppSettings[key];
+            return System.Configuration.ConfigurationManager.AppSettings[key];
         }
         #endregion
 

@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using Document.Library;
 using Document.Operations.Interface;
-using Document.Operations.Proxy;
 
 namespace Doc.Client
 {

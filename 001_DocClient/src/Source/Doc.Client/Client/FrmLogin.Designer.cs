@@ -7,9 +7,7 @@ using System.Text;
 using System.Windows.Forms;
 using Document.Library;
 using Document.Operations.Interface;
-using Document.Operations.Proxy;
 using Document.FileOperations.Interface;
-using Document.Library.Project;
 
 namespace Doc.Client
 {

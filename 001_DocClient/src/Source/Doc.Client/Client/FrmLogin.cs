@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using Document.Library;
 using Document.Operations.Interface;
-using Document.Operations.Proxy;
 using Document.FileOperations.Interface;
 
 namespace Doc.Client
@@ -249,6 +248,7 @@ namespace Doc.Client
                         using (var frm = new FrmNewVersion(_docClient))
                         {
                             frm.xNewProductVersion = _loginRes.IssConfig.DesktopVersion;
+                            frm.xProjectWebAddress = _loginRes.IssConfig.ProjectWebAddress;
                             frm.ShowDialog();
                         }
                     }

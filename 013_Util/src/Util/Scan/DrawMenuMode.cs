@@ -1,0 +1,11 @@
+namespace Util.Scan
+{
+    /// <summary>
+    /// Drawing mode of the viewer's pen menu
+    /// </summary>
+    public enum DrawMenuMode
+    {
+        None,
+        Freehand
+    }
+}
