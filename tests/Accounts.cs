@@ -10,6 +10,14 @@ namespace Tests
     {
         private static long _nextId = new Random().Next(1, 100000) * 1000;
         public const string Password = "Sifre_123";
+        public const string MailFolder = "/tmp/backend-mail";
+
+        /* The mail jobs send to the SMTP port of the shipped configuration: start the sink there unless one runs. */
+        static Accounts()
+        {
+            try { new SmtpSink.SmtpSink(2525, MailFolder).Start(); }
+            catch (System.Net.Sockets.SocketException) { }
+        }
 
         public static long NextId()
         {

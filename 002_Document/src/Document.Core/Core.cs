@@ -178,7 +178,7 @@ namespace Document.Core
                else
                {
                   // sadece en üst düzeyde olan kategorilerin listesin oluştur
-                  List<DocCategoryExtended> parentCategories = fullList.FindAll(DocCategoryExtended => DocCategoryExtended.ParentDocCategoryId == null);
+                  List<DocCategoryExtended> parentCategories = fullList.FindAll(DocCategoryExtended => DocCategoryExtended.ParentDocCategoryId == req.SearchCriteria.ParentCategoryId);
 
                   // başlangıç olarak bu kategorileri ana listeye ekle. 
                   // bunların çocukları (torunları, altları) nede ekle

@@ -233,7 +233,7 @@ namespace Document.FileOperations.Interface
         [MessageBodyMember(Order = 1)]
         public Stream FileByteStream
         {
-            get { return _fileByteStream; }
+            get { return _fileByteStream ?? Stream.Null; } // Mono cannot write a streamed reply without a body stream
             set { _fileByteStream = value; }
         }
 

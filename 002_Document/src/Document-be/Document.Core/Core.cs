@@ -560,7 +560,7 @@ namespace Document.Core
             gTbl.CustomerId.WhereValue = req.CustomerId;
             gTbl = (DOC_USER_GROUP)dbMan.SelectBaseTable(gTbl);
 
-            if (req.CustomerId != gTbl.CustomerId.Value)
+            if (gTbl == null || req.CustomerId != gTbl.CustomerId.Value)
             {
                 throw new DocException(1, Messages.insufficientPrivileges);
             }

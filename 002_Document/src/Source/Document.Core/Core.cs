@@ -30,7 +30,7 @@ namespace Document.Core
                     dur = new DOC_USER_EXT_ROLE();
 
                 AddGroupExtRole(dur, req.UserId, dbMan);
-                AddDeptExtRole(dur, req.UserId, dbMan);
+                AddDeptExtRole(dur, req.UserDeptId, dbMan);
 
                 if (req.DmlType == DmlType.Insert && dur.AddCategory.Value != 1)
                 {

@@ -202,9 +202,7 @@ namespace Document.Core
 
                     if (tempTagStrList.Count > 0)
                     {
-                        sqlStrTemp.Append(",DOC_TAG_DELETED TAG");
-
-                        sqlStr.Append("TAG.DOC_VER_ID = D.DOC_VER_ID AND TAG.TAG IN (");
+                        sqlStr.Append("D.DOC_VER_ID IN (SELECT TAG.DOC_VER_ID FROM DOC_TAG_DELETED TAG WHERE TAG.TAG IN (");
 
                         for (int i = 0; i < tempTagStrList.Count; i++)
                         {
@@ -222,7 +220,7 @@ namespace Document.Core
 
                         }
 
-                        sqlStr.Append(") ");
+                        sqlStr.Append(")) ");
                     }
 
 

@@ -240,8 +240,7 @@ namespace Document.Core
 
                     if (tagList.Count > 0)
                     {
-                        stbQuery.Append(",DOC_TAG TAG");
-                        stbCondition.Append(@"TAG.DOC_VER_ID = V.DOC_VER_ID AND TAG.TAG IN (");
+                        stbCondition.Append(@"V.DOC_VER_ID IN (SELECT TAG.DOC_VER_ID FROM DOC_TAG TAG WHERE TAG.TAG IN (");
                         for (int i = 0; i < tagList.Count; i++)
                         {
                             string tagParamName = "prmTag" + i;
@@ -255,7 +254,7 @@ namespace Document.Core
                             }
                             parameters.Add(dbMan.GetNewDbParameter(tagParamName, tagList[i], DbType.String));
                         }
-                        stbCondition.Append(")");
+                        stbCondition.Append("))");
                     }
                 }
                 if (stbCondition.ToString().EndsWith("AND "))
@@ -434,7 +433,7 @@ namespace Document.Core
                 #region user size
 
                 DOC_USER objUser = new DOC_USER();
-                objUser.UserId.WhereValue = req.UserId;
+                objUser.UserId.WhereValue = objDocVer.CreatedUserId.Value;
                 objUser = (DOC_USER)dbMan.SelectBaseTable(objUser);
 
                 DOC_CUSTOMER objCustomer = new DOC_CUSTOMER();
@@ -442,7 +441,7 @@ namespace Document.Core
                 objCustomer = (DOC_CUSTOMER)dbMan.SelectBaseTable(objCustomer);
 
                 objUser.DiskUsage.Value = objUser.DiskUsage.Value.Value - fileSize;
-                objUser.UserId.WhereValue = req.UserId;
+                objUser.UserId.WhereValue = objDocVer.CreatedUserId.Value;
                 dbMan.Update(objUser);
 
                 objCustomer.DiskUsage.Value = objCustomer.DiskUsage.Value.Value - fileSize;
