@@ -1,7 +1,14 @@
 using System;
+using System.Collections.Generic;
+using System.Data;
 using System.IO;
+using System.Linq;
+using System.ServiceModel;
+using System.Threading;
 using System.Windows.Forms;
 using Doc.Client;
+using Document.Library;
+using Document.Operations;
 using Xunit;
 
 namespace Tests
@@ -38,6 +45,87 @@ namespace Tests
             Function.FillTag(ref lBox, null);
             Assert.Empty(Function.GetTagList(lBox));
             Assert.Null(Function.GetTagStr(lBox));
+        }
+
+        /* Through the service hosted as Document.Host joins it, at the client endpoints of App.config: a file of two parts
+           into a category that keeps files, and one into a category that doesn't (SaveDoc refuses it). */
+        [Fact]
+        public void StreamManager_UploadsInPartsAndSavesTheDocument_AndReportsARefusedSave()
+        {
+            // opened on a thread of their own: Mono's ServiceHost.Open leaves an ambient transaction on its thread, which the database connections would enlist in
+            ServiceHost[] hosts = null;
+            Thread opener = new Thread(() => hosts = new[] { Document.Host.Program.StartOperations(), Document.Host.Program.StartFileOperations() });
+            opener.Start();
+            opener.Join();
+            try
+            {
+                IDocRequest owner = Accounts.Login(Accounts.NewCustomer());
+                DocumentOperations svc = new DocumentOperations();
+                DocUserRoleRequest role = Fill(new DocUserRoleRequest { UserRoleList = new List<DocUserRole>(), UserExtRole = new DocUserExtRole { AddCategory = 1 } }, owner);
+                role.SearchCriteria.UserId = owner.UserId;
+                Assert.True(svc.UserRoleDml(role).Success);
+                foreach (long fileSave in new long[] { 1, 0 })
+                    Assert.True(svc.CategoryDml(Fill(new DocCategoryRequest { DmlType = DmlType.Insert, Category = new DocCategory { Description = "Kategori" + fileSave, FileSave = fileSave } }, owner)).Success);
+                List<DocCategoryExtended> cats = svc.GetCategoryList(Fill(new IDocRequest(), owner)).CategoryList;
+
+                DocClient client = new DocClient();
+                ClientInfo ci = client.GetClientInfo();
+                ci.EMail = owner.EMail;
+                ci.Password = Accounts.Password;
+                ci.SessionId = owner.SessionId;
+                client.LangCode = LangCode.English;
+                string path = Path.GetTempFileName();
+                File.WriteAllBytes(path, Enumerable.Range(0, 300 * 1024).Select(i => (byte)i).ToArray());
+
+                StreamManager man = new StreamManager { DocClient = client };
+                List<int> progress = new List<int>();
+                List<string> results = new List<string>();
+                ManualResetEvent done = new ManualResetEvent(false);
+                man.ProgressRefreshed += (rowId, percent, speed, streamed, size) => progress.Add(percent);
+                man.ProgressCompleted += (rowId, direction, filePath) => { results.Add(rowId + " ok"); if (results.Count == 2) done.Set(); };
+                man.ProgressError += (rowId, message) => { results.Add(rowId + " " + message); if (results.Count == 2) done.Set(); };
+                foreach (string cat in new[] { "Kategori1", "Kategori0" })
+                {
+                    DataRow row = man.GetNewRow();
+                    row[Col.FilePath] = path;
+                    row[Col.FileName] = "rapor.bin";
+                    row[Col.FileSize] = 300 * 1024L;
+                    row[Col.CategoryId] = cats.First(c => c.Description == cat).DocCategoryId.Value;
+                    row[Col.DocDesc] = "Yillik rapor";
+                    row[Col.Extension] = "bin";
+                    row[Col.StreamStatu] = StreamingStatu.Ready;
+                    row[Col.Tag] = "rapor,2025,";
+                    man.AddNewRow(row);
+                }
+                man.Start();
+                Assert.True(done.WaitOne(TimeSpan.FromMinutes(1)));
+                Assert.Equal(new[] { 85, 100, 85, 100 }, progress);
+                Assert.Equal(new[] { "1 ok", "2 The physical file cannot be saved." }, results);
+
+                IDocRequest search = Fill(new IDocRequest(), owner);
+                search.SearchCriteria.RowStartId = 1;
+                search.SearchCriteria.RowEndId = 10;
+                SelleRen doc = svc.SearchDoc(search).DocList.Single();
+                Assert.Equal(new object[] { "rapor.bin", 300 * 1024L, cats.First(c => c.Description == "Kategori1").DocCategoryId, "Yillik rapor", "2025, rapor, " },
+                    new object[] { doc.FileName, doc.FileSize, doc.DocCategoryId, doc.Description, doc.TagListStr });
+                File.Delete(path);
+            }
+            finally
+            {
+                foreach (ServiceHost host in hosts)
+                    host.Close();
+            }
+        }
+
+        private static T Fill<T>(T req, IDocRequest owner) where T : IDocRequest
+        {
+            req.EMail = owner.EMail;
+            req.Password = Accounts.Password;
+            req.SessionId = owner.SessionId;
+            req.ApplicationName = ApplicationName.Desktop;
+            req.LangCode = LangCode.English;
+            req.SearchCriteria = new DocSearchCriteria();
+            return req;
         }
     }
 }

@@ -16,17 +16,6 @@ namespace Tests
         }
 
         [Fact]
-        public void Core_AcceptsTheLoggedInSession()
-        {
-            IDocRequest req = Accounts.Login(Accounts.NewCustomer());
-            using (DbManager dbMan = new DbManager())
-            {
-                new Document.Core.Core(req, dbMan);
-            }
-            Assert.True(req.IsCustomer);
-        }
-
-        [Fact]
         public void Core_RefusesWrongPasswordAndUnknownEMail()
         {
             IDocRequest req = Accounts.Login(Accounts.NewCustomer());

@@ -93,7 +93,8 @@ namespace Atalasoft.Imaging.WinControls
         }
     }
 
-    /// <summary>Shows Image, the current item of Images; setting an image not in Images replaces the current item.</summary>
+    /// <summary>Shows Image, the current item of Images as last set: replacing an item of Images leaves the shown image as it was
+    /// (FrmScan turns the selected pages, then the shown one); setting an image not in Images replaces the current item.</summary>
     public class WorkspaceViewer : Control
     {
         private readonly ImageCollection _images = new ImageCollection();
@@ -102,6 +103,7 @@ namespace Atalasoft.Imaging.WinControls
         private RubberbandSelection _selection;
         private AutoZoomMode _autoZoom;
         private int _current = -1;
+        private AtalaImage _shown;
         private double _zoom = 1;
         private Point _offset;
         private Point _drag;
@@ -131,7 +133,7 @@ namespace Atalasoft.Imaging.WinControls
 
         public AtalaImage Image
         {
-            get { return _current >= 0 && _current < _images.Count ? _images[_current] : null; }
+            get { return _current >= 0 && _current < _images.Count ? _shown : null; }
             set
             {
                 int index = value == null ? -1 : _images.IndexOf(value);
@@ -139,6 +141,7 @@ namespace Atalasoft.Imaging.WinControls
                 else if (index >= 0) _current = index;
                 else if (Image != null) _images[_current] = value;
                 else { _images.Add(value); _current = _images.Count - 1; }
+                _shown = value;
                 Invalidate();
             }
         }
@@ -190,6 +193,7 @@ namespace Atalasoft.Imaging.WinControls
             if (state.Key >= _images.Count) return;
             _images[state.Key] = state.Value;
             _current = state.Key;
+            _shown = state.Value;
             Invalidate();
         }
 

@@ -93,7 +93,10 @@ namespace Doc.Client
             if (_proxy == null || ((ICommunicationObject)_proxy).State == CommunicationState.Faulted)
             {
                 if (_factory == null)
+                {
                     _factory = new ChannelFactory<IDocumentOperations>("DocumentOperations");
+                    _factory.Endpoint.Binding = WithoutKeepAlive(_factory.Endpoint.Binding);
+                }
                 _proxy = _factory.CreateChannel();
             }
             return _proxy;
@@ -104,10 +107,21 @@ namespace Doc.Client
             if (_fileProxy == null || ((ICommunicationObject)_fileProxy).State == CommunicationState.Faulted)
             {
                 if (_fileFactory == null)
+                {
                     _fileFactory = new ChannelFactory<IDocumentFileOperations>("DocumentFileOperations");
+                    _fileFactory.Endpoint.Binding = WithoutKeepAlive(_fileFactory.Endpoint.Binding);
+                }
                 _fileProxy = _fileFactory.CreateChannel();
             }
             return _fileProxy;
+        }
+
+        /// <summary>The configured binding without HTTP keep-alive: under Mono a call on a reused idle connection can hang until its timeout.</summary>
+        private static System.ServiceModel.Channels.Binding WithoutKeepAlive(System.ServiceModel.Channels.Binding binding)
+        {
+            System.ServiceModel.Channels.CustomBinding custom = new System.ServiceModel.Channels.CustomBinding(binding);
+            custom.Elements.Find<System.ServiceModel.Channels.HttpTransportBindingElement>().KeepAliveEnabled = false;
+            return custom;
         }
 
         public void FillRequestInfo(IDocRequest req)

@@ -1,6 +1,8 @@
 using System;
+using System.IO;
 using System.Windows.Forms;
 using Document.Library;
+using Util.Scan;
 
 namespace Doc.Client
 {
@@ -10,6 +12,7 @@ namespace Doc.Client
     public partial class FrmBase : Form
     {
         private DocClient _docClient;
+        private FrmScan _frmScan;
         private Button btnUpload;
         private Button btnScan;
 
@@ -88,6 +91,45 @@ namespace Doc.Client
 
         private void xScanClick(object sender, EventArgs e)
         {
+            using (_frmScan = new FrmScan())
+            {
+                _frmScan.xScanner = _docClient.GetSettings().Scanner;
+                _frmScan.xLangCode = _docClient.LangCode;
+                _frmScan.xAddToBasketVisible = true;
+                _frmScan.xScannerSelect += frmScan_xScannerSelect;
+                _frmScan.xAddToBasketClick += frmScan_xAddToBasketClick;
+                _frmScan.ShowDialog();
+            }
+        }
+
+        /// <summary>The chosen scanner is kept in the settings (read afresh: saving encrypts the password in the object).</summary>
+        private void frmScan_xScannerSelect(string scanner)
+        {
+            DocSettings settings = _docClient.GetSettings();
+            settings.Scanner = scanner;
+            _docClient.SaveSetttings(settings);
+        }
+
+        /// <summary>Saves the basket's pages under the given file name in the temp folder and uploads each file through FrmUploadFile.</summary>
+        private void frmScan_xAddToBasketClick(string fileName)
+        {
+            Profile profile = _frmScan.xGetProfile();
+            profile.FilePath = Path.Combine(Path.GetTempPath(), "DocScan", fileName);
+            ScanSaveResponse res = _frmScan.xSave(profile);
+            if (!res.Success)
+                return;
+            bool uploaded = true;
+            foreach (string filePath in res.FilePathList)
+            {
+                using (FrmUploadFile frm = new FrmUploadFile(_docClient))
+                {
+                    frm.xFilePath = filePath;
+                    frm.ShowDialog();
+                    uploaded = uploaded && frm.xSuccess;
+                }
+            }
+            if (uploaded)
+                _frmScan.xCleanImagesAddedToBasket();
         }
 
         #endregion Event handling
