@@ -8,6 +8,8 @@ DB_PORT="${DOC_DB_PORT:-3307}"
 DATA_DIR="${DOC_DATA_DIR:-/tmp/backend-data}"
 SQL="mysql --no-defaults --protocol=tcp -h127.0.0.1 -P$DB_PORT -uroot"
 
+# the documents belong to the database that is reloaded below
+rm -rf "$DATA_DIR"/temp "$DATA_DIR"/documents "$DATA_DIR"/deleted "$DATA_DIR"/thumbs "$DATA_DIR"/mobilethumbs
 mkdir -p "$DATA_DIR"/temp "$DATA_DIR"/documents "$DATA_DIR"/deleted "$DATA_DIR"/thumbs "$DATA_DIR"/mobilethumbs
 
 if ! $SQL -e "SELECT 1" >/dev/null 2>&1; then
