@@ -25,7 +25,8 @@ namespace Tests
             _ops = new DocumentOperations();
             DocUserRoleRequest role = Req(new DocUserRoleRequest { UserRoleList = new List<DocUserRole>(), UserExtRole = new DocUserExtRole { AddCategory = 1, UpdateCategory = 1, DeleteCategory = 1, AddAddress = 1, UpdateAddress = 1, DeleteAddress = 1 } });
             role.SearchCriteria.UserId = _owner.UserId;
-            Assert.True(_ops.UserRoleDml(role).Success);
+            IDocResponse res = _ops.UserRoleDml(role);
+            Assert.True(res.Success, res.ErrorMessage);
         }
 
         private T Req<T>(T req) where T : IDocRequest

@@ -21,7 +21,7 @@ namespace Tests
 
         public static long NextId()
         {
-            return ++_nextId;
+            return System.Threading.Interlocked.Increment(ref _nextId);
         }
 
         public static IDocRequest NewCustomer(long userLimit = 10, long diskLimit = 1073741824)

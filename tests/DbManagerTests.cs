@@ -11,13 +11,6 @@ namespace Tests
     // Needs the database of db/start.sh (MariaDB through the SqlServerStandIn provider of App.config).
     public class DbManagerTests
     {
-        private static long _lastId = DateTime.UtcNow.Ticks / 10000;
-
-        private static long NewId()
-        {
-            return Interlocked.Increment(ref _lastId);
-        }
-
         private static DOC_DEPT Dept(long id)
         {
             DOC_DEPT dept = new DOC_DEPT();
@@ -36,7 +29,7 @@ namespace Tests
         [Fact]
         public void Insert_RowIsReadBackBySelectAndSelectBaseTable()
         {
-            long id = NewId();
+            long id = Accounts.NextId();
             using (DbManager db = new DbManager())
             {
                 DOC_CUSTOMER cust = new DOC_CUSTOMER();
@@ -61,7 +54,7 @@ namespace Tests
         [Fact]
         public void SelectBaseTableList_MapsEveryMatchingRow()
         {
-            long docVerId = NewId();
+            long docVerId = Accounts.NextId();
             using (DbManager db = new DbManager())
             {
                 InsertTag(db, docVerId, "fatura");
@@ -78,7 +71,7 @@ namespace Tests
         [Fact]
         public void Update_WritesEveryNonKeyFieldOfTheKeyedRowOnly()
         {
-            long id = NewId(), other = NewId();
+            long id = Accounts.NextId(), other = Accounts.NextId();
             using (DbManager db = new DbManager())
             {
                 foreach (long i in new[] { id, other })
@@ -103,7 +96,7 @@ namespace Tests
         [Fact]
         public void Delete_RemovesTheKeyedRow()
         {
-            long id = NewId();
+            long id = Accounts.NextId();
             using (DbManager db = new DbManager())
             {
                 DOC_DEPT d = new DOC_DEPT();
@@ -117,7 +110,7 @@ namespace Tests
         [Fact]
         public void Rollback_UndoesWritesOfTheTransaction()
         {
-            long id = NewId();
+            long id = Accounts.NextId();
             using (DbManager db = new DbManager())
             {
                 db.BeginTransaction();
@@ -146,7 +139,7 @@ namespace Tests
         [Fact]
         public void SelectBaseTable_RefusesTooManyRows()
         {
-            long docVerId = NewId();
+            long docVerId = Accounts.NextId();
             using (DbManager db = new DbManager())
             {
                 InsertTag(db, docVerId, "a");
@@ -162,7 +155,7 @@ namespace Tests
         [Fact]
         public void TagListSubquery_OfSearchDocJoinsTheTagsInOrder()
         {
-            long docVerId = NewId();
+            long docVerId = Accounts.NextId();
             using (DbManager db = new DbManager())
             {
                 DOC_VER ver = new DOC_VER();
