@@ -76,11 +76,7 @@ namespace SmtpSink
                         continue;
                     }
                     string command = line.Length >= 4 ? line.Substring(0, 4).ToUpperInvariant() : line.ToUpperInvariant();
-                    if (command == "EHLO")
-                        writer.WriteLine("250-localhost\r\n250 AUTH PLAIN LOGIN");
-                    else if (command == "AUTH")
-                        Authenticate(line, reader, writer);
-                    else if (command == "DATA")
+                    if (command == "DATA")
                     {
                         message = new StringBuilder();
                         writer.WriteLine("354 End data with <CR><LF>.<CR><LF>");
@@ -94,23 +90,6 @@ namespace SmtpSink
                         writer.WriteLine("250 OK");
                 }
             }
-        }
-
-        private static void Authenticate(string line, StreamReader reader, StreamWriter writer)
-        {
-            if (line.ToUpperInvariant().StartsWith("AUTH LOGIN"))
-            {
-                writer.WriteLine("334 VXNlcm5hbWU6");
-                reader.ReadLine();
-                writer.WriteLine("334 UGFzc3dvcmQ6");
-                reader.ReadLine();
-            }
-            else if (line.Trim().Split(' ').Length == 2)
-            {
-                writer.WriteLine("334 ");
-                reader.ReadLine();
-            }
-            writer.WriteLine("235 Authentication successful");
         }
     }
 }
