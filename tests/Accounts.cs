@@ -3,6 +3,9 @@ using Document.Library;
 using Util.DataAccess;
 using Util.TableLibrary;
 
+// the jobs' delete-then-insert transactions deadlock in MariaDB when test classes run side by side
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
 namespace Tests
 {
     /* Operator data for tests: a customer and its owner user, inserted as an operator would. */
