@@ -43,7 +43,7 @@ namespace Util.Imaging
         #region Video info
         public VideoFile GetVideoInfo(string path)
         {
-            string output = RunFFMpeg("-i \"" + path + "\"", null);
+            string output = RunFFMpeg("-i \"" + path + "\"");
             VideoFile video = new VideoFile();
 
             Match duration = Regex.Match(output, @"Duration: (\d+):(\d+):(\d+(\.\d+)?)");
@@ -74,7 +74,7 @@ namespace Util.Imaging
             string thumbFile = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString() + ".jpg");
             try
             {
-                RunFFMpeg("-y -i \"" + path + "\" -frames:v 1 \"" + thumbFile + "\"", thumbFile);
+                RunFFMpeg("-y -i \"" + path + "\" -frames:v 1 \"" + thumbFile + "\"");
                 if (!File.Exists(thumbFile))
                     return null;
 
@@ -122,7 +122,7 @@ namespace Util.Imaging
         }
         #endregion
 
-        private string RunFFMpeg(string arguments, string outputFile)
+        private string RunFFMpeg(string arguments)
         {
             ProcessStartInfo info = new ProcessStartInfo(_ffmpegPath, arguments);
             info.UseShellExecute = false;

@@ -90,30 +90,27 @@ namespace Doc.Client
 
         public IDocumentOperations GetProxy()
         {
-            if (_proxy == null || ((ICommunicationObject)_proxy).State == CommunicationState.Faulted)
-            {
-                if (_factory == null)
-                {
-                    _factory = new ChannelFactory<IDocumentOperations>("DocumentOperations");
-                    _factory.Endpoint.Binding = WithoutKeepAlive(_factory.Endpoint.Binding);
-                }
-                _proxy = _factory.CreateChannel();
-            }
-            return _proxy;
+            return GetChannel(ref _factory, ref _proxy, "DocumentOperations");
         }
 
         public IDocumentFileOperations GetFileProxy()
         {
-            if (_fileProxy == null || ((ICommunicationObject)_fileProxy).State == CommunicationState.Faulted)
+            return GetChannel(ref _fileFactory, ref _fileProxy, "DocumentFileOperations");
+        }
+
+        /// <summary>The channel to an App.config endpoint, made again when it has faulted.</summary>
+        private static T GetChannel<T>(ref ChannelFactory<T> factory, ref T proxy, string endpointName)
+        {
+            if (proxy == null || ((ICommunicationObject)proxy).State == CommunicationState.Faulted)
             {
-                if (_fileFactory == null)
+                if (factory == null)
                 {
-                    _fileFactory = new ChannelFactory<IDocumentFileOperations>("DocumentFileOperations");
-                    _fileFactory.Endpoint.Binding = WithoutKeepAlive(_fileFactory.Endpoint.Binding);
+                    factory = new ChannelFactory<T>(endpointName);
+                    factory.Endpoint.Binding = WithoutKeepAlive(factory.Endpoint.Binding);
                 }
-                _fileProxy = _fileFactory.CreateChannel();
+                proxy = factory.CreateChannel();
             }
-            return _fileProxy;
+            return proxy;
         }
 
         /// <summary>The configured binding without HTTP keep-alive: under Mono a call on a reused idle connection can hang until its timeout.</summary>
