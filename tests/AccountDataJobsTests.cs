@@ -31,12 +31,7 @@ namespace Tests
 
         private T Req<T>(T req) where T : IDocRequest
         {
-            req.EMail = _user.EMail;
-            req.Password = Accounts.Password;
-            req.SessionId = _user.SessionId;
-            req.ApplicationName = ApplicationName.Desktop;
-            req.LangCode = LangCode.English;
-            return req;
+            return Accounts.As(_user, req);
         }
 
         private IDocResponse Cat(string dml, string description, long? parentId = null, long? id = null)

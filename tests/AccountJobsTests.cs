@@ -22,19 +22,9 @@ namespace Tests
 
         #region Setup helpers
 
-        private static T As<T>(IDocRequest user, T req) where T : IDocRequest
-        {
-            req.EMail = user.EMail;
-            req.Password = user.Password;
-            req.SessionId = user.SessionId;
-            req.ApplicationName = ApplicationName.Desktop;
-            req.LangCode = LangCode.English;
-            return req;
-        }
-
         private T Own<T>(T req) where T : IDocRequest
         {
-            return As(_owner, req);
+            return Accounts.As(_owner, req);
         }
 
         private IDocRequest LoginAs(DOC_USER user)
@@ -84,14 +74,14 @@ namespace Tests
 
         private IDocResponse UserRoles(IDocRequest by, long? userId, DocUserExtRole ext, params DocUserRole[] roles)
         {
-            DocUserRoleRequest req = As(by, new DocUserRoleRequest { UserRoleList = roles.ToList(), UserExtRole = ext });
+            DocUserRoleRequest req = Accounts.As(by, new DocUserRoleRequest { UserRoleList = roles.ToList(), UserExtRole = ext });
             req.SearchCriteria.UserId = userId;
             return _ops.UserRoleDml(req);
         }
 
         private IDocResponse GroupRoles(IDocRequest by, long groupId, DocUserGroupExtRole ext, params DocUserGroupRole[] roles)
         {
-            DocUserGroupRoleRequest req = As(by, new DocUserGroupRoleRequest { GroupRoleList = roles.ToList(), GroupExtRole = ext });
+            DocUserGroupRoleRequest req = Accounts.As(by, new DocUserGroupRoleRequest { GroupRoleList = roles.ToList(), GroupExtRole = ext });
             req.SearchCriteria.UserGroupId = groupId;
             return _ops.UserGroupRoleDml(req);
         }
@@ -105,7 +95,7 @@ namespace Tests
 
         private IDocResponse AddCategory(IDocRequest by, string description)
         {
-            return _ops.CategoryDml(As(by, new DocCategoryRequest { DmlType = DmlType.Insert, Category = new DocCategory { Description = description, FileSave = 1 } }));
+            return _ops.CategoryDml(Accounts.As(by, new DocCategoryRequest { DmlType = DmlType.Insert, Category = new DocCategory { Description = description, FileSave = 1 } }));
         }
 
         /* The owner gets the right to add categories, then adds them. */
@@ -311,13 +301,13 @@ namespace Tests
             long? user = NewUser().UserId.Value;
             long group = Group("Grup", user);
             IDocRequest member = LoginAs(NewUser());
-            Assert.Equal(Refused, _ops.UserDml(As(member, new DocUserRequest { DmlType = DmlType.Insert, User = Person("Ali") })).ErrorMessage);
-            Assert.Equal(Refused, _ops.DeptDml(As(member, new DeptRequest { DmlType = DmlType.Insert, Dept = new DocDept { DeptName = "D" } })).ErrorMessage);
+            Assert.Equal(Refused, _ops.UserDml(Accounts.As(member, new DocUserRequest { DmlType = DmlType.Insert, User = Person("Ali") })).ErrorMessage);
+            Assert.Equal(Refused, _ops.DeptDml(Accounts.As(member, new DeptRequest { DmlType = DmlType.Insert, Dept = new DocDept { DeptName = "D" } })).ErrorMessage);
             Assert.Equal(Refused, GroupRoles(member, group, null).ErrorMessage);
 
             IDocRequest other = Accounts.Login(Accounts.NewCustomer());
             DocUser change = new DocUser { UserId = user, Name = "Baskasi", DiskLimit = 1 };
-            Assert.Equal(Refused, _ops.UserDml(As(other, new DocUserRequest { DmlType = DmlType.Update, User = change })).ErrorMessage);
+            Assert.Equal(Refused, _ops.UserDml(Accounts.As(other, new DocUserRequest { DmlType = DmlType.Update, User = change })).ErrorMessage);
             Assert.Equal(Refused, UserRoles(other, user, null).ErrorMessage);
             IDocResponse res = GroupRoles(other, group, null);
             Assert.Equal(1 + Refused, res.ErrorCode + res.ErrorMessage);
@@ -333,7 +323,7 @@ namespace Tests
             Assert.True(GroupRoles(_owner, group, new DocUserGroupExtRole { UpdateAddress = 1, ViewDoccountbycat = 1 }).Success);
             Assert.True(DeptRoles(dept, new DocDeptExtRole { DeleteAddress = 1, AddCategory = 1 }).Success);
 
-            DocUserExtRole role = _ops.Login(As(Accounts.NewRequest(user), new IDocRequest())).ExtraRole;
+            DocUserExtRole role = _ops.Login(Accounts.As(Accounts.NewRequest(user), new IDocRequest())).ExtraRole;
             Assert.Equal("11111", "" + role.AddAddress + role.UpdateAddress + role.DeleteAddress + role.AddCategory + role.ViewDoccountbycat);
             Assert.Null(role.UpdateCategory ?? role.DeleteCategory);
             IDocRequest req = Own(new IDocRequest());
@@ -355,10 +345,10 @@ namespace Tests
             IDocRequest login = LoginAs(user);
             DocUser change = new DocUser { UserId = user.UserId.Value, EMail = user.EMail.Value, Name = user.Name.Value, DiskLimit = 1, StaticIp = "another-computer" };
             Assert.True(UserDml(DmlType.Update, change).Success);
-            Assert.StartsWith("Access is allowed from", _ops.GetUserList(As(login, new IDocRequest())).ErrorMessage);
+            Assert.StartsWith("Access is allowed from", _ops.GetUserList(Accounts.As(login, new IDocRequest())).ErrorMessage);
             change.StaticIp = new Document.Function.Function().GetIp();
             Assert.True(UserDml(DmlType.Update, change).Success);
-            Assert.True(_ops.GetUserList(As(login, new IDocRequest())).Success);
+            Assert.True(_ops.GetUserList(Accounts.As(login, new IDocRequest())).Success);
         }
 
         #endregion

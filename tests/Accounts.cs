@@ -82,6 +82,17 @@ namespace Tests
             return req;
         }
 
+        /* The user's credentials and session on a request, as the client's FillRequestInfo puts them. */
+        public static T As<T>(IDocRequest user, T req) where T : IDocRequest
+        {
+            req.EMail = user.EMail;
+            req.Password = user.Password;
+            req.SessionId = user.SessionId;
+            req.ApplicationName = ApplicationName.Desktop;
+            req.LangCode = LangCode.English;
+            return req;
+        }
+
         /* Logs in through the service as the client does and keeps the session id. */
         public static IDocRequest Login(IDocRequest req)
         {

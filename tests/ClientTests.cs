@@ -119,13 +119,7 @@ namespace Tests
 
         private static T Fill<T>(T req, IDocRequest owner) where T : IDocRequest
         {
-            req.EMail = owner.EMail;
-            req.Password = Accounts.Password;
-            req.SessionId = owner.SessionId;
-            req.ApplicationName = ApplicationName.Desktop;
-            req.LangCode = LangCode.English;
-            req.SearchCriteria = new DocSearchCriteria();
-            return req;
+            return Accounts.As(owner, req);
         }
     }
 }

@@ -42,13 +42,7 @@ namespace Tests
 
         private T Req<T>(T req) where T : IDocRequest
         {
-            req.EMail = _user.EMail;
-            req.Password = Accounts.Password;
-            req.SessionId = _user.SessionId;
-            req.ApplicationName = ApplicationName.Desktop;
-            req.LangCode = LangCode.English;
-            req.SearchCriteria = new DocSearchCriteria();
-            return req;
+            return Accounts.As(_user, req);
         }
 
         private IDocRequest Find(Action<DocSearchCriteria> set)
