@@ -104,21 +104,10 @@ namespace Doc.Client
             if (proxy == null || ((ICommunicationObject)proxy).State == CommunicationState.Faulted)
             {
                 if (factory == null)
-                {
                     factory = new ChannelFactory<T>(endpointName);
-                    factory.Endpoint.Binding = WithoutKeepAlive(factory.Endpoint.Binding);
-                }
                 proxy = factory.CreateChannel();
             }
             return proxy;
-        }
-
-        /// <summary>The configured binding without HTTP keep-alive: under Mono a call on a reused idle connection can hang until its timeout.</summary>
-        private static System.ServiceModel.Channels.Binding WithoutKeepAlive(System.ServiceModel.Channels.Binding binding)
-        {
-            System.ServiceModel.Channels.CustomBinding custom = new System.ServiceModel.Channels.CustomBinding(binding);
-            custom.Elements.Find<System.ServiceModel.Channels.HttpTransportBindingElement>().KeepAliveEnabled = false;
-            return custom;
         }
 
         public void FillRequestInfo(IDocRequest req)

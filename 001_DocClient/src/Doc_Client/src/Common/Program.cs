@@ -11,6 +11,8 @@ namespace Doc.Client
         [STAThread]
         static void Main()
         {
+            // Mono: service calls made under the WinForms synchronization context hang now and then until their timeout
+            WindowsFormsSynchronizationContext.AutoInstall = false;
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
             Application.Run(new FrmBase());
