@@ -52,11 +52,7 @@ namespace Tests
         [Fact]
         public void StreamManager_UploadsInPartsAndSavesTheDocument_AndReportsARefusedSave()
         {
-            // opened on a thread of their own: Mono's ServiceHost.Open leaves an ambient transaction on its thread, which the database connections would enlist in
-            ServiceHost[] hosts = null;
-            Thread opener = new Thread(() => hosts = new[] { Document.Host.Program.StartOperations(), Document.Host.Program.StartFileOperations() });
-            opener.Start();
-            opener.Join();
+            ServiceHost[] hosts = StartHosts();
             try
             {
                 IDocRequest owner = Accounts.Login(Accounts.NewCustomer());
@@ -115,6 +111,54 @@ namespace Tests
                 foreach (ServiceHost host in hosts)
                     host.Close();
             }
+        }
+
+        /* The sign-in screen's domain choice, against the stand-in directory (stubs/LdapDirectory/start.sh, which holds the OS user's account):
+           the directory check, then Login by the domain user name; a domain user that no DOC_USER row names is refused. */
+        [Fact]
+        public void DomainSignIn_ChecksTheDirectoryThenLogsIn_AndAnUnknownDomainUserIsRefused()
+        {
+            ServiceHost[] hosts = StartHosts();
+            try
+            {
+                IDocRequest owner = Accounts.NewCustomer();
+                DocClient client = new DocClient();
+                using (Util.DataAccess.DbManager dbMan = new Util.DataAccess.DbManager())
+                {
+                    Util.TableLibrary.DOC_USER user = new Util.TableLibrary.DOC_USER();
+                    user.UserId.WhereValue = owner.UserId;
+                    user = (Util.TableLibrary.DOC_USER)dbMan.SelectBaseTable(user);
+                    user.UserId.WhereValue = owner.UserId;
+                    user.DomainUserName.Value = client.GetDomainUsername();
+                    dbMan.Update(user);
+                }
+                client.LangCode = LangCode.English;
+                client.LdapAuthentication = true;
+                Assert.True(client.CheckLdap());
+
+                IDocRequest req = new IDocRequest { LangCode = LangCode.English, ApplicationName = client.GetClientInfo().AppName, LdapAuthentication = true, DomainUserName = client.GetDomainUsername() };
+                LoginResponse res = client.GetProxy().Login(req);
+                Assert.True(res.Success, res.ErrorMessage);
+                Assert.Equal(owner.UserId, res.UserInfo.UserId);
+
+                req.DomainUserName = "nobody" + owner.UserId;
+                Assert.Equal("User not found: nobody" + owner.UserId, client.GetProxy().Login(req).ErrorMessage);
+            }
+            finally
+            {
+                foreach (ServiceHost host in hosts)
+                    host.Close();
+            }
+        }
+
+        // opened on a thread of their own: Mono's ServiceHost.Open leaves an ambient transaction on its thread, which the database connections would enlist in
+        private static ServiceHost[] StartHosts()
+        {
+            ServiceHost[] hosts = null;
+            Thread opener = new Thread(() => hosts = new[] { Document.Host.Program.StartOperations(), Document.Host.Program.StartFileOperations() });
+            opener.Start();
+            opener.Join();
+            return hosts;
         }
 
         private static T Fill<T>(T req, IDocRequest owner) where T : IDocRequest
