@@ -5,7 +5,7 @@
 set -e
 HERE="$(cd "$(dirname "$0")" && pwd)"
 DIR="${DOC_LDAP_DIR:-/tmp/backend-ldap}"
-ACCOUNT="${1:-$(id -un)}"
+ACCOUNT="${1:-${USER:-$(id -un)}}"
 
 [ -f "$DIR/slapd.pid" ] && kill "$(cat "$DIR/slapd.pid")" 2>/dev/null && sleep 1
 rm -rf "$DIR" && mkdir -p "$DIR/db"
