@@ -113,8 +113,8 @@ namespace Tests
             }
         }
 
-        /* The sign-in screen's domain choice, against the stand-in directory (stubs/LdapDirectory/start.sh, which holds the OS user's account):
-           the directory check, then Login by the domain user name; a domain user that no DOC_USER row names is refused. */
+        /* The sign-in screen's domain choice, against the stand-in directory (stubs/LdapDirectory/start.sh, which holds the OS user's account with the password Domain_123):
+           the directory check, then Login by the domain user name and its directory password; a domain user that no DOC_USER row names is refused. */
         [Fact]
         public void DomainSignIn_ChecksTheDirectoryThenLogsIn_AndAnUnknownDomainUserIsRefused()
         {
@@ -137,6 +137,11 @@ namespace Tests
                 Assert.True(client.CheckLdap());
 
                 IDocRequest req = new IDocRequest { LangCode = LangCode.English, ApplicationName = client.GetClientInfo().AppName, LdapAuthentication = true, DomainUserName = client.GetDomainUsername() };
+                Assert.Null(client.GetProxy().GetLdapInfo(req).LdapPassword);
+                Assert.False(client.GetProxy().Login(req).Success);
+                req.Password = "wrong";
+                Assert.Equal("Invalid email address or password!", client.GetProxy().Login(req).ErrorMessage);
+                req.Password = "Domain_123";
                 LoginResponse res = client.GetProxy().Login(req);
                 Assert.True(res.Success, res.ErrorMessage);
                 Assert.Equal(owner.UserId, res.UserInfo.UserId);

@@ -1915,9 +1915,8 @@ namespace Document.Operations
                         throw new DocException(1, LocalizedStrings.invalidChannel);
                     }
 
+                    // the directory's service account stays here: Function.AuthenticateUser uses it to check the domain password
                     RESP.LdapPath = FUNCTION.GetValueFromIssConfig(IssCfgVariable.LdapPath, dbManager);
-                    RESP.LdapUsername = FUNCTION.GetValueFromIssConfig(IssCfgVariable.LdapUsername, dbManager);
-                    RESP.LdapPassword = FUNCTION.GetValueFromIssConfig(IssCfgVariable.LdapPassword, dbManager);
                 }
                 catch (DocException DOCEXCEP)
                 {

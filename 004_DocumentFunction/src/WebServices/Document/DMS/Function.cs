@@ -18,6 +18,7 @@ using System.Collections.Generic;
 using Util.FileSystemManager;
 using System.Data.Common;
 using System.Data;
+using System.DirectoryServices;
 using System.IO;
 using System.Reflection;
 using Util;
@@ -156,7 +157,7 @@ namespace Document.Function
             else
             {
                 IPAddress ipAddress = GetLocalIPAddress();
-                ip = ipAddress.ToString();
+                ip = ipAddress?.ToString();
             }
 
             return ip;
@@ -298,7 +299,10 @@ namespace Document.Function
             smtpClient.Host = GetValueFromIssConfig(IssCfgVariable.SmtpAddress, dbMan);
             smtpClient.Port = Convert.ToInt32(GetValueFromIssConfig(IssCfgVariable.SmtpPort, dbMan));
             smtpClient.Credentials = new NetworkCredential(mailUser, mailUserPass);
-            smtpClient.Send(mailMsg);
+            using (smtpClient)
+            {
+                smtpClient.Send(mailMsg);
+            }
 
             int insertMailLog = Convert.ToInt32(GetValueFromIssConfig(IssCfgVariable.LogMail, dbMan));
 
@@ -663,6 +667,29 @@ namespace Document.Function
                     logLogin.CreatedDate.Value = DateTime.Now;
                     dbMan.Insert(logLogin);
                     throw new DocException(1, LocalizedStrings.userNotFound + ": " + req.DomainUserName);
+                }
+
+                // the directory checks the domain account's own password
+                if (string.IsNullOrEmpty(req.Password))
+                {
+                    throw new DocException(1, LocalizedStrings.passwordMandatory);
+                }
+
+                using (DirectoryEntry entry = new DirectoryEntry(GetValueFromIssConfig(IssCfgVariable.LdapPath, dbMan), GetValueFromIssConfig(IssCfgVariable.LdapUsername, dbMan), GetValueFromIssConfig(IssCfgVariable.LdapPassword, dbMan)))
+                using (DirectorySearcher searcher = new DirectorySearcher(entry, "(sAMAccountName=" + req.DomainUserName + ")"))
+                {
+                    SearchResult account = searcher.FindOne();
+                    try
+                    {
+                        using (DirectoryEntry accountEntry = new DirectoryEntry(account.Path, account.Properties["distinguishedName"][0].ToString(), req.Password))
+                        {
+                            accountEntry.RefreshCache();
+                        }
+                    }
+                    catch (Exception)
+                    {
+                        throw new DocException(1, LocalizedStrings.invalidEmailPass);
+                    }
                 }
             }
             else
