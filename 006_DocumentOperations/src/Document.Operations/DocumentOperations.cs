@@ -1188,9 +1188,10 @@ namespace Document.Operations
                     MAIL_BODY.AppendLine("<br><br>" + LocalizedStrings.informationSystem);
                     mail.Body = MAIL_BODY.ToString();
 
-                    function.SendEmail(mail, dbManager);
-
+                    // stored before it is mailed, so a mailed password always logs in
                     dbManager.Update(table);
+
+                    function.SendEmail(mail, dbManager);
                 }
                 catch (DocException ex)
                 {

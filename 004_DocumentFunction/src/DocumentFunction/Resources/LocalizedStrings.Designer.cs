@@ -16,6 +16,8 @@ namespace Document {
         
         private static global::System.Resources.ResourceManager resourceMan;
         
+        // each request sets the culture of its own thread
+        [global::System.ThreadStatic]
         private static global::System.Globalization.CultureInfo resourceCulture;
         
         internal LocalizedStrings() {

@@ -18,6 +18,8 @@ namespace Document.Core {
         
         private static global::System.Resources.ResourceManager resourceMan;
         
+        // each request sets the culture of its own thread
+        [global::System.ThreadStatic]
         private static global::System.Globalization.CultureInfo resourceCulture;
         
         [global::System.Diagnostics.CodeAnalysis.SuppressMessageAttribute("Microsoft.Performance", "CA1811:AvoidUncalledPrivateCode")]

@@ -179,9 +179,9 @@ namespace Document.Operations
                         throw new DocException(1, rs.fileNotFound);
 
                     FileStream fileStream = new FileStream(fileName, FileMode.Open, FileAccess.Read);
+                    response.FileByteStream = fileStream;
                     fileStream.Seek(req.ByteStart, SeekOrigin.Begin);
                     response.Length = fileStream.Length;
-                    response.FileByteStream = fileStream;
 
                     // Log
 
@@ -204,6 +204,7 @@ namespace Document.Operations
             }
             catch (Exception ex)
             {
+                response.Dispose();
                 ir.EMail = req.EMail;
                 ir.ApplicationName = req.ApplicationName;
                 ir.Ip = _ip;
