@@ -222,27 +222,36 @@ namespace Tests
             Assert.Equal(all[1].Name, _ops.GetAddressList(req).AddressList.Single().Name);
         }
 
-        /* Contact names are document tags: renaming a contact renames the customer's tags. */
+        /* Contact names are document tags: renaming a contact renames the customer's tags, never another customer's. */
         [Fact]
         public void AddressBookDml_RenamingAContactRenamesItsTags()
         {
             Address(DmlType.Insert, new DocAddressBook { Name = "Ayse" });
             long id = _ops.GetAddressList(Req(new IDocRequest())).AddressList.Single().DocAddressBookId.Value;
-            long verId = Accounts.NextId();
+            long verId = Accounts.NextId(), otherId = Accounts.NextId(), other = Accounts.NewCustomer().CustomerId.Value;
             using (DbManager dbMan = new DbManager())
             {
-                DOC_TAG tag = new DOC_TAG();
-                tag.DocVerId.Value = verId;
-                tag.CustomerId.Value = _owner.CustomerId;
-                tag.Tag.Value = "Ayse";
-                dbMan.Insert(tag);
+                DOC_ADDRESS_BOOK book = new DOC_ADDRESS_BOOK();
+                book.DocAddressBookId.Value = otherId;
+                book.CustomerId.Value = other;
+                book.Name.Value = "Zeynep";
+                dbMan.Insert(book);
+                foreach (long cust in new[] { _owner.CustomerId.Value, other })
+                {
+                    DOC_TAG tag = new DOC_TAG();
+                    tag.DocVerId.Value = verId;
+                    tag.CustomerId.Value = cust;
+                    tag.Tag.Value = cust == other ? "Zeynep" : "Ayse";
+                    dbMan.Insert(tag);
+                }
             }
             Assert.True(Address(DmlType.Update, new DocAddressBook { DocAddressBookId = id, Name = "Ayse Kaya " }).Success);
+            Assert.Equal("Insufficient privileges", Address(DmlType.Update, new DocAddressBook { DocAddressBookId = otherId, Name = "Ayse Kaya" }).ErrorMessage);
             using (DbManager dbMan = new DbManager())
             {
                 DOC_TAG tag = new DOC_TAG();
                 tag.DocVerId.WhereValue = verId;
-                Assert.Equal("Ayse Kaya", dbMan.SelectBaseTableList(tag).Cast<DOC_TAG>().Single().Tag.Value);
+                Assert.Equal("Ayse Kaya,Zeynep", string.Join(",", dbMan.SelectBaseTableList(tag).Cast<DOC_TAG>().Select(t => t.Tag.Value).OrderBy(t => t)));
             }
         }
 

@@ -108,6 +108,18 @@ namespace Tests
             return descriptions.Select(d => list.Single(c => c.Description == d).DocCategoryId.Value).ToArray();
         }
 
+        /* The calls of a job that the method log kept for the owner's customer. */
+        private int MethodLogs(string method)
+        {
+            using (DbManager dbMan = new DbManager())
+            {
+                DOC_METHOD_LOG log = new DOC_METHOD_LOG();
+                log.CustomerId.WhereValue = _owner.CustomerId;
+                log.MethodName.WhereValue = method;
+                return dbMan.SelectBaseTableList(log).Count;
+            }
+        }
+
         private static string Flags(long? read, long? write, long? update, long? delete)
         {
             return "" + (read ?? 0) + (write ?? 0) + (update ?? 0) + (delete ?? 0);
@@ -176,6 +188,7 @@ namespace Tests
             DocUserExtended row = Users().Single(u => u.EMail == user.EMail);
             Assert.Equal("Muhasebe", row.DeptName);
 
+            Assert.Equal("Email is in use", UserDml(DmlType.Update, new DocUser { UserId = row.UserId, Name = "Ayse", EMail = _owner.EMail, DiskLimit = 1024 }).ErrorMessage);
             user.UserId = row.UserId;
             user.Name = "Ayse Yilmaz";
             user.DiskLimit = 2048;
@@ -248,6 +261,10 @@ namespace Tests
             Assert.Equal(1, groupRoles.GroupExtRole.ViewDoccountbycat);
 
             Assert.True(DeptRoles(dept, null, new DocDeptRole { DocCategoryId = cats[0], Xread = 1, Xdelete = 1 }, new DocDeptRole { DocCategoryId = cats[1], Xwrite = 1 }).Success);
+            Assert.Equal("Category Id cannot be empty", DeptRoles(dept, null, new DocDeptRole { Xread = 1 }).ErrorMessage);
+            Assert.Equal(2, DeptRoles(dept, null, new DocDeptRole { DocCategoryId = cats[0], Xread = 1 }, new DocDeptRole { DocCategoryId = cats[0], Xwrite = 1 }).ErrorCode);
+            Assert.Equal("Category Id cannot be empty", GroupRoles(_owner, group, null, new DocUserGroupRole { Xread = 1 }).ErrorMessage);
+            Assert.Equal("4 2 3", MethodLogs("UserRoleDml") + " " + MethodLogs("UserGroupRoleDml") + " " + MethodLogs("DeptRoleDml"));
             req.SearchCriteria.DeptId = dept;
             DocDeptRoleResponse deptRoles = _ops.GetDeptRoleList(req);
             Assert.Equal(cats[0] + ":1001," + cats[1] + ":0100", string.Join(",", deptRoles.DeptRoleList.OrderBy(r => r.DocCategoryId).Select(r => r.DocCategoryId + ":" + Flags(r.Xread, r.Xwrite, r.Xupdate, r.Xdelete))));
@@ -293,6 +310,7 @@ namespace Tests
             first.UserId = Users().Single(u => u.EMail == first.EMail).UserId;
             Assert.True(UserDml(DmlType.Delete, first).Success);
             Assert.True(UserDml(DmlType.Insert, second).Success);
+            Assert.Equal(4, MethodLogs("UserDml"));
         }
 
         [Fact]
@@ -311,6 +329,22 @@ namespace Tests
             Assert.Equal(Refused, UserRoles(other, user, null).ErrorMessage);
             IDocResponse res = GroupRoles(other, group, null);
             Assert.Equal(1 + Refused, res.ErrorCode + res.ErrorMessage);
+
+            long dept = Dept("Muhasebe");
+            Assert.True(GroupRoles(_owner, group, new DocUserGroupExtRole { AddCategory = 1 }).Success);
+            Assert.True(DeptRoles(dept, new DocDeptExtRole { AddCategory = 1 }).Success);
+            IDocRequest peek = Accounts.As(other, new IDocRequest());
+            peek.SearchCriteria.UserGroupId = group;
+            peek.SearchCriteria.DeptId = dept;
+            Assert.Null(_ops.GetUserGroupRoleList(peek).GroupExtRole.AddCategory ?? _ops.GetDeptRoleList(peek).DeptExtRole.AddCategory);
+            Assert.Equal(Refused, _ops.DeptRoleDml(Accounts.As(other, new DocDeptRoleRequest { SearchCriteria = peek.SearchCriteria, DeptRoleList = new List<DocDeptRole>() })).ErrorMessage);
+            DocUserGroupRequest move = Accounts.As(other, new DocUserGroupRequest { DmlType = DmlType.Update, UserGroup = new DocUserGroup { GroupId = group, GroupName = "Baska" }, UserList = new List<DocUserGroupUser> { new DocUserGroupUser { UserId = other.UserId } } });
+            Assert.Equal(Refused, _ops.UserGroupDml(move).ErrorMessage);
+            Assert.Equal(new[] { user }, GroupUsers(group));
+            move.DmlType = DmlType.Delete;
+            _ops.UserGroupDml(move);
+            peek = Own(peek);
+            Assert.Equal("1 1", _ops.GetUserGroupRoleList(peek).GroupExtRole.AddCategory + " " + _ops.GetDeptRoleList(peek).DeptExtRole.AddCategory);
         }
 
         [Fact]

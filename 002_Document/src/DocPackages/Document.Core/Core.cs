@@ -27,10 +27,11 @@ namespace Document.Core
         {
             IDocResponse s = new IDocResponse();
             Function.Function y = new Function.Function(req.LangCode);
-            OnlyCustomerCanDoControl(req, dbMan);
 
             try
             {
+                OnlyCustomerCanDoControl(req, dbMan);
+
                 if (req.User == null)
                 {
                     s.ErrorCode = 1;
@@ -111,6 +112,7 @@ namespace Document.Core
                     if (userLimitControl  == 1 && oCustomer.UserLimit.Value != null && oCustomer.UserCount.Value >= oCustomer.UserLimit.Value)
                     {
                         // Kullanıcı limiti için kontrol
+                        dbMan.Rollback();
                         s.ErrorCode = 1;
                         s.ErrorMessage = Messages.userLimit + ": " + oCustomer.UserLimit.Value + Environment.NewLine + Messages.userCount + ": " + oCustomer.UserCount.Value + Environment.NewLine;
                         return s;
@@ -118,6 +120,7 @@ namespace Document.Core
                     if (diskControl == 1 && du.DiskLimit.Value > oCustomer.DiskLimit.Value)
                     {
                         // Disk limiti için kontrol
+                        dbMan.Rollback();
                         s.ErrorCode = 1;
                         s.ErrorMessage = Messages.maxDiskLimit + ": " + FileSystemManager.ConvertByteToStr((long)oCustomer.DiskLimit.Value);
                         return s;
@@ -181,6 +184,20 @@ namespace Document.Core
                     oldDuser.UserId.WhereValue = du.UserId.Value;
                     oldDuser.CustomerId.WhereValue = req.CustomerId;
                     oldDuser = (DOC_USER)dbMan.SelectBaseTable(oldDuser);
+
+                    // Email-kontrolu
+                    if (oldDuser.EMail.Value != du.EMail.Value)
+                    {
+                        DOC_USER duu = new DOC_USER();
+                        duu.EMail.WhereValue = du.EMail.Value;
+                        duu.Active.WhereValue = 1;
+                        if (((List<DOC_USER>)dbMan.SelectBaseTableList(duu)).Count > 0)
+                        {
+                            s.ErrorCode = 1;
+                            s.ErrorMessage = Messages.emailInUse;
+                            return s;
+                        }
+                    }
                     oldDuser.UserId.WhereValue = du.UserId.Value;
                     oldDuser.CustomerId.WhereValue = req.CustomerId;
                     oldDuser.EMail.Value = du.EMail.Value;
@@ -278,6 +295,8 @@ namespace Document.Core
             }
             catch (Exception ex)
             {
+                if (dbMan.Transaction != null)
+                    dbMan.Rollback();
                 y.InsertExceptionLog(ex, req, MethodBase.GetCurrentMethod().Name, null, null);
                 s.ErrorCode = 2;
                 s.ErrorMessage = Messages.generalErrMsg;
@@ -334,6 +353,7 @@ namespace Document.Core
 
                     if (dt.Rows.Count > 0)
                     {
+                        dbMan.Rollback();
                         s.ErrorCode = 1;
                         s.ErrorMessage = Messages.emailInUse;
                         return s;
@@ -369,6 +389,8 @@ namespace Document.Core
             }
             catch (Exception ex)
             {
+                if (dbMan.Transaction != null)
+                    dbMan.Rollback();
                 y.InsertExceptionLog(ex, req, MethodBase.GetCurrentMethod().Name, null, null);
                 s.ErrorCode = 2;
                 s.ErrorMessage = Messages.generalErrMsg;

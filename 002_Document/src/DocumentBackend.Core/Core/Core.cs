@@ -121,6 +121,8 @@ namespace Document.Core
             }
             catch (Exception exc)
             {
+                if (dbMan.Transaction != null)
+                    dbMan.Rollback();
                 function.InsertExceptionLog(exc, req, System.Reflection.MethodBase.GetCurrentMethod().Name);
                 res.ErrorCode = 1;
                 res.ErrorMessage = Messages.generalErrMsg;
@@ -228,7 +230,14 @@ namespace Document.Core
 
                     var adressBook = new DOC_ADDRESS_BOOK();
                     adressBook.DocAddressBookId.WhereValue = docAddressBook.DocAddressBookId.Value;
+                    adressBook.CustomerId.WhereValue = req.CustomerId;
                     adressBook = (DOC_ADDRESS_BOOK)dbMan.SelectBaseTable(adressBook);
+                    if (adressBook == null)
+                    {
+                        res.ErrorCode = 1;
+                        res.ErrorMessage = Messages.insufficientPrivileges;
+                        return res;
+                    }
                     if (adressBook.Name.Value != docAddressBook.Name.Value)
                     {
                         string query =

@@ -276,6 +276,7 @@ namespace Document.Core
 
                 //Get Ext Role
                 DOC_USER_GROUP_EXT_ROLE dte = new DOC_USER_GROUP_EXT_ROLE();
+                dte.CustomerId.WhereValue = req.CustomerId;
                 dte.GroupId.WhereValue = req.SearchCriteria.UserGroupId;
                 dte = (DOC_USER_GROUP_EXT_ROLE)dbMan.SelectBaseTable(dte);
                 DocUserGroupExtRole groupExtRole = new DocUserGroupExtRole();
@@ -317,6 +318,12 @@ namespace Document.Core
                 dtGroup.CustomerId.WhereValue = req.CustomerId;
                 dtGroup.GroupId.WhereValue = req.SearchCriteria.UserGroupId;
                 dtGroup = (DOC_USER_GROUP)dbMan.SelectBaseTable(dtGroup);
+                if (dtGroup == null)
+                {
+                    res.ErrorCode = 1;
+                    res.ErrorMessage = Messages.insufficientPrivileges;
+                    return res;
+                }
                 res.GroupName = dtGroup.GroupName.Value;
 
                 //Get User List

@@ -231,7 +231,7 @@ namespace Document.Core
 
                 dbMan.BeginTransaction();
 
-                if (ugg.GroupId.Value != null)
+                if (ugg.GroupId.Value != null && req.DmlType != DmlType.Insert)
                 {
                     DOC_USER_GROUP_USER ugu = new DOC_USER_GROUP_USER();
                     ugu.CustomerId.WhereValue = req.CustomerId;
@@ -243,6 +243,7 @@ namespace Document.Core
                 {
                     if (string.IsNullOrEmpty(ugg.GroupName.Value))
                     {
+                        dbMan.Rollback();
                         s.ErrorCode = 1;
                         s.ErrorMessage = Messages.userGroupNameMandatory;
                         return s;
@@ -265,13 +266,17 @@ namespace Document.Core
                 {
                     if (ugg.GroupId.Value == null)
                     {
+                        dbMan.Rollback();
                         s.ErrorCode = 1;
                         s.ErrorMessage = Messages.userGroupIdMandatory;
                         return s;
                     }
 
+                    OnlyGroupOwnerCanDoControl(req, ugg.GroupId.Value, dbMan);
+
                     if (string.IsNullOrEmpty(ugg.GroupName.Value))
                     {
+                        dbMan.Rollback();
                         s.ErrorCode = 1;
                         s.ErrorMessage = Messages.userGroupNameMandatory;
                         return s;
@@ -298,6 +303,7 @@ namespace Document.Core
                 {
                     if (ugg.GroupId.Value == null)
                     {
+                        dbMan.Rollback();
                         s.ErrorCode = 1;
                         s.ErrorMessage = Messages.userGroupIdMandatory;
                         return s;
@@ -309,6 +315,7 @@ namespace Document.Core
                     dbMan.DeleteRows(ugr);
 
                     DOC_USER_GROUP_EXT_ROLE ugxr = new DOC_USER_GROUP_EXT_ROLE();
+                    ugxr.CustomerId.WhereValue = req.CustomerId;
                     ugxr.GroupId.WhereValue = ugg.GroupId.Value;
                     dbMan.Delete(ugxr);
 
@@ -321,6 +328,7 @@ namespace Document.Core
                 }
                 else
                 {
+                    dbMan.Rollback();
                     s.ErrorCode = 1;
                     s.ErrorMessage = Messages.invalidDmlType;
                     return s;
@@ -330,12 +338,16 @@ namespace Document.Core
             }
             catch (DocException DE)
             {
+                if (dbMan.Transaction != null)
+                    dbMan.Rollback();
                 s.ErrorCode = DE.ErrCode;
                 s.ErrorMessage = DE.ErrMessage;
                 return s;
             }
             catch (Exception ex)
             {
+                if (dbMan.Transaction != null)
+                    dbMan.Rollback();
                 f.InsertExceptionLog(ex, req, MethodBase.GetCurrentMethod().Name);
                 s.ErrorCode = 2;
                 s.ErrorMessage = Messages.generalErrMsg;
@@ -390,6 +402,7 @@ namespace Document.Core
                 {
                     if (du.DocCategoryId == null)
                     {
+                        dbMan.Rollback();
                         s.ErrorCode = 1;
                         s.ErrorMessage = Messages.catIdMandatory;
                         return s;
@@ -427,6 +440,8 @@ namespace Document.Core
             }
             catch (Exception ex)
             {
+                if (dbMan.Transaction != null)
+                    dbMan.Rollback();
                 f.InsertExceptionLog(ex, req, MethodBase.GetCurrentMethod().Name);
                 s.ErrorCode = 2;
                 s.ErrorMessage = Messages.generalErrMsg;
@@ -482,6 +497,7 @@ namespace Document.Core
                 {
                     if (du.DocCategoryId == null)
                     {
+                        dbMan.Rollback();
                         s.ErrorCode = 1;
                         s.ErrorMessage = Messages.catIdMandatory;
                         return s;
@@ -519,6 +535,8 @@ namespace Document.Core
             }
             catch (Exception ex)
             {
+                if (dbMan.Transaction != null)
+                    dbMan.Rollback();
                 f.InsertExceptionLog(ex, req, MethodBase.GetCurrentMethod().Name);
                 s.ErrorCode = 2;
                 s.ErrorMessage = Messages.generalErrMsg;

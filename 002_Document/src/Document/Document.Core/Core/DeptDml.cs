@@ -219,6 +219,7 @@ namespace Document.Core
                 res.DeptRoleList = deptRoleList;
 
                 var tableExtRole = new DOC_DEPT_EXT_ROLE();
+                tableExtRole.CustomerId.WhereValue = req.CustomerId;
                 tableExtRole.DeptId.WhereValue = req.SearchCriteria.DeptId;
 
                 tableExtRole = (DOC_DEPT_EXT_ROLE)dbMan.SelectBaseTable(tableExtRole);
@@ -272,6 +273,15 @@ namespace Document.Core
                     return res;
                 }
 
+                var dept = new DOC_DEPT();
+                dept.CustomerId.WhereValue = req.CustomerId;
+                dept.DeptId.WhereValue = req.SearchCriteria.DeptId;
+                if (dbMan.SelectBaseTable(dept) == null)
+                {
+                    res.ErrorCode = 1;
+                    res.ErrorMessage = Messages.insufficientPrivileges;
+                    return res;
+                }
 
                 dbMan.BeginTransaction();
 
@@ -294,6 +304,7 @@ namespace Document.Core
                 {
                     if (!deptRoleObj.DocCategoryId.HasValue)
                     {
+                        dbMan.Rollback();
                         res.ErrorCode = 1;
                         res.ErrorMessage = Messages.catIdMandatory;
                         return res;
@@ -334,6 +345,8 @@ namespace Document.Core
             }
             catch (Exception ex)
             {
+                if (dbMan.Transaction != null)
+                    dbMan.Rollback();
                 func.InsertExceptionLog(ex, req, MethodBase.GetCurrentMethod().Name);
                 res.ErrorCode = 2;
                 res.ErrorMessage = Messages.generalErrMsg;

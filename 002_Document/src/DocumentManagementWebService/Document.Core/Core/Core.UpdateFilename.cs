@@ -58,7 +58,7 @@ namespace Document.Core
                         newFilename = newFilename.Substring(0, 150);//Çok uzun kelimeleri kısaltmaya yarar.
                     }
                     //dosya dizinlerinde geçmeyen karakterleri replace edildi.
-                    newFilename = newFilename.Replace("*", null).Replace("?", null).Replace("<", null).Replace(">", null).Replace("|", null).Replace(@"\", null).Replace("/", null);
+                    newFilename = newFilename.Replace("*", null).Replace("?", null).Replace("<", null).Replace(">", null).Replace("|", null).Replace(@"\", null).Replace("/", null).Replace(":", null).Replace("\"", null);
 
 
                     newFilename = newFilename + "." + docVer.FileExtension.Value;
