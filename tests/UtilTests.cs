@@ -1,7 +1,9 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
 using Document.Library;
 using Util;
+using Util.DataLibrary;
 using Util.DataMapping;
 using Util.FileSystemManager;
 using Util.TableLibrary;
@@ -49,6 +51,31 @@ namespace Tests
             Assert.Null(back.DeptName);
         }
 
+        private class Holder { public LongField DeptId { get; set; } public object DeptName { get; set; } }
+
+        [Fact]
+        public void Mapping_SkipsUnsetFieldsAndTakesObjectTypedProperties()
+        {
+            DataTable table = new DataTable();
+            table.Columns.Add("DEPT_ID", typeof(long));
+            table.Columns.Add("DEPT_NAME", typeof(string));
+            Mapping mapping = new Mapping();
+
+            Holder holder = new Holder();
+            mapping.DataRowToObject(table.Rows.Add(7L, "Muhasebe"), holder);
+            Assert.Null(holder.DeptId);
+            Assert.Equal("Muhasebe", holder.DeptName);
+
+            DOC_DEPT tableDept = new DOC_DEPT();
+            mapping.ObjectToBaseTable(holder, tableDept);
+            Assert.Null(tableDept.DeptId.Value);
+            Assert.Equal("Muhasebe", tableDept.DeptName.Value);
+
+            DataTable dt = mapping.ConvertListToDataTable(new List<Holder> { holder });
+            Assert.Equal(DBNull.Value, dt.Rows[0]["DeptId"]);
+            Assert.Equal("Muhasebe", dt.Rows[0]["DeptName"]);
+        }
+
         [Fact]
         public void FileSystemManager_ConvertsSizesAndNamesFileTypes()
         {
@@ -71,6 +98,16 @@ namespace Tests
             Assert.Equal(0, Helper.CompareVersion("1.2.3.4", "1.2.3.4"));
             Assert.Equal(1, Helper.CompareVersion("1.2.3.5", "1.2.3.4"));
             Assert.Equal(2, Helper.CompareVersion("1.2.3.4", "2.0.0.0"));
+            Assert.Equal(2, Helper.CompareVersion("1.1.10.0", "1.2.0.0"));
+            Assert.Equal(1, Helper.CompareVersion("1.2.0.0", "1.1.20.0"));
+        }
+
+        [Fact]
+        public void IsValidEmail_IsFalseForEmptyAddresses()
+        {
+            Assert.True(Helper.IsValidEmail("ali@ornek.com"));
+            Assert.False(Helper.IsValidEmail(""));
+            Assert.False(Helper.IsValidEmail(null));
         }
     }
 }

@@ -24,7 +24,15 @@ namespace Util.DataAccess
             _provider = DbManagerHelper.GetDbProvider();
             _conn = _provider.CreateConnection();
             _conn.ConnectionString = _connString;
-            _conn.Open();
+            try
+            {
+                _conn.Open();
+            }
+            catch
+            {
+                _conn.Dispose();
+                throw;
+            }
         }
         #endregion
 
@@ -78,8 +86,14 @@ namespace Util.DataAccess
             foreach (DbParameter prm in prmList)
                 cmd.Parameters.Add(prm);
 
-            result = cmd.ExecuteNonQuery();
-            cmd.Dispose();
+            try
+            {
+                result = cmd.ExecuteNonQuery();
+            }
+            finally
+            {
+                cmd.Dispose();
+            }
             cmd = null;
 
             return result;
@@ -115,7 +129,15 @@ namespace Util.DataAccess
 
             DbDataAdapter adapter = _provider.CreateDataAdapter();
             adapter.SelectCommand = (DbCommand)cmd;
-            adapter.Fill(ds);
+            try
+            {
+                adapter.Fill(ds);
+            }
+            finally
+            {
+                adapter.Dispose();
+                cmd.Dispose();
+            }
 
             return ds;
         }
@@ -150,7 +172,15 @@ namespace Util.DataAccess
 
             DbDataAdapter adapter = _provider.CreateDataAdapter();
             adapter.SelectCommand = (DbCommand)cmd;
-            adapter.Fill(dt);
+            try
+            {
+                adapter.Fill(dt);
+            }
+            finally
+            {
+                adapter.Dispose();
+                cmd.Dispose();
+            }
 
             return dt;
         }
@@ -182,8 +212,14 @@ namespace Util.DataAccess
             foreach (var prm in prmList)
                 cmd.Parameters.Add(prm);
 
-            result = cmd.ExecuteScalar();
-            cmd.Dispose();
+            try
+            {
+                result = cmd.ExecuteScalar();
+            }
+            finally
+            {
+                cmd.Dispose();
+            }
             cmd = null;
             return result;
         }
@@ -492,7 +528,7 @@ namespace Util.DataAccess
                 }
             }
 
-            if (prmNo == 0)
+            if (prmNo == prmCnt)
                 throw new Exception("Fields to be updated not found. Table name: " + baseTable.TableName);
             else if (prmCnt == 0)
                 throw new Exception("Where value not found. Table Name: " + baseTable.TableName);

@@ -69,11 +69,11 @@ namespace Util.DataMapping
 			PropertyInfo[] objTargetPropertys = objTarget.GetType().GetProperties();
 			foreach (PropertyInfo objPI in objTargetPropertys)
 			{
-				if (objPI.PropertyType.BaseType.Name == "BaseField")
+				if (objPI.PropertyType.BaseType != null && objPI.PropertyType.BaseType.Name == "BaseField")
 				{
 					BaseField baseField = objPI.GetValue(objTarget, null) as BaseField;
 					string propertyName = objPI.Name;
-					object objPropertyValue = baseField.Value;
+					object objPropertyValue = baseField != null ? baseField.Value : null;
 
 					if (ignoreLists == null || !ignoreLists.Contains(propertyName))
 					{
@@ -345,42 +345,45 @@ namespace Util.DataMapping
 				{
 					var t = GetPropertyType(objPI.PropertyType);
 
-					if (t.BaseType.Name == "BaseField")
+					if (t.BaseType != null && t.BaseType.Name == "BaseField")
 					{
 						BaseField baseField = objPI.GetValue(objTarget, null) as BaseField;
-						PropertyInfo[] basePTys = objPI.PropertyType.GetProperties();
-
-						foreach (PropertyInfo objPI2 in basePTys)
+						if (baseField != null)
 						{
-							if (objPI2.Name == "Value")
-							{
-								if (val != null && val != DBNull.Value)
-								{
-									var tVal = GetPropertyType(objPI2.PropertyType);
-									var valT = GetPropertyType(val.GetType());
+							PropertyInfo[] basePTys = objPI.PropertyType.GetProperties();
 
-									if (tVal.Equals(valT))
+							foreach (PropertyInfo objPI2 in basePTys)
+							{
+								if (objPI2.Name == "Value")
+								{
+									if (val != null && val != DBNull.Value)
 									{
-										objPI2.SetValue(baseField, val, null);
-									}
-									else
-									{
-										if (valT.Equals(typeof(DBNull)))
+										var tVal = GetPropertyType(objPI2.PropertyType);
+										var valT = GetPropertyType(val.GetType());
+
+										if (tVal.Equals(valT))
 										{
-											objPI2.SetValue(baseField, DBNull.Value, null);
+											objPI2.SetValue(baseField, val, null);
 										}
 										else
 										{
-											if (tVal.Equals(typeof(Guid)))
-												objPI2.SetValue(baseField, new Guid(val.ToString()), null);
-											else if (tVal.IsEnum && valT.Equals(typeof(string)))
-												objPI2.SetValue(baseField, Enum.Parse(tVal, val.ToString()), null);
+											if (valT.Equals(typeof(DBNull)))
+											{
+												objPI2.SetValue(baseField, DBNull.Value, null);
+											}
 											else
-												objPI2.SetValue(baseField, Convert.ChangeType(val, tVal), null);
+											{
+												if (tVal.Equals(typeof(Guid)))
+													objPI2.SetValue(baseField, new Guid(val.ToString()), null);
+												else if (tVal.IsEnum && valT.Equals(typeof(string)))
+													objPI2.SetValue(baseField, Enum.Parse(tVal, val.ToString()), null);
+												else
+													objPI2.SetValue(baseField, Convert.ChangeType(val, tVal), null);
+											}
 										}
 									}
+									break;
 								}
-								break;
 							}
 						}
 					}
@@ -459,7 +462,7 @@ namespace Util.DataMapping
 				}
 				else
 				{
-					dt.Columns.Add(new DataColumn(pi.Name));
+					dt.Columns.Add(new DataColumn(pi.Name, pi.PropertyType.IsValueType ? pi.PropertyType : typeof(string)));
 				}
 			}
 
@@ -471,7 +474,7 @@ namespace Util.DataMapping
 					foreach (DataColumn dc in dt.Columns)
 					{
 						var pi = dto.GetType().GetProperty(dc.ColumnName);
-						if (pi.PropertyType.BaseType.Name == "BaseField")
+						if (pi.PropertyType.BaseType != null && pi.PropertyType.BaseType.Name == "BaseField")
 						{
 							BaseField baseField = pi.GetValue(dto, null) as BaseField;
 							PropertyInfo[] basePTypes = pi.PropertyType.GetProperties();
@@ -480,7 +483,7 @@ namespace Util.DataMapping
 							{
 								if (pi2.Name == "Value")
 								{
-									dataRow[dc.ColumnName] = baseField.Value;
+									dataRow[dc.ColumnName] = baseField != null ? baseField.Value : DBNull.Value;
 									break;
 								}
 							}

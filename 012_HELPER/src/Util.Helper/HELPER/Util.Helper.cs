@@ -103,14 +103,15 @@ namespace Util
             long issversion = 0;
             long desktopversion = 0;
 
-            issversion = Convert.ToInt64(issVersionArr[0]) * 1000; // 1.1.1.2 > 1000
-            issversion += Convert.ToInt64(issVersionArr[1]) * 100;//  1.1.1.2 > 100
-            issversion += Convert.ToInt64(issVersionArr[2]) * 10;// 1.1.1.2 > 10
+            // Her parça 99999a kadar çakışmadan karşılaştırılır (her parçaya 5 basamak).
+            issversion = Convert.ToInt64(issVersionArr[0]) * 1000000000000000; // 1.1.1.2 > 1000000000000000
+            issversion += Convert.ToInt64(issVersionArr[1]) * 10000000000;//  1.1.1.2 > 10000000000
+            issversion += Convert.ToInt64(issVersionArr[2]) * 100000;// 1.1.1.2 > 100000
             issversion += Convert.ToInt64(issVersionArr[3]) * 1;//  1.1.1.2 > 2
 
-            desktopversion = Convert.ToInt64(desktopVersionArr[0]) * 1000; // 1.1.1.1 > 1000
-            desktopversion += Convert.ToInt64(desktopVersionArr[1]) * 100;//  1.1.1.1 > 100
-            desktopversion += Convert.ToInt64(desktopVersionArr[2]) * 10;// 1.1.1.1 > 10
+            desktopversion = Convert.ToInt64(desktopVersionArr[0]) * 1000000000000000; // 1.1.1.1 > 1000000000000000
+            desktopversion += Convert.ToInt64(desktopVersionArr[1]) * 10000000000;//  1.1.1.1 > 10000000000
+            desktopversion += Convert.ToInt64(desktopVersionArr[2]) * 100000;// 1.1.1.1 > 100000
             desktopversion += Convert.ToInt64(desktopVersionArr[3]) * 1;//  1.1.1.1 > 1
 
             if (issversion > desktopversion)
@@ -271,6 +272,10 @@ namespace Util
             {
                 return false;
             }
+            catch (ArgumentException)
+            {
+                return false;
+            }
         }
         #endregion
 
@@ -292,6 +297,7 @@ namespace Util
                     return true;
             }
             catch { }
+            finally { p.Dispose(); }
             return result;
         }
         #endregion

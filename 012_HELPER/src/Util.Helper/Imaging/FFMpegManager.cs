@@ -79,8 +79,9 @@ namespace Util.Imaging
                     return null;
 
                 using (Image frame = LoadImageFromFile(thumbFile))
+                using (Image cropped = ImageManager.Crop(frame, width, height))
                 {
-                    return DrawMovieImage(ImageManager.Crop(frame, width, height));
+                    return DrawMovieImage(cropped);
                 }
             }
             finally
@@ -116,8 +117,9 @@ namespace Util.Imaging
         public static Image LoadImageFromFile(string path)
         {
             using (MemoryStream ms = new MemoryStream(File.ReadAllBytes(path)))
+            using (Image img = Image.FromStream(ms))
             {
-                return new Bitmap(Image.FromStream(ms));
+                return new Bitmap(img);
             }
         }
         #endregion

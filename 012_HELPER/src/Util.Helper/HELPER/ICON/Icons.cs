@@ -77,7 +77,7 @@ namespace Util.IconHelper
 
     public class Shell32
     {
-        public const int MAX_PATH = 256;
+        public const int MAX_PATH = 260;
 
         [StructLayout(LayoutKind.Sequential, CharSet = CharSet.Auto)]
         public struct SHFILEINFO
