@@ -348,42 +348,39 @@ namespace Util.DataMapping
 					if (t.BaseType != null && t.BaseType.Name == "BaseField")
 					{
 						BaseField baseField = objPI.GetValue(objTarget, null) as BaseField;
-						if (baseField != null)
+						PropertyInfo[] basePTys = objPI.PropertyType.GetProperties();
+
+						foreach (PropertyInfo objPI2 in basePTys)
 						{
-							PropertyInfo[] basePTys = objPI.PropertyType.GetProperties();
-
-							foreach (PropertyInfo objPI2 in basePTys)
+							if (objPI2.Name == "Value" && baseField != null)
 							{
-								if (objPI2.Name == "Value")
+								if (val != null && val != DBNull.Value)
 								{
-									if (val != null && val != DBNull.Value)
-									{
-										var tVal = GetPropertyType(objPI2.PropertyType);
-										var valT = GetPropertyType(val.GetType());
+									var tVal = GetPropertyType(objPI2.PropertyType);
+									var valT = GetPropertyType(val.GetType());
 
-										if (tVal.Equals(valT))
+									if (tVal.Equals(valT))
+									{
+										objPI2.SetValue(baseField, val, null);
+									}
+									else
+									{
+										if (valT.Equals(typeof(DBNull)))
 										{
-											objPI2.SetValue(baseField, val, null);
+											objPI2.SetValue(baseField, DBNull.Value, null);
 										}
 										else
 										{
-											if (valT.Equals(typeof(DBNull)))
-											{
-												objPI2.SetValue(baseField, DBNull.Value, null);
-											}
+											if (tVal.Equals(typeof(Guid)))
+												objPI2.SetValue(baseField, new Guid(val.ToString()), null);
+											else if (tVal.IsEnum && valT.Equals(typeof(string)))
+												objPI2.SetValue(baseField, Enum.Parse(tVal, val.ToString()), null);
 											else
-											{
-												if (tVal.Equals(typeof(Guid)))
-													objPI2.SetValue(baseField, new Guid(val.ToString()), null);
-												else if (tVal.IsEnum && valT.Equals(typeof(string)))
-													objPI2.SetValue(baseField, Enum.Parse(tVal, val.ToString()), null);
-												else
-													objPI2.SetValue(baseField, Convert.ChangeType(val, tVal), null);
-											}
+												objPI2.SetValue(baseField, Convert.ChangeType(val, tVal), null);
 										}
 									}
-									break;
 								}
+								break;
 							}
 						}
 					}
