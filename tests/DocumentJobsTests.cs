@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Data;
 using System.Diagnostics;
 using System.Drawing;
 using System.Drawing.Imaging;
@@ -218,6 +219,10 @@ namespace Tests
             Assert.True(middle.G > 100 && middle.R < 50);
             change.SearchCriteria.DocVerId = Save("metin.txt", Text, _parent);
             Assert.False(_ops.ChangeThumbnail(change).Success);
+
+            using (DbManager dbMan = new DbManager())
+                dbMan.ExecuteNonQuery("UPDATE DOC_VER SET MOBILE_THUMB_PATH = NULL WHERE DOC_VER_ID = " + verId);
+            Assert.Equal("File not found!: " + verId, _ops.GetDocMobileThumb(Find(c => c.DocVerId = verId)).ErrorMessage);
         }
 
         [Fact]
@@ -228,6 +233,8 @@ namespace Tests
 
             string subject = "Ekler " + _owner.UserId;
             Assert.True(_ops.SendDocsByEMail(mail(subject, new[] { photoId, textId })).Success);
+            string open = Process.Start(new ProcessStartInfo("ls", "-l /proc/" + Process.GetCurrentProcess().Id + "/fd") { UseShellExecute = false, RedirectStandardOutput = true }).StandardOutput.ReadToEnd();
+            Assert.DoesNotContain(new[] { photoId, textId }, i => open.Contains(Info(i).FilePath));
             string received = Directory.GetFiles(Accounts.MailFolder).Select(File.ReadAllText).Single(t => t.Contains("Subject: " + subject));
             Assert.True(received.Contains("filename=kapak.jpg") && received.Contains("filename=teklif.txt"));
 
@@ -235,6 +242,25 @@ namespace Tests
             using (DbManager dbMan = new DbManager())
                 Assert.Equal(new long?[] { photoId, textId }, ((List<DOC_LINK>)dbMan.SelectBaseTableList(new DOC_LINK { CustomerId = { WhereValue = _owner.CustomerId } })).Select(l => l.DocVerId.Value).OrderBy(i => i));
             Assert.False(_ops.SendDocsByLink(mail("Bos", new long[0])).Success);
+        }
+
+        /* A job that fails after its transaction began rolls it back, so its partial writes go and the failure's method log stays. */
+        [Fact]
+        public void FailedChanges_AreRolledBack_AndTheFailureLogged()
+        {
+            List<string> longTag = new List<string> { new string('t', 300) };
+            long verId = Save("sozlesme.txt", Text, _parent, null, "acme");
+            Assert.False(Upload(new SelleRen { FileName = "uzun.txt", FileSize = Text.Length, DocCategoryId = _parent, TagList = longTag }, Text).Success);
+            DocUpdateRequest upd = Req(new DocUpdateRequest { CategoryId = _parent, FileName = "yeni.txt", TagList = longTag });
+            upd.SearchCriteria.DocVerId = verId;
+            Assert.False(_ops.UpdateDocInfo(upd).Success);
+            Assert.False(_ops.DeleteDoc(Find(c => c.DocId = 999999999)).Success);
+            LoginAsNewUser(1073741824, new long[] { _parent, 1, 0, 0, 0 });
+            Assert.False(_ops.DeleteDoc(Find(c => c.DocId = Info(verId).DocId)).Success);
+
+            Assert.Equal(new[] { "sozlesme.txt", "acme" }, new[] { Info(verId).FileName, Info(verId).TagList.Single() });
+            using (DbManager dbMan = new DbManager())
+                Assert.Equal("DeleteDoc,DeleteDoc,SaveDoc,UpdateDocInfo", string.Join(",", dbMan.ExecuteDataTable("SELECT METHOD_NAME FROM DOC_METHOD_LOG WHERE ERR_CODE <> 0 AND CUSTOMER_ID = " + _owner.CustomerId + " ORDER BY METHOD_NAME").AsEnumerable().Select(r => r[0])));
         }
 
         #endregion

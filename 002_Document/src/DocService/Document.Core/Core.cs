@@ -156,9 +156,11 @@ namespace Document.Core
                     if (docVer.FileType.Value == FileType.Photo)
                     {
 
-                        Image image = FFMpegManager.LoadImageFromFile(newPath);
-                        docVer.Height.Value = image.Height;
-                        docVer.Width.Value = image.Width;
+                        using (Image image = FFMpegManager.LoadImageFromFile(newPath))
+                        {
+                            docVer.Height.Value = image.Height;
+                            docVer.Width.Value = image.Width;
+                        }
                     }
 
                     else if (docVer.FileType.Value == FileType.Music)
@@ -217,9 +219,11 @@ namespace Document.Core
                             Image mobileThumb = null;
                             if (docVer.FileType.Value == FileType.Photo)
                             {
-                                Image resourceImage = FFMpegManager.LoadImageFromFile(newPath);
-                                thumb = ImageManager.Crop(resourceImage, width, height);
-                                mobileThumb = ImageManager.Crop(resourceImage, twidth, theight);
+                                using (Image resourceImage = FFMpegManager.LoadImageFromFile(newPath))
+                                {
+                                    thumb = ImageManager.Crop(resourceImage, width, height);
+                                    mobileThumb = ImageManager.Crop(resourceImage, twidth, theight);
+                                }
                             }
 
                             else if (docVer.FileType.Value == FileType.Video)
@@ -232,12 +236,14 @@ namespace Document.Core
                             if (thumb != null)
                             {
                                 thumb.Save(newThumbPath, ImageFormat.Jpeg);
+                                thumb.Dispose();
                                 docVer.ThumbPath.Value = newThumbPath;
                             }
 
                             if (mobileThumb != null)
                             {
                                 mobileThumb.Save(newMobileThumbPath, ImageFormat.Jpeg);
+                                mobileThumb.Dispose();
                                 docVer.MobileThumbPath.Value = newMobileThumbPath;
                             }
 
@@ -302,12 +308,16 @@ namespace Document.Core
             }
             catch (DocException err)
             {
+                if (dbMan.Transaction != null)
+                    dbMan.Rollback();
                 res.ErrorCode = err.ErrCode;
                 res.ErrorMessage = err.ErrMessage;
                 return res;
             }
             catch (Exception ex)
             {
+                if (dbMan.Transaction != null)
+                    dbMan.Rollback();
                 fnk.InsertExceptionLog(ex, req, MethodBase.GetCurrentMethod().Name, req.Doc.DocId, docVerId);
 
                 res.ErrorCode = 1;
@@ -423,19 +433,22 @@ namespace Document.Core
 
                 if (img.HorizontalResolution != 96 || img.VerticalResolution != 96)
                 {
-                    img = ffmpegMan.ChangeResolution(img, 96, 96);
+                    using (Image source = img)
+                        img = ffmpegMan.ChangeResolution(source, 96, 96);
                 }
 
                 thumb = ImageManager.Crop(img, width, height);
 
                 if (docVer.FileType.Value == FileType.Video)
                 {
-                    thumb = ffmpegMan.DrawMovieImage(thumb);
+                    using (Image crop = thumb)
+                        thumb = ffmpegMan.DrawMovieImage(crop);
                 }
 
                 if (thumb != null)
                 {
                     thumb.Save(thumbPath, ImageFormat.Jpeg);
+                    thumb.Dispose();
                     docVer.DocVerId.WhereValue = docVerId;
                     docVer.ThumbPath.Value = thumbPath;
                     dbMan.Update(docVer);
@@ -444,12 +457,14 @@ namespace Document.Core
                 Image mobileTthumb = null;
                 
                 mobileTthumb = ImageManager.Crop(img, twidth, theight);
+                img.Dispose();
 
                 if (docVer.FileType.Value == FileType.Video)
 
                 {
 
-                    mobileTthumb = ffmpegMan.DrawMovieImage(mobileTthumb);
+                    using (Image crop = mobileTthumb)
+                        mobileTthumb = ffmpegMan.DrawMovieImage(crop);
 
                 }
 
@@ -460,6 +475,7 @@ namespace Document.Core
                 {
 
                     mobileTthumb.Save(mobileThumbPath, ImageFormat.Jpeg);
+                    mobileTthumb.Dispose();
 
                     docVer.DocVerId.WhereValue = docVerId;
 

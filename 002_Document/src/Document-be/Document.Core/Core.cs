@@ -76,6 +76,7 @@ namespace Document.Core
                 {
                     res.ErrorCode = 1;
                     res.ErrorMessage = Messages.docNotFound + ": " + req.SearchCriteria.DocVerId.ToString();
+                    dbMan.Rollback();
                     return res;
                 }
 
@@ -107,6 +108,7 @@ namespace Document.Core
                 {
                     res.ErrorCode = canSaveResult.ErrorCode;
                     res.ErrorMessage = canSaveResult.ErrorMessage;
+                    dbMan.Rollback();
                     return res;
                 }
 
@@ -162,6 +164,7 @@ namespace Document.Core
                 {
                     res.ErrorCode = 1;
                     res.ErrorMessage = Messages.descIsMandatory;
+                    dbMan.Rollback();
                     return res;
                 }
 
@@ -169,6 +172,7 @@ namespace Document.Core
                 {
                     res.ErrorCode = 1;
                     res.ErrorMessage = Messages.expiryDateIsMandatory;
+                    dbMan.Rollback();
                     return res;
                 }
 
@@ -178,6 +182,7 @@ namespace Document.Core
                     {
                         res.ErrorCode = 1;
                         res.ErrorMessage = Messages.tagIsMandatory;
+                        dbMan.Rollback();
                         return res;
                     } 
                 }
@@ -204,12 +209,16 @@ namespace Document.Core
             }
             catch (DocException ex)
             {
+                if (dbMan.Transaction != null)
+                    dbMan.Rollback();
                 res.ErrorCode = ex.ErrCode;
                 res.ErrorMessage = ex.ErrMessage;
                 return res;
             }
             catch (Exception ex)
             {
+                if (dbMan.Transaction != null)
+                    dbMan.Rollback();
                 func.InsertExceptionLog(ex, req, System.Reflection.MethodBase.GetCurrentMethod().Name,
                        docVerForLogControl.DocId.Value, req.SearchCriteria.DocVerId);
                 res.ErrorCode = 1;
@@ -332,6 +341,11 @@ namespace Document.Core
                 res.ErrorMessage = Messages.generalErrMsg;
                 return res;
             }
+            finally
+            {
+                msg.Attachments.Dispose();
+                msg.Dispose();
+            }
             #region
             res.Success = true;
             #endregion
@@ -404,7 +418,7 @@ namespace Document.Core
                     TimeSpan tmsph = TimeSpan.FromMilliseconds(fileLinkValidityDuration.Value);
                     msg.Body += "<br>" + Messages.validityPeriod + ": " + (long)tmsph.TotalHours + " " + Messages.hours;
                 }
-                fileLinkDownloadLimit = Convert.ToInt64(func.GetValueFromIssConfig(IssCfgVariable.FileLinkDownloadLimit, dbMan));
+                fileLinkDownloadLimit = Util.Helper.GetNullableLong(func.GetValueFromIssConfig(IssCfgVariable.FileLinkDownloadLimit, dbMan));
                 if (fileLinkDownloadLimit != null)
                 {
                     msg.Body += "<br>" + Messages.downloadCountLimit + ": " + fileLinkDownloadLimit;
@@ -506,7 +520,7 @@ namespace Document.Core
 
             if (uTbl.DiskLimit.Value.Value * 1024 < uTbl.DiskUsage.Value + fileSize)
             {
-                string err = Messages.diskLimit + ": " + uTbl.DiskLimit.Value.Value * 1024 + " mb." +
+                string err = Messages.diskLimit + ": " + uTbl.DiskLimit.Value.Value + " mb." +
                     Environment.NewLine + Messages.diskUsage + ": " + uTbl.DiskUsage.Value / 1024 + " mb.";
 
                 throw new DocException(1, err);
@@ -517,7 +531,7 @@ namespace Document.Core
             cTbl = (DOC_CUSTOMER)dbMan.SelectBaseTable(cTbl);
             if (cTbl.DiskLimit.Value.Value * 1024 < cTbl.DiskUsage.Value + fileSize)
             {
-                string err = Messages.diskLimit + ": " + cTbl.DiskLimit.Value.Value * 1024 + " mb." +
+                string err = Messages.diskLimit + ": " + cTbl.DiskLimit.Value.Value + " mb." +
                     Environment.NewLine + Messages.diskUsage + ": " + cTbl.DiskUsage.Value / 1024 + " mb.";
 
                 throw new DocException(1, err);
@@ -544,7 +558,7 @@ namespace Document.Core
             uTbl.UserId.WhereValue = userId;
             uTbl = (DOC_USER)dbMan.SelectBaseTable(uTbl);
 
-            if (req.CustomerId != uTbl.CustomerId.Value)
+            if (uTbl == null || req.CustomerId != uTbl.CustomerId.Value)
             {
                 throw new DocException(1, Messages.insufficientPrivileges);
             }

@@ -46,7 +46,7 @@ namespace Document.Core
                     ret.ErrorMessage = Messages.docNotFound + ": " + docVerId.ToString();
                     return ret;
                 }
-                if (string.IsNullOrEmpty(dbDocVer.ThumbPath.Value))
+                if (string.IsNullOrEmpty(dbDocVer.MobileThumbPath.Value))
                 {
                     ret.ErrorCode = 1;
                     ret.ErrorMessage = Messages.fileNotFound + ": " + docVerId.ToString();
@@ -404,6 +404,7 @@ namespace Document.Core
                     {
                         ret.ErrorCode = 1;
                         ret.ErrorMessage = Messages.idMandatory;
+                        dbMan.Rollback();
                         return ret;
                     }
                     // delete items
@@ -437,6 +438,7 @@ namespace Document.Core
                     {
                         ret.ErrorCode = 1;
                         ret.ErrorMessage = Messages.idMandatory;
+                        dbMan.Rollback();
                         return ret;
                     }
                     DOC_TAG_GROUP_ITEM dbTagGroupItem = new DOC_TAG_GROUP_ITEM();
@@ -452,18 +454,23 @@ namespace Document.Core
                 {
                     ret.ErrorCode = 1;
                     ret.ErrorMessage = Messages.invalidDmlType;
+                    dbMan.Rollback();
                     return ret;
                 }
                 dbMan.Commit();
             }
             catch (DocException ex)
             {
+                if (dbMan.Transaction != null)
+                    dbMan.Rollback();
                 ret.ErrorCode = ex.ErrCode;
                 ret.ErrorMessage = ex.ErrMessage;
                 return ret;
             }
             catch (Exception ex)
             {
+                if (dbMan.Transaction != null)
+                    dbMan.Rollback();
                 fun.InsertExceptionLog(ex, req, MethodBase.GetCurrentMethod().Name);
                 ret.ErrorCode = 2;
                 ret.ErrorMessage = Messages.generalErrMsg;

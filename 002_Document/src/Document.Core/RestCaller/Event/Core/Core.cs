@@ -367,6 +367,7 @@ namespace Document.Core
                 {
                     res.ErrorCode = 1;
                     res.ErrorMessage = Messages.docNotFound + ": " + req.SearchCriteria.DocId.Value.ToString();
+                    dbMan.Rollback();
                     return res;
                 }
 
@@ -450,6 +451,8 @@ namespace Document.Core
 
                 #endregion
 
+                dbMan.Commit();
+
                 if (storeDeletedFiles == 1)
                 { 
                     FileSystemManager.MoveFile(filePath, deletedDirectory);
@@ -467,8 +470,6 @@ namespace Document.Core
                 {
                     File.Delete(objDocVer.MobileThumbPath.Value);
                 }
-
-                dbMan.Commit();
 
                 long duration = Environment.TickCount - tickStart;
 
@@ -496,13 +497,16 @@ namespace Document.Core
             }
             catch (DocException dex)
             {
+                if (dbMan.Transaction != null)
+                    dbMan.Rollback();
                 res.ErrorCode = dex.ErrCode;
                 res.ErrorMessage = dex.ErrMessage;
                 return res;
             }
             catch (Exception ex)
             {
-
+                if (dbMan.Transaction != null)
+                    dbMan.Rollback();
                 fn.InsertExceptionLog(ex, req, MethodBase.GetCurrentMethod().Name, req.SearchCriteria.DocId, maxDocVerId);
                 res.ErrorCode = 1;
                 res.ErrorMessage = Messages.generalErrMsg;
