@@ -1,6 +1,8 @@
 using System;
+using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
+using System.Linq;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using Atalasoft.Imaging;
@@ -47,6 +49,30 @@ namespace Tests
             ((ComboBox)frm.Controls.Find("cBoxProfile", true)[0]).SelectedIndex = profileIndex;
             ((ToolStrip)frm.Controls.Find("toolStrip", true)[0]).Items["btnScan"].PerformClick();
             return frm;
+        }
+
+        // Runs the action while a timer answers each dialog it opens with the accept button, a file dialog with the given path; returns the dialogs' captions.
+        private static List<string> Answering(Form frm, string path, Action action)
+        {
+            IEnumerable<Control> all(Control c) => c.Controls.Cast<Control>().SelectMany(x => new[] { x }.Concat(all(x)));
+            List<Form> seen = new List<Form>();
+            using (Timer timer = new Timer { Interval = 100 })
+            {
+                timer.Tick += (s, e) =>
+                {
+                    foreach (Form dlg in Application.OpenForms.Cast<Form>().Where(f => f != frm && !seen.Contains(f)).ToList())
+                    {
+                        seen.Add(dlg);
+                        ComboBox name = all(dlg).OfType<ComboBox>().FirstOrDefault(c => c.GetType() == typeof(ComboBox) && c.Text != "");
+                        if (name != null)
+                            name.Text = path;
+                        frm.BeginInvoke((Action)(() => dlg.AcceptButton.PerformClick()));
+                    }
+                };
+                timer.Start();
+                action();
+            }
+            return seen.ConvertAll(f => f.Text);
         }
 
         [Fact]
@@ -113,6 +139,51 @@ namespace Tests
                 Assert.Equal(new[] { "scan(1).JPG", "scan(2).JPG" }, response.FilePathList.ConvertAll(Path.GetFileName));
                 foreach (string jpg in response.FilePathList)
                     using (Image img = Image.FromFile(jpg)) Assert.Equal(new Size(120, 200), img.Size);
+
+                // Save (F5) with JPG chosen: two pages go to one PDF, as the file type box switches to
+                ((ComboBox)frm.Controls.Find("cBoxFileExt", true)[0]).SelectedIndex = 1;
+                string both = Path.Combine(dir, "out", "both.PDF");
+                try { Answering(frm, both, ((ToolStrip)frm.Controls.Find("toolStrip", true)[0]).Items["btnSave"].PerformClick); }
+                catch (System.ComponentModel.Win32Exception) { } // no file manager here to show the folder
+                Assert.Equal(2, Regex.Matches(File.ReadAllText(both), @"/Type\s*/Page\b").Count);
+            }
+            Directory.Delete(dir, true);
+        }
+
+        // Over a longer file, the scanner's parameters (plain and XML) leave none of the old bytes behind.
+        [Fact]
+        public void SaveParameters_ReplacesALongerFile()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
+            using (FrmScan frm = Scan(dir, 1))
+            {
+                ToolStripItemCollection menu = ((ToolStripMenuItem)((MenuStrip)frm.Controls.Find("menu", true)[0]).Items["menuScanner"]).DropDownItems;
+                foreach (string item in new[] { "btnSaveParameters", "btnSaveXmlParameters" })
+                {
+                    string path = Path.Combine(dir, item + ".txt");
+                    File.WriteAllText(path, new string('#', 1000));
+                    Answering(frm, path, menu[item].PerformClick);
+                    Assert.DoesNotContain("#", File.ReadAllText(path));
+                }
+            }
+            Directory.Delete(dir, true);
+        }
+
+        // An empty feeder is refused when the profile chooses the feeder, whatever the device was left at by the scan before.
+        [Fact]
+        public void Scan_RefusesAnEmptyFeederOnlyWhenTheFeederIsChosen()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
+            using (FrmScan frm = Scan(dir, 1))
+            {
+                foreach (string page in Directory.GetFiles(Path.Combine(dir, "in")))
+                    File.Delete(page);
+                CheckBox feeder = (CheckBox)frm.Controls.Find("cBoxDocFeeder", true)[0];
+                ToolStripItem scan = ((ToolStrip)frm.Controls.Find("toolStrip", true)[0]).Items["btnScan"];
+                feeder.Checked = true;
+                Assert.Single(Answering(frm, null, scan.PerformClick));
+                feeder.Checked = false;
+                Assert.Empty(Answering(frm, null, scan.PerformClick));
             }
             Directory.Delete(dir, true);
         }

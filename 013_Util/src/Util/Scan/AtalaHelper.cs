@@ -80,6 +80,7 @@ namespace Util.Scan
 
             RotateCommand command = new RotateCommand(degree, System.Drawing.Color.White);
             ImageResults results = command.Apply(img);
+            if (resolution.X != resolution.Y && !results.IsImageSourceImage) img.Dispose();
             return results.Image;
         }
 

@@ -388,6 +388,12 @@ namespace Util.Scan
 
         private void acquisition_AcquireFinished(object sender, EventArgs e)
         {
+            if (this._imgFront != null)
+            {
+                this.AddImage(this._imgFront);
+                this._imgFront = null;
+            }
+
             _device.Close();
             this.SetEnableAcquire(true);
         }
@@ -417,6 +423,9 @@ namespace Util.Scan
             {
                 this.SetEnableAcquire(false);
 
+                Profile profile = this.xGetProfile();
+                _device.DocumentFeeder.Enabled = profile.DocumentFeeder;
+
                 if (_device.DocumentFeeder.Enabled && !_device.DocumentFeeder.Loaded)
                 {
                     MessageBox.Show(rs.noPaperInFeeder, rs.error, MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -424,8 +433,6 @@ namespace Util.Scan
                     this.SetEnableAcquire(true);
                     return;
                 }
-
-                Profile profile = this.xGetProfile();
 
                 _device.DuplexEnabled = profile.DuplexScanning;
 
@@ -443,7 +450,6 @@ namespace Util.Scan
                 }
 
                 _device.HideInterface = !profile.ShowInterface;
-                _device.DocumentFeeder.Enabled = profile.DocumentFeeder;
                 _device.Resolution = new TwainResolution(profile.Resolution, profile.Resolution);
 
                 if (cBoxRemoveBlankPage.Checked)
@@ -683,6 +689,7 @@ namespace Util.Scan
             }
 
             this.CheckFileType();
+            profile = this.xGetProfile();
 
             string fileName = this.GetFileName();
 
@@ -1609,7 +1616,7 @@ namespace Util.Scan
                             {
                                 string path = saveFileDialog.FileName;
 
-                                using (FileStream fs = new FileStream(path, FileMode.OpenOrCreate))
+                                using (FileStream fs = new FileStream(path, FileMode.Create))
                                 {
                                     _device.SaveParameters(fs);
                                 }
@@ -1642,25 +1649,32 @@ namespace Util.Scan
             {
                 _device.ShowUserInterface();
 
-                using (var saveFileDialog = new SaveFileDialog())
+                try
                 {
-                    saveFileDialog.FileName = "scannerParameters.xml";
-                    saveFileDialog.DefaultExt = "xml";
-                    saveFileDialog.AddExtension = true;
-                    DialogResult dr = saveFileDialog.ShowDialog();
-
-                    if (dr == DialogResult.OK)
+                    using (var saveFileDialog = new SaveFileDialog())
                     {
-                        if (!String.IsNullOrEmpty(saveFileDialog.FileName))
-                        {
-                            string path = saveFileDialog.FileName;
+                        saveFileDialog.FileName = "scannerParameters.xml";
+                        saveFileDialog.DefaultExt = "xml";
+                        saveFileDialog.AddExtension = true;
+                        DialogResult dr = saveFileDialog.ShowDialog();
 
-                            using (FileStream fs = new FileStream(path, FileMode.OpenOrCreate))
+                        if (dr == DialogResult.OK)
+                        {
+                            if (!String.IsNullOrEmpty(saveFileDialog.FileName))
                             {
-                                _device.SaveXmlParameters(fs);
+                                string path = saveFileDialog.FileName;
+
+                                using (FileStream fs = new FileStream(path, FileMode.Create))
+                                {
+                                    _device.SaveXmlParameters(fs);
+                                }
                             }
                         }
                     }
+                }
+                catch (Exception exc)
+                {
+                    MessageBox.Show(exc.Message, rs.error, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
 
                 _device.Close();
