@@ -31,6 +31,11 @@ namespace Tests
             Assert.Equal("user@example.com", read.EMail);
             Assert.Equal("tr-TR", read.LangCode);
             Assert.True(read.DontAskForUpgrade);
+
+            // the same object saved again keeps its password
+            new DocClient(path).SaveSetttings(settings);
+            Assert.Equal("s3cret!", settings.Password);
+            Assert.Equal("s3cret!", new DocClient(path).GetSettings().Password);
             Directory.Delete(Path.GetDirectoryName(path), true);
         }
 
@@ -76,8 +81,9 @@ namespace Tests
                 StreamManager man = new StreamManager { DocClient = client };
                 List<int> progress = new List<int>();
                 List<string> results = new List<string>();
+                List<DataRow> rows = new List<DataRow>();
                 ManualResetEvent done = new ManualResetEvent(false);
-                man.ProgressRefreshed += (rowId, percent, speed, streamed, size) => progress.Add(percent);
+                man.ProgressRefreshed += (rowId, percent, speed, streamed, size) => { progress.Add(percent); if (progress.Count == 1) man.Stop(); };
                 man.ProgressCompleted += (rowId, direction, filePath) => { results.Add(rowId + " ok"); if (results.Count == 2) done.Set(); };
                 man.ProgressError += (rowId, message) => { results.Add(rowId + " " + message); if (results.Count == 2) done.Set(); };
                 foreach (string cat in new[] { "Kategori1", "Kategori0" })
@@ -92,10 +98,14 @@ namespace Tests
                     row[Col.StreamStatu] = StreamingStatu.Ready;
                     row[Col.Tag] = "rapor,2025,";
                     man.AddNewRow(row);
+                    rows.Add(row);
                 }
                 man.Start();
+                // stopped after the first part: the row is ready again, and a new start sends it whole
+                Assert.True(SpinWait.SpinUntil(() => progress.Count > 0 && (int)rows[0][Col.StreamStatu] == StreamingStatu.Ready, TimeSpan.FromSeconds(30)));
+                man.Start();
                 Assert.True(done.WaitOne(TimeSpan.FromMinutes(1)));
-                Assert.Equal(new[] { 85, 100, 85, 100 }, progress);
+                Assert.Equal(new[] { 85, 85, 100, 85, 100 }, progress);
                 Assert.Equal(new[] { "1 ok", "2 The physical file cannot be saved." }, results);
 
                 IDocRequest search = Fill(new IDocRequest(), owner);
@@ -110,6 +120,57 @@ namespace Tests
             {
                 foreach (ServiceHost host in hosts)
                     host.Close();
+            }
+        }
+
+        // A failed forgot-password call (no service here) gives the cursor back.
+        [Fact]
+        public void ForgotPassword_AFailedCallGivesTheCursorBack()
+        {
+            using (Form frm = (Form)Activator.CreateInstance(typeof(DocClient).Assembly.GetType("Doc.Client.FrmForgotPass"), new DocClient()))
+            {
+                frm.Show();
+                frm.Controls.Find("txtEMail", true)[0].Text = "user@example.com";
+                Assert.ThrowsAny<CommunicationException>(() => ((Button)frm.Controls.Find("btnOk", true)[0]).PerformClick());
+                Assert.Equal(Cursors.Default, frm.Cursor);
+            }
+        }
+
+        // A user with two-step verification whose check window is closed unverified is not signed in, however the sign-in window then closes.
+        [Fact]
+        public void Login_WithTheTwoStepCheckLeftUndone_IsNoSuccess()
+        {
+            ServiceHost[] hosts = StartHosts();
+            string path = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"), "DocSettings.xml");
+            try
+            {
+                IDocRequest owner = Accounts.NewCustomer();
+                using (Util.DataAccess.DbManager dbMan = new Util.DataAccess.DbManager())
+                {
+                    Util.TableLibrary.DOC_USER user = new Util.TableLibrary.DOC_USER();
+                    user.UserId.WhereValue = owner.UserId;
+                    user = (Util.TableLibrary.DOC_USER)dbMan.SelectBaseTable(user);
+                    user.UserId.WhereValue = owner.UserId;
+                    user.IkiAdimliDogrulama.Value = 1;
+                    dbMan.Update(user);
+                }
+                using (Form frm = (Form)Activator.CreateInstance(typeof(DocClient).Assembly.GetType("Doc.Client.FrmLogin"), new DocClient(path)))
+                using (System.Windows.Forms.Timer closer = new System.Windows.Forms.Timer { Interval = 100 })
+                {
+                    frm.Show();
+                    frm.Controls.Find("txtEMail", true)[0].Text = owner.EMail;
+                    frm.Controls.Find("txtPassword", true)[0].Text = Accounts.Password;
+                    closer.Tick += (s, e) => Application.OpenForms.Cast<Form>().Where(f => f.Name == "FrmLoginAuth").ToList().ForEach(f => f.Close());
+                    closer.Start();
+                    frm.GetType().GetMethod("Login", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(frm, null);
+                    Assert.False(((LoginResponse)frm.GetType().GetProperty("xLoginRes").GetValue(frm)).Success);
+                }
+            }
+            finally
+            {
+                foreach (ServiceHost host in hosts)
+                    host.Close();
+                Directory.Delete(Path.GetDirectoryName(path), true);
             }
         }
 

@@ -140,9 +140,9 @@ namespace Doc.Client
 				bar.Visible = true;
 				_streamMan = new StreamManager();
 				_streamMan.DocClient = _docClient;
-				_streamMan.ProgressRefreshed += new StreamManager.ProgressRefreshedHandler(ProgressRefreshed);
-				_streamMan.ProgressCompleted += new StreamManager.ProgressCompletedHandler(ProgressCompleted);
-				_streamMan.ProgressError += new StreamManager.ProgressErrorHandler(ProgressError);
+				_streamMan.ProgressRefreshed += (rowId, progress, speed, streamedSize, fileSize) => { if ( IsHandleCreated ) BeginInvoke(new StreamManager.ProgressRefreshedHandler(ProgressRefreshed), rowId, progress, speed, streamedSize, fileSize); };
+				_streamMan.ProgressCompleted += (rowId, streamingDirection, filePath) => { if ( IsHandleCreated ) BeginInvoke(new StreamManager.ProgressCompletedHandler(ProgressCompleted), rowId, streamingDirection, filePath); };
+				_streamMan.ProgressError += (rowId, errMessage) => { if ( IsHandleCreated ) BeginInvoke(new StreamManager.ProgressErrorHandler(ProgressError), rowId, errMessage); };
 				FileInfo fi = new FileInfo(_filePath);
 				DataRow row = _streamMan.GetNewRow();
 				row[Col.FilePath] = _filePath;

@@ -113,7 +113,10 @@ namespace Doc.Client
 				{
 					row[Col.StreamStatu] = StreamingStatu.Running;
 					if (!Upload(row))
+					{
+						row[Col.StreamStatu] = StreamingStatu.Ready;
 						return;
+					}
 					Save(row);
 					row[Col.StreamStatu] = StreamingStatu.Completed;
 					Raise(() => { if (ProgressCompleted != null) ProgressCompleted(rowId, StreamingDirection.Upload, (string)row[Col.FilePath]); });

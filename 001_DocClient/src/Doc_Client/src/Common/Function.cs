@@ -94,55 +94,57 @@ namespace Doc.Client
                         excelPath = saveFile.FileName;
                         try
                         {
-                            var file = new System.IO.StreamWriter(excelPath, false, System.Text.Encoding.GetEncoding("windows-1254"));
-                            string tmpText = null;
-                            foreach (DataGridViewColumn col in grid.Columns)
+                            using (var file = new System.IO.StreamWriter(excelPath, false, System.Text.Encoding.GetEncoding("windows-1254")))
                             {
-                                if (col.Visible == true && col.GetType().Name.Contains("DataGridViewImageColumn") == false)
+                                string tmpText = null;
+                                foreach (DataGridViewColumn col in grid.Columns)
                                 {
-                                    if (ignoreColumns == null)
+                                    if (col.Visible == true && col.GetType().Name.Contains("DataGridViewImageColumn") == false)
                                     {
-                                        tmpText = tmpText + col.HeaderText + ";";
-                                    }
-                                    else
-                                    {
-                                        if (ignoreColumns.Any(str => str.Contains(col.Name)) == false)
+                                        if (ignoreColumns == null)
                                         {
                                             tmpText = tmpText + col.HeaderText + ";";
                                         }
-                                    }
-                                }
-                            }
-
-                            file.WriteLine(tmpText);
-
-                            foreach (DataGridViewRow item in grid.Rows)
-                            {
-                                if (item.IsNewRow == false)
-                                {
-                                    string satir = "";
-                                    for (int i = 0; i <= grid.Columns.Count - 1; i++)
-                                    {
-                                        if (grid.Columns[i].Visible == true && grid.Columns[i].GetType().Name.Contains("DataGridViewImageColumn") == false)
+                                        else
                                         {
-                                            if (ignoreColumns == null)
+                                            if (ignoreColumns.Contains(col.Name) == false)
                                             {
-                                                satir = satir + item.Cells[i].Value.ToString().Replace("--", "**") + ";";
-                                            }
-                                            else
-                                            {
-                                                if (ignoreColumns.Any(str => str.Contains(grid.Columns[i].Name)) == false)
-                                                {
-                                                    satir = satir + item.Cells[i].Value.ToString().Replace("--", "**") + ";";
-                                                }
+                                                tmpText = tmpText + col.HeaderText + ";";
                                             }
                                         }
                                     }
-                                    file.WriteLine(satir);
                                 }
+
+                                file.WriteLine(tmpText);
+
+                                foreach (DataGridViewRow item in grid.Rows)
+                                {
+                                    if (item.IsNewRow == false)
+                                    {
+                                        string satir = "";
+                                        for (int i = 0; i <= grid.Columns.Count - 1; i++)
+                                        {
+                                            if (grid.Columns[i].Visible == true && grid.Columns[i].GetType().Name.Contains("DataGridViewImageColumn") == false)
+                                            {
+                                                if (ignoreColumns == null)
+                                                {
+                                                    satir = satir + item.Cells[i].Value.ToString().Replace("--", "**") + ";";
+                                                }
+                                                else
+                                                {
+                                                    if (ignoreColumns.Contains(grid.Columns[i].Name) == false)
+                                                    {
+                                                        satir = satir + item.Cells[i].Value.ToString().Replace("--", "**") + ";";
+                                                    }
+                                                }
+                                            }
+                                        }
+                                        file.WriteLine(satir);
+                                    }
+                                }
+                                file.Flush();
+                                file.Close();
                             }
-                            file.Flush();
-                            file.Close();                           
                         }
                         catch (Exception ex)
                         {
@@ -165,6 +167,7 @@ namespace Doc.Client
                     XmlReaderSettings readerSettings = new XmlReaderSettings();
                     readerSettings.DtdProcessing = DtdProcessing.Prohibit;
                     readerSettings.XmlResolver = null;
+                    readerSettings.CloseInput = true;
                     using (XmlReader reader = XmlReader.Create(ReadFileStream, readerSettings))
                     {
                         vSettings = (DocSettings)ReadSerializer.Deserialize(reader);
@@ -192,6 +195,7 @@ namespace Doc.Client
             {
                 File.Delete(filePath);
             }
+            string password = settings.Password;
             if (!string.IsNullOrEmpty(settings.Password))
             {
                 settings.Password = Encryption.Encrypt(settings.Password, md5Key);
@@ -201,6 +205,7 @@ namespace Doc.Client
             XmlSerializer WriteSerializer = new XmlSerializer(typeof(DocSettings));
             WriteSerializer.Serialize(WriteFileStream, settings);
             WriteFileStream.Close();
+            settings.Password = password;
 
         }
         public static string GetTagStr(ListBox lBox)

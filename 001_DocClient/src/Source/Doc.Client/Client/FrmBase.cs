@@ -102,7 +102,7 @@ namespace Doc.Client
             }
         }
 
-        /// <summary>The chosen scanner is kept in the settings (read afresh: saving encrypts the password in the object).</summary>
+        /// <summary>The chosen scanner is kept in the settings, read afresh from the file.</summary>
         private void frmScan_xScannerSelect(string scanner)
         {
             DocSettings settings = _docClient.GetSettings();

@@ -54,8 +54,14 @@ namespace Doc.Client
 
                 Cursor = Cursors.WaitCursor;
                 req.LangCode=_docClient.LangCode;
-                res = _docClient.GetProxy().ForgotPassword(req);
-                Cursor = Cursors.Default;
+                try
+                {
+                    res = _docClient.GetProxy().ForgotPassword(req);
+                }
+                finally
+                {
+                    Cursor = Cursors.Default;
+                }
 
                 if (res.Success)
                 {

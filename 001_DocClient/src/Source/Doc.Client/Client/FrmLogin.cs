@@ -255,12 +255,15 @@ namespace Doc.Client
 
                     if (_loginRes.UserInfo.IkiAdimliDogrulama)
                     {
-                        FrmLoginAuth frmAuth = new FrmLoginAuth();
-                        frmAuth.xUsername = this.txtEMail.Text;
-                        frmAuth.ShowDialog();
-                        if (frmAuth.xDogrulandi)
+                        using (FrmLoginAuth frmAuth = new FrmLoginAuth())
                         {
-                            Close();
+                            frmAuth.xUsername = this.txtEMail.Text;
+                            frmAuth.ShowDialog();
+                            _loginRes.Success = frmAuth.xDogrulandi;
+                            if (frmAuth.xDogrulandi)
+                            {
+                                Close();
+                            }
                         }
                     }
                     else
