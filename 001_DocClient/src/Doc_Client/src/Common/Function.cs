@@ -106,7 +106,7 @@ namespace Doc.Client
                                     }
                                     else
                                     {
-                                        if (ignoreColumns.Any(str => str.Contains(col.Name)) == false)
+                                        if (ignoreColumns.Contains(col.Name) == false)
                                         {
                                             tmpText = tmpText + col.HeaderText + ";";
                                         }
@@ -131,7 +131,7 @@ namespace Doc.Client
                                             }
                                             else
                                             {
-                                                if (ignoreColumns.Any(str => str.Contains(grid.Columns[i].Name)) == false)
+                                                if (ignoreColumns.Contains(grid.Columns[i].Name) == false)
                                                 {
                                                     satir = satir + item.Cells[i].Value.ToString().Replace("--", "**") + ";";
                                                 }
@@ -165,6 +165,7 @@ namespace Doc.Client
                     XmlReaderSettings readerSettings = new XmlReaderSettings();
                     readerSettings.DtdProcessing = DtdProcessing.Prohibit;
                     readerSettings.XmlResolver = null;
+                    readerSettings.CloseInput = true;
                     using (XmlReader reader = XmlReader.Create(ReadFileStream, readerSettings))
                     {
                         vSettings = (DocSettings)ReadSerializer.Deserialize(reader);
@@ -192,6 +193,7 @@ namespace Doc.Client
             {
                 File.Delete(filePath);
             }
+            string password = settings.Password;
             if (!string.IsNullOrEmpty(settings.Password))
             {
                 settings.Password = Encryption.Encrypt(settings.Password, md5Key);
@@ -201,6 +203,7 @@ namespace Doc.Client
             XmlSerializer WriteSerializer = new XmlSerializer(typeof(DocSettings));
             WriteSerializer.Serialize(WriteFileStream, settings);
             WriteFileStream.Close();
+            settings.Password = password;
 
         }
         public static string GetTagStr(ListBox lBox)
