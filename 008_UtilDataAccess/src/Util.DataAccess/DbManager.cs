@@ -53,8 +53,11 @@ namespace Util.DataAccess
             _transaction = null;
         }
 
+        /// <summary>Rolls back the open transaction; with none open, there is nothing to undo.</summary>
         public void Rollback()
         {
+            if (_transaction == null)
+                return;
             _transaction.Rollback();
             _transaction = null;
         }

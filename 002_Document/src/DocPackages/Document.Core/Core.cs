@@ -295,8 +295,7 @@ namespace Document.Core
             }
             catch (Exception ex)
             {
-                if (dbMan.Transaction != null)
-                    dbMan.Rollback();
+                dbMan.Rollback();
                 y.InsertExceptionLog(ex, req, MethodBase.GetCurrentMethod().Name, null, null);
                 s.ErrorCode = 2;
                 s.ErrorMessage = Messages.generalErrMsg;
@@ -389,8 +388,7 @@ namespace Document.Core
             }
             catch (Exception ex)
             {
-                if (dbMan.Transaction != null)
-                    dbMan.Rollback();
+                dbMan.Rollback();
                 y.InsertExceptionLog(ex, req, MethodBase.GetCurrentMethod().Name, null, null);
                 s.ErrorCode = 2;
                 s.ErrorMessage = Messages.generalErrMsg;

@@ -308,16 +308,14 @@ namespace Document.Core
             }
             catch (DocException err)
             {
-                if (dbMan.Transaction != null)
-                    dbMan.Rollback();
+                dbMan.Rollback();
                 res.ErrorCode = err.ErrCode;
                 res.ErrorMessage = err.ErrMessage;
                 return res;
             }
             catch (Exception ex)
             {
-                if (dbMan.Transaction != null)
-                    dbMan.Rollback();
+                dbMan.Rollback();
                 fnk.InsertExceptionLog(ex, req, MethodBase.GetCurrentMethod().Name, req.Doc.DocId, docVerId);
 
                 res.ErrorCode = 1;

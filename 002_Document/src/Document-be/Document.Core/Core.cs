@@ -209,16 +209,14 @@ namespace Document.Core
             }
             catch (DocException ex)
             {
-                if (dbMan.Transaction != null)
-                    dbMan.Rollback();
+                dbMan.Rollback();
                 res.ErrorCode = ex.ErrCode;
                 res.ErrorMessage = ex.ErrMessage;
                 return res;
             }
             catch (Exception ex)
             {
-                if (dbMan.Transaction != null)
-                    dbMan.Rollback();
+                dbMan.Rollback();
                 func.InsertExceptionLog(ex, req, System.Reflection.MethodBase.GetCurrentMethod().Name,
                        docVerForLogControl.DocId.Value, req.SearchCriteria.DocVerId);
                 res.ErrorCode = 1;

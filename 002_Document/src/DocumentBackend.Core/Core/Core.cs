@@ -121,8 +121,7 @@ namespace Document.Core
             }
             catch (Exception exc)
             {
-                if (dbMan.Transaction != null)
-                    dbMan.Rollback();
+                dbMan.Rollback();
                 function.InsertExceptionLog(exc, req, System.Reflection.MethodBase.GetCurrentMethod().Name);
                 res.ErrorCode = 1;
                 res.ErrorMessage = Messages.generalErrMsg;

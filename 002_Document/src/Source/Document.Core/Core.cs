@@ -338,16 +338,14 @@ namespace Document.Core
             }
             catch (DocException DE)
             {
-                if (dbMan.Transaction != null)
-                    dbMan.Rollback();
+                dbMan.Rollback();
                 s.ErrorCode = DE.ErrCode;
                 s.ErrorMessage = DE.ErrMessage;
                 return s;
             }
             catch (Exception ex)
             {
-                if (dbMan.Transaction != null)
-                    dbMan.Rollback();
+                dbMan.Rollback();
                 f.InsertExceptionLog(ex, req, MethodBase.GetCurrentMethod().Name);
                 s.ErrorCode = 2;
                 s.ErrorMessage = Messages.generalErrMsg;
@@ -440,8 +438,7 @@ namespace Document.Core
             }
             catch (Exception ex)
             {
-                if (dbMan.Transaction != null)
-                    dbMan.Rollback();
+                dbMan.Rollback();
                 f.InsertExceptionLog(ex, req, MethodBase.GetCurrentMethod().Name);
                 s.ErrorCode = 2;
                 s.ErrorMessage = Messages.generalErrMsg;
@@ -535,8 +532,7 @@ namespace Document.Core
             }
             catch (Exception ex)
             {
-                if (dbMan.Transaction != null)
-                    dbMan.Rollback();
+                dbMan.Rollback();
                 f.InsertExceptionLog(ex, req, MethodBase.GetCurrentMethod().Name);
                 s.ErrorCode = 2;
                 s.ErrorMessage = Messages.generalErrMsg;

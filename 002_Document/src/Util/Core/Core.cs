@@ -461,16 +461,14 @@ namespace Document.Core
             }
             catch (DocException ex)
             {
-                if (dbMan.Transaction != null)
-                    dbMan.Rollback();
+                dbMan.Rollback();
                 ret.ErrorCode = ex.ErrCode;
                 ret.ErrorMessage = ex.ErrMessage;
                 return ret;
             }
             catch (Exception ex)
             {
-                if (dbMan.Transaction != null)
-                    dbMan.Rollback();
+                dbMan.Rollback();
                 fun.InsertExceptionLog(ex, req, MethodBase.GetCurrentMethod().Name);
                 ret.ErrorCode = 2;
                 ret.ErrorMessage = Messages.generalErrMsg;

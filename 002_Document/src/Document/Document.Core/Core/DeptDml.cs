@@ -345,8 +345,7 @@ namespace Document.Core
             }
             catch (Exception ex)
             {
-                if (dbMan.Transaction != null)
-                    dbMan.Rollback();
+                dbMan.Rollback();
                 func.InsertExceptionLog(ex, req, MethodBase.GetCurrentMethod().Name);
                 res.ErrorCode = 2;
                 res.ErrorMessage = Messages.generalErrMsg;

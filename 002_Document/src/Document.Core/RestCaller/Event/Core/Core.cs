@@ -497,16 +497,14 @@ namespace Document.Core
             }
             catch (DocException dex)
             {
-                if (dbMan.Transaction != null)
-                    dbMan.Rollback();
+                dbMan.Rollback();
                 res.ErrorCode = dex.ErrCode;
                 res.ErrorMessage = dex.ErrMessage;
                 return res;
             }
             catch (Exception ex)
             {
-                if (dbMan.Transaction != null)
-                    dbMan.Rollback();
+                dbMan.Rollback();
                 fn.InsertExceptionLog(ex, req, MethodBase.GetCurrentMethod().Name, req.SearchCriteria.DocId, maxDocVerId);
                 res.ErrorCode = 1;
                 res.ErrorMessage = Messages.generalErrMsg;
