@@ -145,15 +145,7 @@ namespace Tests
             try
             {
                 IDocRequest owner = Accounts.NewCustomer();
-                using (Util.DataAccess.DbManager dbMan = new Util.DataAccess.DbManager())
-                {
-                    Util.TableLibrary.DOC_USER user = new Util.TableLibrary.DOC_USER();
-                    user.UserId.WhereValue = owner.UserId;
-                    user = (Util.TableLibrary.DOC_USER)dbMan.SelectBaseTable(user);
-                    user.UserId.WhereValue = owner.UserId;
-                    user.IkiAdimliDogrulama.Value = 1;
-                    dbMan.Update(user);
-                }
+                UpdateUser(owner, user => user.IkiAdimliDogrulama.Value = 1);
                 using (Form frm = (Form)Activator.CreateInstance(typeof(DocClient).Assembly.GetType("Doc.Client.FrmLogin"), new DocClient(path)))
                 using (System.Windows.Forms.Timer closer = new System.Windows.Forms.Timer { Interval = 100 })
                 {
@@ -184,15 +176,7 @@ namespace Tests
             {
                 IDocRequest owner = Accounts.NewCustomer();
                 DocClient client = new DocClient();
-                using (Util.DataAccess.DbManager dbMan = new Util.DataAccess.DbManager())
-                {
-                    Util.TableLibrary.DOC_USER user = new Util.TableLibrary.DOC_USER();
-                    user.UserId.WhereValue = owner.UserId;
-                    user = (Util.TableLibrary.DOC_USER)dbMan.SelectBaseTable(user);
-                    user.UserId.WhereValue = owner.UserId;
-                    user.DomainUserName.Value = client.GetDomainUsername();
-                    dbMan.Update(user);
-                }
+                UpdateUser(owner, user => user.DomainUserName.Value = client.GetDomainUsername());
                 client.LangCode = LangCode.English;
                 client.LdapAuthentication = true;
                 Assert.True(client.CheckLdap());
@@ -225,6 +209,20 @@ namespace Tests
             opener.Start();
             opener.Join();
             return hosts;
+        }
+
+        /* Changes the user's row as an operator would. */
+        private static void UpdateUser(IDocRequest owner, Action<Util.TableLibrary.DOC_USER> change)
+        {
+            using (Util.DataAccess.DbManager dbMan = new Util.DataAccess.DbManager())
+            {
+                Util.TableLibrary.DOC_USER user = new Util.TableLibrary.DOC_USER();
+                user.UserId.WhereValue = owner.UserId;
+                user = (Util.TableLibrary.DOC_USER)dbMan.SelectBaseTable(user);
+                user.UserId.WhereValue = owner.UserId;
+                change(user);
+                dbMan.Update(user);
+            }
         }
 
         private static T Fill<T>(T req, IDocRequest owner) where T : IDocRequest
