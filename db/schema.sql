@@ -1,4 +1,4 @@
--- Tables of 007_DataLibrary (Util.TableLibrary): one CREATE TABLE per class, columns = ColumnName, PRIMARY KEY = IsPrimary.
+-- Tables of Util.TableLibrary: one CREATE TABLE per class, columns = ColumnName, PRIMARY KEY = IsPrimary.
 -- Plain SQL for SQL Server and MariaDB alike.
 
 CREATE TABLE DOC (
