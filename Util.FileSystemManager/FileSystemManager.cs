@@ -188,7 +188,6 @@ namespace Util.FileSystemManager
             }
 
             var fi = new FileInfo(fileName);
-            var path = fi.DirectoryName;
 
             if (!Directory.Exists(fi.DirectoryName))
             {
@@ -223,7 +222,6 @@ namespace Util.FileSystemManager
             }
 
             var fi = new FileInfo(destFileName);
-            var path = fi.DirectoryName;
 
             if (!Directory.Exists(fi.DirectoryName))
             {
