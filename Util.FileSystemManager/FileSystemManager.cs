@@ -407,7 +407,7 @@ namespace Util.FileSystemManager
                 }
                 else
                 {
-                    fileSize = (long)(data.Length / 1024);
+                    fileSize = data.Length / 1024;
                 }
             }
 
@@ -533,7 +533,7 @@ namespace Util.FileSystemManager
             }
             else
             {
-                fileSize = (long?)(size / 1024);
+                fileSize = size / 1024;
             }
 
             return fileSize;
