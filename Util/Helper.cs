@@ -47,7 +47,6 @@ namespace Util
                     // each table columns value
                     foreach (DataColumn dataTableColumn in dataTable.Columns)
                     {
-                        PropertyInfo propertyInfo = entity.GetType().GetProperty(dataTableColumn.ColumnName);
                         dataRow[dataTableColumn.ColumnName] = entity.GetType().GetProperty(dataTableColumn.ColumnName).GetValue(entity, null);
                     }
 
@@ -172,9 +171,7 @@ namespace Util
 
             stm.Seek(0, SeekOrigin.Begin);
 
-            Object obj = bf.Deserialize(stm);
-
-            return obj;
+            return bf.Deserialize(stm);
         }
         #endregion
 
