@@ -187,7 +187,7 @@ namespace Doc.Client
 		{
 			DocRequest req = new DocRequest();
 			_docClient.FillRequestInfo(req);
-			req.Doc = new SelleRen();
+			req.Doc = new DocVerExtended();
 			req.Doc.FileName = (string)row[Col.FileName];
 			req.Doc.FileSize = (long)row[Col.FileSize];
 			req.Doc.DocCategoryId = (long)row[Col.CategoryId];

@@ -4,7 +4,7 @@ using System.Runtime.Serialization;
 namespace Document.Library
 {
     [DataContract()]
-    public class DeletedSelleRen : SelleRen
+    public class DeletedSelleRen : DocVerExtended
     {
         private long? _deletedUserId;
         [DataMember()]

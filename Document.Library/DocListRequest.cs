@@ -6,10 +6,10 @@ namespace Document.Library
     [DataContract]
     public class DocListRequest : IDocRequest
     {
-        private List<SelleRen> _docList;
+        private List<DocVerExtended> _docList;
 
         [DataMember()]
-        public List<SelleRen> DocList
+        public List<DocVerExtended> DocList
         {
             get { return _docList; }
             set { _docList = value; }

@@ -8,7 +8,7 @@ namespace Document.Library
     {
         #region Private-Level Members
 
-        private List<SelleRen> _docList;
+        private List<DocVerExtended> _docList;
         private long? _rowCount;
 
         #endregion
@@ -31,7 +31,7 @@ namespace Document.Library
         }
 
         [DataMember]
-        public List<SelleRen> DocList
+        public List<DocVerExtended> DocList
         {
             get
             {

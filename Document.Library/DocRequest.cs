@@ -5,10 +5,10 @@ namespace Document.Library
     [DataContract]
     public class DocRequest : IDocRequest
     {
-        private SelleRen _doc;
+        private DocVerExtended _doc;
 
         [DataMember()]
-        public SelleRen Doc
+        public DocVerExtended Doc
         {
             get { return _doc; }
             set { _doc = value; }

@@ -7,14 +7,14 @@ namespace Document.Library
     {
         #region Private-Level Members
 
-        private SelleRen _doc;
+        private DocVerExtended _doc;
 
         #endregion
 
 
         #region Public-Level Members
         [DataMember]
-        public SelleRen Doc
+        public DocVerExtended Doc
         {
             get
             {

@@ -277,7 +277,7 @@ namespace Tests
             long[] cats = Categories("Faturalar", "Sozlesmeler");
             foreach (long cat in cats)
             {
-                SelleRen doc = new SelleRen { FileName = "belge" + cat + ".txt", FileSize = 10, DocCategoryId = cat };
+                DocVerExtended doc = new DocVerExtended { FileName = "belge" + cat + ".txt", FileSize = 10, DocCategoryId = cat };
                 CanSaveDocResponse can = _ops.CanSaveDoc(Own(new DocRequest { Doc = doc }));
                 new DocumentFileOperations().UploadFile(new StreamFile { EMail = _owner.EMail, Password = Accounts.Password, SessionId = _owner.SessionId, ApplicationName = ApplicationName.Desktop, FileName = can.TempFilePath, FileByteStream = new MemoryStream(new byte[10]) });
                 doc.TempFilePath = can.TempFilePath;

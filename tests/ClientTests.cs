@@ -111,7 +111,7 @@ namespace Tests
                 IDocRequest search = Fill(new IDocRequest(), owner);
                 search.SearchCriteria.RowStartId = 1;
                 search.SearchCriteria.RowEndId = 10;
-                SelleRen doc = svc.SearchDoc(search).DocList.Single();
+                DocVerExtended doc = svc.SearchDoc(search).DocList.Single();
                 Assert.Equal(new object[] { "rapor.bin", 300 * 1024L, cats.First(c => c.Description == "Kategori1").DocCategoryId, "Yillik rapor", "2025, rapor, " },
                     new object[] { doc.FileName, doc.FileSize, doc.DocCategoryId, doc.Description, doc.TagListStr });
                 File.Delete(path);

@@ -73,11 +73,11 @@ namespace Tests
 
         private CanSaveDocResponse CanSave(string name, long size, long catId, long? docId = null)
         {
-            return _ops.CanSaveDoc(Req(new DocRequest { Doc = new SelleRen { FileName = name, FileSize = size, DocCategoryId = catId, DocId = docId } }));
+            return _ops.CanSaveDoc(Req(new DocRequest { Doc = new DocVerExtended { FileName = name, FileSize = size, DocCategoryId = catId, DocId = docId } }));
         }
 
         /* As the client does: CanSaveDoc names the temp file, UploadFile streams the bytes into it, SaveDoc stores it. */
-        private SaveDocResponse Upload(SelleRen doc, byte[] data)
+        private SaveDocResponse Upload(DocVerExtended doc, byte[] data)
         {
             CanSaveDocResponse can = _ops.CanSaveDoc(Req(new DocRequest { Doc = doc }));
             Assert.True(can.Success, can.ErrorMessage);
@@ -89,7 +89,7 @@ namespace Tests
 
         private long Save(string name, byte[] data, long catId, long? docId = null, params string[] tags)
         {
-            SaveDocResponse res = Upload(new SelleRen { FileName = name, FileSize = data.Length, DocCategoryId = catId, DocId = docId, TagList = tags.ToList() }, data);
+            SaveDocResponse res = Upload(new DocVerExtended { FileName = name, FileSize = data.Length, DocCategoryId = catId, DocId = docId, TagList = tags.ToList() }, data);
             Assert.True(res.Success, res.ErrorMessage);
             return res.DocVerId.Value;
         }
@@ -106,7 +106,7 @@ namespace Tests
             }
         }
 
-        private SelleRen Info(long docVerId)
+        private DocVerExtended Info(long docVerId)
         {
             return _ops.GetDocInfo(Find(c => c.DocVerId = docVerId)).Doc;
         }
@@ -126,13 +126,13 @@ namespace Tests
         {
             string video = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".mp4");
             Process.Start(new ProcessStartInfo("/usr/bin/ffmpeg", "-nostdin -loglevel error -f lavfi -i testsrc=size=96x64:rate=5 -t 1 -pix_fmt yuv420p " + video) { UseShellExecute = false }).WaitForExit();
-            SelleRen p = Info(Save("kapak.jpg", Photo(320, 240, Color.SteelBlue), _media)), v = Info(Save("tanitim.mp4", File.ReadAllBytes(video), _media));
+            DocVerExtended p = Info(Save("kapak.jpg", Photo(320, 240, Color.SteelBlue), _media)), v = Info(Save("tanitim.mp4", File.ReadAllBytes(video), _media));
             File.Delete(video);
 
             Assert.Equal(new long?[] { 320, 240, 96, 64 }, new[] { p.Width, p.Height, v.Width, v.Height });
             Assert.Equal("00:00:01", v.Length);
             Assert.True(new[] { p.FilePath, p.ThumbPath, p.MobileThumbPath, v.ThumbPath, v.MobileThumbPath }.All(File.Exists));
-            Assert.Equal("Category Id cannot be empty", _ops.CanSaveDoc(Req(new DocRequest { Doc = new SelleRen { FileName = "a.txt", FileSize = 5 } })).ErrorMessage);
+            Assert.Equal("Category Id cannot be empty", _ops.CanSaveDoc(Req(new DocRequest { Doc = new DocVerExtended { FileName = "a.txt", FileSize = 5 } })).ErrorMessage);
         }
 
         [Fact]
@@ -143,7 +143,7 @@ namespace Tests
             upd.SearchCriteria.DocVerId = verId;
             Assert.True(_ops.UpdateDocInfo(upd).Success);
 
-            SelleRen doc = Info(verId);
+            DocVerExtended doc = Info(verId);
             Assert.Equal(new[] { "imzali.txt", "Imzali", "Teklifler", "imzali" }, new[] { doc.FileName, doc.Description, doc.DocCategoryDesc, doc.TagList.Single() });
             UpdateFilenameResponse named = _ops.UpdateFilenameWithTag(Req(new UpdateFilenameRequest { DocVerIdList = new List<long?> { verId } }));
             Assert.Equal("Teklifler.imzali.TXT", named.DocList.Single().FileName);
@@ -212,7 +212,7 @@ namespace Tests
             long verId = Save("kapak.jpg", Photo(400, 300, Color.Red), _media);
             Assert.Equal(new[] { new Size(200, 200), new Size(100, 100) }, new[] { Thumb(verId).Size, Thumb(verId, true).Size });
 
-            DocRequest change = Req(new DocRequest { Doc = new SelleRen { File = Photo(50, 80, Color.Green) } });
+            DocRequest change = Req(new DocRequest { Doc = new DocVerExtended { File = Photo(50, 80, Color.Green) } });
             change.SearchCriteria.DocVerId = verId;
             Assert.True(_ops.ChangeThumbnail(change).Success);
             Color middle = Thumb(verId).GetPixel(100, 100);
@@ -250,7 +250,7 @@ namespace Tests
         {
             List<string> longTag = new List<string> { new string('t', 300) };
             long verId = Save("sozlesme.txt", Text, _parent, null, "acme");
-            Assert.False(Upload(new SelleRen { FileName = "uzun.txt", FileSize = Text.Length, DocCategoryId = _parent, TagList = longTag }, Text).Success);
+            Assert.False(Upload(new DocVerExtended { FileName = "uzun.txt", FileSize = Text.Length, DocCategoryId = _parent, TagList = longTag }, Text).Success);
             DocUpdateRequest upd = Req(new DocUpdateRequest { CategoryId = _parent, FileName = "yeni.txt", TagList = longTag });
             upd.SearchCriteria.DocVerId = verId;
             Assert.False(_ops.UpdateDocInfo(upd).Success);
@@ -312,7 +312,7 @@ namespace Tests
             using (DbManager dbMan = new DbManager())
                 dbMan.ExecuteNonQuery("UPDATE DOC_CUSTOMER SET DISK_LIMIT = 3000 WHERE CUSTOMER_ID = " + _owner.CustomerId);
             Assert.Contains(Util.FileSystemManager.FileSystemManager.ConvertByteToStr(3000), CanSave("uc.txt", 4000, _parent).ErrorMessage);
-            Assert.Equal(1L, Upload(new SelleRen { FileName = "az.txt", FileSize = 11, DocCategoryId = _parent }, new byte[10]).ErrorCode);
+            Assert.Equal(1L, Upload(new DocVerExtended { FileName = "az.txt", FileSize = 11, DocCategoryId = _parent }, new byte[10]).ErrorCode);
         }
 
         [Fact]
@@ -322,7 +322,7 @@ namespace Tests
             long docId = Info(v1).DocId.Value;
             long v2 = Save("teklif2.txt", new byte[20], _parent, docId, "ikinci");
 
-            SelleRen current = _ops.GetDocInfo(Find(c => c.DocId = docId)).Doc;
+            DocVerExtended current = _ops.GetDocInfo(Find(c => c.DocId = docId)).Doc;
             Assert.Equal(new object[] { v2, 2L, "ikinci", 1L }, new object[] { current.DocVerId, current.VerLevel0, current.TagList.Single(), Info(v1).VerLevel0 });
             Assert.Single(_ops.SearchDoc(Find(c => c.CategoryId = _parent)).DocList);
             Assert.Equal(2, _ops.SearchDoc(Find(c => { c.CategoryId = _parent; c.PreviousVersionInclude = true; })).DocList.Count);
@@ -359,7 +359,7 @@ namespace Tests
         public void DeletedFiles_AreKeptUnderTheDeletedRoot_OrRemovedWhenNotStored()
         {
             long kept = Save("kapak.jpg", Photo(40, 30, Color.Blue), _media), removed = Save("gecici.txt", Text, _parent);
-            SelleRen doc = Info(kept);
+            DocVerExtended doc = Info(kept);
             string removedPath = Info(removed).FilePath, root;
             _ops.DeleteDoc(Find(c => c.DocId = doc.DocId));
             using (DbManager dbMan = new DbManager())

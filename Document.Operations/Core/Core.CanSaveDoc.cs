@@ -38,7 +38,7 @@ namespace Document.Core
                     res.ErrorMessage = Messages.docMandatory;
                     return res;
                 }
-                SelleRen doc = req.Doc;
+                DocVerExtended doc = req.Doc;
                 if (doc.FileSize == 0)
                 {
                     res.ErrorCode = 1;

@@ -36,7 +36,7 @@ namespace Document.Core
                     return ret;
                 }
                 docVerId = req.SearchCriteria.DocVerId.Value;
-                SelleRen doc = new SelleRen();
+                DocVerExtended doc = new DocVerExtended();
                 var dbDocVer = new DOC_VER();
                 dbDocVer.DocVerId.WhereValue = docVerId.Value;
                 dbDocVer = (DOC_VER)dbMan.SelectBaseTable(dbDocVer);

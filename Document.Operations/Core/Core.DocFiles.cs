@@ -61,7 +61,7 @@ namespace Document.Core
                     res.ErrorMessage = Messages.fileSizesInconsistent;
                     return res;
                 }
-                SelleRen newd = req.Doc;
+                DocVerExtended newd = req.Doc;
 
                 long fileSize = fi.Length;
 
@@ -364,7 +364,7 @@ namespace Document.Core
 
                 docVerId = req.SearchCriteria.DocVerId.Value;
 
-                SelleRen doc = new SelleRen();
+                DocVerExtended doc = new DocVerExtended();
                 DOC_VER docVer = new DOC_VER();
                 docVer.DocVerId.WhereValue = docVerId;
                 docVer = (DOC_VER)dbMan.SelectBaseTable(docVer);
@@ -550,7 +550,7 @@ namespace Document.Core
 
                 docVerId = req.SearchCriteria.DocVerId.Value;
 
-                SelleRen doc = new SelleRen();
+                DocVerExtended doc = new DocVerExtended();
                 DOC_VER docVer = new DOC_VER();
                 docVer.DocVerId.WhereValue = docVerId;
                 docVer = (DOC_VER)dbMan.SelectBaseTable(docVer);

@@ -80,7 +80,7 @@ namespace Document.Core
                     return res;
                 }
 
-                SelleRen doc = new SelleRen();
+                DocVerExtended doc = new DocVerExtended();
                 DOC_VER docVerTbl = new DOC_VER();
                 docVerTbl.DocVerId.WhereValue = req.SearchCriteria.DocVerId.Value;
                 docVerTbl = (DOC_VER)dbMan.SelectBaseTable(docVerTbl);

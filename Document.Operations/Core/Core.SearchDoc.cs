@@ -44,7 +44,7 @@ namespace Document.Core
                     return res;
                 }
 
-                List<SelleRen> list = new List<SelleRen>();
+                List<DocVerExtended> list = new List<DocVerExtended>();
 
 
                 DataTable dtbl = new DataTable();
@@ -283,7 +283,7 @@ namespace Document.Core
 
                 foreach (DataRow row in dtbl.Rows)
                 {
-                    SelleRen obj = new SelleRen();
+                    DocVerExtended obj = new DocVerExtended();
                     mapping.DataRowToObject(row, obj);
 
                     obj.DocCategoryDesc = row["CATEGORY_DESC"].ToString();

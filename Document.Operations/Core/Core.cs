@@ -310,14 +310,14 @@ namespace Document.Core
 
             fun.UserRoleControl(req, doc_ver.DocCategoryId.Value, DmlType.Select, dbMan);
 
-            SelleRen selleRen = new SelleRen();
-            mapping.BaseTableToObject(doc_ver, selleRen);
+            DocVerExtended docInfo = new DocVerExtended();
+            mapping.BaseTableToObject(doc_ver, docInfo);
 
             DOC_CATEGORY doc_category = new DOC_CATEGORY();
             doc_category.CustomerId.WhereValue = req.CustomerId;
             doc_category.DocCategoryId.WhereValue = doc_ver.DocCategoryId.Value;
             doc_category = (DOC_CATEGORY)dbMan.SelectBaseTable(doc_category);
-            selleRen.DocCategoryDesc = doc_category.Description.Value;
+            docInfo.DocCategoryDesc = doc_category.Description.Value;
 
 
             DOC_TAG tag = new DOC_TAG();
@@ -327,18 +327,18 @@ namespace Document.Core
             foreach (DOC_TAG tmp in tagList)
                tagStringList.Add(tmp.Tag.Value);
 
-            selleRen.TagList = tagStringList;
+            docInfo.TagList = tagStringList;
 
             // veri içerisindeki kullanıcı id'lerinden ekrana düzgün basabilmemiz içi kullanıcı isimlerini ilet
             DOC_USER user;
 
             // kaydı oluşturan kullanıcının ismini bul
             user = new DOC_USER();
-            user.UserId.WhereValue = selleRen.CreatedUserId;
+            user.UserId.WhereValue = docInfo.CreatedUserId;
             user = (DOC_USER)dbMan.SelectBaseTable(user);
-            selleRen.CreatedUserName = user.Name.Value;
+            docInfo.CreatedUserName = user.Name.Value;
 
-            resp.Doc = selleRen;
+            resp.Doc = docInfo;
 
             long duration = Environment.TickCount - iresStartTime;
 

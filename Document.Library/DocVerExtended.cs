@@ -4,7 +4,7 @@ using System.Runtime.Serialization;
 namespace Document.Library
 {
     [DataContract]
-    public class SelleRen : DocVer
+    public class DocVerExtended : DocVer
     {
         private byte[] _file;
         private string _docCategoriDesc;
