@@ -8,7 +8,7 @@ namespace Document.Library
     {
         #region Private-Level Members
 
-        private List<DeletedSelleRen> _docList;
+        private List<DeletedDocVerExtended> _docList;
         private long? _rowCount;
 
         #endregion
@@ -31,7 +31,7 @@ namespace Document.Library
         }
 
         [DataMember]
-        public List<DeletedSelleRen> DocList
+        public List<DeletedDocVerExtended> DocList
         {
             get
             {

@@ -7,14 +7,14 @@ namespace Document.Library
     {
         #region Private-Level Members
 
-        private DeletedSelleRen _doc;
+        private DeletedDocVerExtended _doc;
 
         #endregion
 
 
         #region Public-Level Members
         [DataMember]
-        public DeletedSelleRen Doc
+        public DeletedDocVerExtended Doc
         {
             get
             {

@@ -199,9 +199,9 @@ namespace Tests
             Assert.True(_ops.DeleteDoc(Find(c => c.DocId = Info(verId).DocId)).Success);
 
             Assert.Equal("kalan.txt", _ops.SearchDoc(Find(c => c.CategoryId = _parent)).DocList.Single().FileName);
-            DeletedSelleRen found = _ops.SearchDeletedDoc(Find(c => c.Tag = "arsiv, eski")).DocList.Single();
+            DeletedDocVerExtended found = _ops.SearchDeletedDoc(Find(c => c.Tag = "arsiv, eski")).DocList.Single();
             Assert.Equal(new object[] { verId, "arsiv, eski, " }, new object[] { found.DocVerId, found.TagListStr });
-            DeletedSelleRen info = _ops.GetDeletedDocInfo(Find(c => c.DocVerId = verId)).Doc;
+            DeletedDocVerExtended info = _ops.GetDeletedDocInfo(Find(c => c.DocVerId = verId)).Doc;
             Assert.Equal(new object[] { "eski.txt", "Sozlesmeler", _owner.UserId, true }, new object[] { info.FileName, info.DocCategoryDesc, info.DeletedUserId, info.FileExists });
             Assert.Equal("Document Id must not be empty", _ops.DeleteDoc(Find(c => { })).ErrorMessage);
         }

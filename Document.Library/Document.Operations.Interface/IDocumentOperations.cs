@@ -65,7 +65,7 @@ namespace Document.Operations.Interface
     [ServiceKnownType(typeof(TagListResponse))]
     [ServiceKnownType(typeof(UpdateFilenameResponse))]
     [ServiceKnownType(typeof(WinServiceResponse))]
-    [ServiceKnownType(typeof(DeletedSelleRen))]
+    [ServiceKnownType(typeof(DeletedDocVerExtended))]
     public interface IDocumentOperations
     {
         [OperationContract]

@@ -36,7 +36,7 @@ namespace Document.Core
             {
                 OnlyCustomerCanDoControl(req, dbMan);
 
-                var docList = new List<DeletedSelleRen>();
+                var docList = new List<DeletedDocVerExtended>();
 
                 var dt = new DataTable();
 
@@ -242,7 +242,7 @@ namespace Document.Core
 
                 foreach (DataRow row in dt.Rows)
                 {
-                    var doc = new DeletedSelleRen();
+                    var doc = new DeletedDocVerExtended();
 
                     mapping.DataRowToObject(row, doc);
 

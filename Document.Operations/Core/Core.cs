@@ -420,8 +420,8 @@ namespace Document.Core
                return resp;
             }
 
-            DeletedSelleRen selleRen = new DeletedSelleRen();
-            mapping.BaseTableToObject(doc_deleted, selleRen);
+            DeletedDocVerExtended deletedDocInfo = new DeletedDocVerExtended();
+            mapping.BaseTableToObject(doc_deleted, deletedDocInfo);
 
             DOC_CATEGORY doc_category = new DOC_CATEGORY();
             doc_category.CustomerId.WhereValue = req.CustomerId;
@@ -429,7 +429,7 @@ namespace Document.Core
             doc_category = (DOC_CATEGORY)dbMan.SelectBaseTable(doc_category);
 
             if (doc_category != null)
-               selleRen.DocCategoryDesc = doc_category.Description.Value;
+               deletedDocInfo.DocCategoryDesc = doc_category.Description.Value;
 
             DOC_TAG_DELETED tag = new DOC_TAG_DELETED();
             tag.DocVerId.WhereValue = docVerId;
@@ -438,35 +438,35 @@ namespace Document.Core
             foreach (DOC_TAG_DELETED tmp in tagList)
                tagStringList.Add(tmp.Tag.Value);
 
-            selleRen.TagList = tagStringList;
+            deletedDocInfo.TagList = tagStringList;
 
             // DOC_VER'dan gelen ve kullanıcı bilgisi geçen ilgili alanlara kullanıcıların isimlerini koy (genellikle bu GetList'te yapılan bir şey)
             DOC_USER user;
 
             // bu doc'u oluşturmuş olan kullanıcının ismini bul
             user = new DOC_USER();
-            user.UserId.WhereValue = selleRen.CreatedUserId;
+            user.UserId.WhereValue = deletedDocInfo.CreatedUserId;
             user = (DOC_USER)dbMan.SelectBaseTable(user);
-            selleRen.CreatedUserName = user.Name.Value;
+            deletedDocInfo.CreatedUserName = user.Name.Value;
 
             // bu doc'u silmiş olan kullanıcının ismini bul
             DOC_USER userDeleted = new DOC_USER();
-            userDeleted.UserId.WhereValue = selleRen.DeletedUserId;
+            userDeleted.UserId.WhereValue = deletedDocInfo.DeletedUserId;
             userDeleted = (DOC_USER)dbMan.SelectBaseTable(userDeleted);
-            selleRen.DeletedUserName = userDeleted.Name.Value;
+            deletedDocInfo.DeletedUserName = userDeleted.Name.Value;
 
             DOC_USER userModified = new DOC_USER();
-            userModified.UserId.WhereValue = selleRen.ModifiedUserId;
+            userModified.UserId.WhereValue = deletedDocInfo.ModifiedUserId;
             userModified = (DOC_USER)dbMan.SelectBaseTable(userModified);
-            selleRen.ModifiedUserName = userModified.Name.Value;
+            deletedDocInfo.ModifiedUserName = userModified.Name.Value;
 
             if (!string.IsNullOrEmpty(doc_deleted.DeletedFilePath.Value))
             {
                FileInfo docFileInfo = new FileInfo(doc_deleted.DeletedFilePath.Value);
-               selleRen.FileExists = docFileInfo.Exists;
+               deletedDocInfo.FileExists = docFileInfo.Exists;
             }
 
-            resp.Doc = selleRen;
+            resp.Doc = deletedDocInfo;
 
             long duration = Environment.TickCount - iresStartTime;
 
@@ -486,7 +486,7 @@ namespace Document.Core
             dal.CreatedDate.Value = DateTime.Now;
             dal.Duration.Value = duration;
             dal.FileSize.Value = doc_deleted.FileSize.Value;
-            dal.DocCategoryDesc.Value = selleRen.DocCategoryDesc;
+            dal.DocCategoryDesc.Value = deletedDocInfo.DocCategoryDesc;
             dal.FileName.Value = doc_deleted.FileName.Value;
 
             dbMan.Insert(dal);

@@ -4,7 +4,7 @@ using System.Runtime.Serialization;
 namespace Document.Library
 {
     [DataContract()]
-    public class DeletedSelleRen : DocVerExtended
+    public class DeletedDocVerExtended : DocVerExtended
     {
         private long? _deletedUserId;
         [DataMember()]
