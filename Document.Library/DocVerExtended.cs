@@ -7,7 +7,7 @@ namespace Document.Library
     public class DocVerExtended : DocVer
     {
         private byte[] _file;
-        private string _docCategoriDesc;
+        private string _docCategoryDesc;
         private List<string> _tagList;
         private string _createdUserName;
         private string _tagListStr;
@@ -91,8 +91,8 @@ namespace Document.Library
         [DataMember()]
         public string DocCategoryDesc
         {
-            get { return _docCategoriDesc; }
-            set { _docCategoriDesc = value; }
+            get { return _docCategoryDesc; }
+            set { _docCategoryDesc = value; }
         }
     }
 }
