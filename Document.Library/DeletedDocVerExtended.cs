@@ -3,7 +3,7 @@ using System.Runtime.Serialization;
 
 namespace Document.Library
 {
-    [DataContract()]
+    [DataContract(Name = "DeletedSelleRen")]
     public class DeletedDocVerExtended : DocVerExtended
     {
         private long? _deletedUserId;

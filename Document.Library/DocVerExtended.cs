@@ -3,7 +3,7 @@ using System.Runtime.Serialization;
 
 namespace Document.Library
 {
-    [DataContract]
+    [DataContract(Name = "SelleRen")]
     public class DocVerExtended : DocVer
     {
         private byte[] _file;
