@@ -1,5 +1,5 @@
 using System;
-using WebConfigurationManager = System.Configuration.ConfigurationManager;
+using System.Configuration;
 
 namespace Util.DataAccess
 {
@@ -9,30 +9,30 @@ namespace Util.DataAccess
 
         public static string DefaultConnection
         {
-            get { return WebConfigurationManager.AppSettings[DEFAULT_CONNECTION_KEY]; }
+            get { return ConfigurationManager.AppSettings[DEFAULT_CONNECTION_KEY]; }
         }
 
         public static string ProviderName
         {
-            get { return WebConfigurationManager.AppSettings[DefaultConnection + "ProviderName"]; }
+            get { return ConfigurationManager.AppSettings[DefaultConnection + "ProviderName"]; }
         }
 
         public static string ConnectionString
         {
             get
             {
-                return WebConfigurationManager.AppSettings[DefaultConnection + "String"];
+                return ConfigurationManager.AppSettings[DefaultConnection + "String"];
             }
         }
 
         public static string GetConnectionString(string connectionName)
         {
-            return WebConfigurationManager.AppSettings[connectionName + "String"];
+            return ConfigurationManager.AppSettings[connectionName + "String"];
         }
 
         public static string GetProviderName(string connectionName)
         {
-            return WebConfigurationManager.AppSettings[connectionName + "ProviderName"];
+            return ConfigurationManager.AppSettings[connectionName + "ProviderName"];
         }
     }
 }
