@@ -264,7 +264,7 @@ namespace Util.DataAccess
             {
                 object obj = Activator.CreateInstance(baseTable.GetType());
                 m.DataRowToBaseTable(dr, (BaseTable)obj, false, null);
-                result.Add((BaseTable)obj);
+                result.Add(obj);
             }
 
             return result;
