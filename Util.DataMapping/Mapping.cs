@@ -239,14 +239,14 @@ namespace Util.DataMapping
 			}
 
 			//获取源BaseTable的属性
-			PropertyInfo[] baseTableTargetPropertyInfos = baseTableSource.GetType().GetProperties();
-			foreach (PropertyInfo objPI in baseTableTargetPropertyInfos)
+			PropertyInfo[] baseTableSourcePropertyInfos = baseTableSource.GetType().GetProperties();
+			foreach (PropertyInfo objPI in baseTableSourcePropertyInfos)
 			{
 				string propertyName = objPI.Name;
-				BaseField targetFeild = objPI.GetValue(baseTableSource, null) as BaseField;
-				if (targetFeild != null)
+				BaseField sourceField = objPI.GetValue(baseTableSource, null) as BaseField;
+				if (sourceField != null)
 				{
-					object val = targetFeild.Value;
+					object val = sourceField.Value;
 					if (ignoreLists == null || !ignoreLists.Contains(propertyName))
 					{
 						SetBaseTableValue(baseTableTarget, propertyName, val);
