@@ -186,7 +186,6 @@ namespace Util.DataMapping
 			{
 				if (ignoreLists == null || !ignoreLists.Contains(dataColumn.ColumnName))
 				{
-					var columnValue = dataRow[dataColumn];
 					SetObjectValue(objTarget, dataColumn.ColumnName, dataRow[dataColumn]);
 				}
 			}
@@ -214,7 +213,6 @@ namespace Util.DataMapping
 			{
 				if (ignoreLists == null || !ignoreLists.Contains(dataColumn.ColumnName))
 				{
-					var columnValue = dataRow[dataColumn];
 					SetDataRowValue(objTarget, dataColumn.ColumnName, dataRow[dataColumn]);
 				}
 			}
