@@ -2,7 +2,6 @@ using Util.DataLibrary;
 
 namespace Util.TableLibrary
 {
-    //@generated-start@3ffedadf51a5234c524a7e0faff2977e
     public partial class DOC : BaseTable
     {
         private LongField _customerId;
@@ -35,5 +34,4 @@ namespace Util.TableLibrary
             _docVerId.ColumnName = "DOC_VER_ID";
         }
     }
-    //@generated-end@
 }

@@ -2,7 +2,6 @@ using Util.DataLibrary;
 
 namespace Util.TableLibrary
 {
-    //@generated-start@e888bb669a5f2eba08693940d1a2fcfe
     public partial class DOC_ACCESS_LOG : BaseTable
     {
         private StringField _applicationName;
@@ -130,5 +129,4 @@ namespace Util.TableLibrary
             _userName.ColumnName = "USER_NAME";
         }
     }
-    //@generated-end@
 }

@@ -2,7 +2,6 @@ using Util.DataLibrary;
 
 namespace Util.TableLibrary
 {
-    //@generated-start@709ca24743513cdda915428ae55270c3
     public partial class DOC_ADDRESS_BOOK : BaseTable
     {
         private StringField _address;
@@ -107,5 +106,4 @@ namespace Util.TableLibrary
             _workPhone.ColumnName = "WORK_PHONE";
         }
     }
-    //@generated-end@
 }

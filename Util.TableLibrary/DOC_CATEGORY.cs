@@ -2,7 +2,6 @@ using Util.DataLibrary;
 
 namespace Util.TableLibrary
 {
-    //@generated-start@e508d43e97e0ca24d192b2a88ff34c53
     public partial class DOC_CATEGORY : BaseTable
     {
         private LongField _customerId;
@@ -171,5 +170,4 @@ namespace Util.TableLibrary
             _xorder.ColumnName = "XORDER";
         }
     }
-    //@generated-end@
 }
