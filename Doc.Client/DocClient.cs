@@ -74,9 +74,9 @@ namespace Doc.Client
             return Function.GetSettings(_settingsFilePath, _settingsKey);
         }
 
-        public void SaveSetttings(DocSettings settings)
+        public void SaveSettings(DocSettings settings)
         {
-            Function.SaveSetttings(settings, _settingsFilePath, _settingsKey);
+            Function.SaveSettings(settings, _settingsFilePath, _settingsKey);
         }
 
         #endregion

@@ -107,7 +107,7 @@ namespace Doc.Client
         {
             DocSettings settings = _docClient.GetSettings();
             settings.Scanner = scanner;
-            _docClient.SaveSetttings(settings);
+            _docClient.SaveSettings(settings);
         }
 
         /// <summary>Saves the basket's pages under the given file name in the temp folder and uploads each file through FrmUploadFile.</summary>

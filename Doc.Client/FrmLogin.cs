@@ -212,7 +212,7 @@ namespace Doc.Client
                 }
                 _settings.LdapAuthentication = 1;
             }
-            _docClient.SaveSetttings(_settings);
+            _docClient.SaveSettings(_settings);
 
             _ci.EMail = this.txtEMail.Text;
             _ci.Password = this.txtPassword.Text;
@@ -401,7 +401,7 @@ namespace Doc.Client
             {
                 this._settings.EMail = null;
                 this._settings.Password = null;
-                _docClient.SaveSetttings(_settings);
+                _docClient.SaveSettings(_settings);
             }
 
             _loginRes = new LoginResponse();

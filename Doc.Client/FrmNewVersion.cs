@@ -62,7 +62,7 @@ namespace Doc.Client
             {
                 DocSettings settings = _docClient.GetSettings();
                 settings.DontAskForUpgrade = true;
-                _docClient.SaveSetttings(settings);
+                _docClient.SaveSettings(settings);
             }
         }
 

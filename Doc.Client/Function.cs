@@ -183,7 +183,7 @@ namespace Doc.Client
             }
             return vSettings;
         }
-        public static void SaveSetttings(DocSettings settings,string filePath,string md5Key)
+        public static void SaveSettings(DocSettings settings,string filePath,string md5Key)
         {
             if (!Directory.Exists(Path.GetDirectoryName(filePath)))
             {

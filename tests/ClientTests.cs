@@ -20,7 +20,7 @@ namespace Tests
         {
             string path = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"), "DocSettings.xml");
             DocSettings settings = new DocSettings { EMail = "user@example.com", Password = "s3cret!", LangCode = "tr-TR", DontAskForUpgrade = true };
-            new DocClient(path).SaveSetttings(settings);
+            new DocClient(path).SaveSettings(settings);
 
             string onDisk = File.ReadAllText(path);
             Assert.DoesNotContain("s3cret!", onDisk);
@@ -33,7 +33,7 @@ namespace Tests
             Assert.True(read.DontAskForUpgrade);
 
             // the same object saved again keeps its password
-            new DocClient(path).SaveSetttings(settings);
+            new DocClient(path).SaveSettings(settings);
             Assert.Equal("s3cret!", settings.Password);
             Assert.Equal("s3cret!", new DocClient(path).GetSettings().Password);
             Directory.Delete(Path.GetDirectoryName(path), true);
