@@ -89,7 +89,7 @@ namespace Doc.Client
             MessageBox.Show(e.Exception.Message, rs.error, MessageBoxButtons.OK, MessageBoxIcon.Error);
         }
 
-        private void xScanClick(object sender, EventArgs e)
+        private void btnScan_Click(object sender, EventArgs e)
         {
             using (_frmScan = new FrmScan())
             {
@@ -159,7 +159,7 @@ namespace Doc.Client
             btnScan.Size = new System.Drawing.Size(120, 25);
             btnScan.TabIndex = 1;
             btnScan.Text = "Scan";
-            btnScan.Click += xScanClick;
+            btnScan.Click += btnScan_Click;
             // 
             // FrmBase
             // 

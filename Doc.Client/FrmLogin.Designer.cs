@@ -76,7 +76,7 @@ namespace Doc.Client
             resources.ApplyResources(txtEMail, "txtEMail");
             txtEMail.ForeColor = System.Drawing.Color.Black;
             txtEMail.Name = "txtEMail";
-            txtEMail.KeyDown += txtUserName_KeyDown;
+            txtEMail.KeyDown += txtEMail_KeyDown;
             // 
             // labelDesc
             // 

@@ -294,7 +294,7 @@ namespace Doc.Client
 
         #region Event handling
 
-        private void txtUserName_KeyDown(object sender, KeyEventArgs e)
+        private void txtEMail_KeyDown(object sender, KeyEventArgs e)
         {
             if (e.KeyCode == Keys.Enter || e.KeyCode == Keys.Return)
             {
