@@ -267,13 +267,13 @@ namespace Doc.Client
 
 		private void btnSelectCat_Click(object sender, EventArgs e)
 		{
-			string catList = null;
-			long? xCatId = null;
-			Function.SelectCat(_docClient, ref catList, ref xCatId);
-			if ( xCatId != null )
+			string catDesc = null;
+			long? catId = null;
+			Function.SelectCat(_docClient, ref catDesc, ref catId);
+			if ( catId != null )
 			{
-				txtCatDesc.Text = catList;
-				_catId = xCatId;
+				txtCatDesc.Text = catDesc;
+				_catId = catId;
 			}
 		}
 

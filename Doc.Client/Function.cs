@@ -57,13 +57,13 @@ namespace Doc.Client
         }
         public static void AddToolTip(Control ctrl,string msg)
         {
-            ToolTip toolTip1 = ToolTipHelper.GetControlToolTip(ctrl.Name);
-            toolTip1.InitialDelay = 0;
-            toolTip1.IsBalloon = true;
-            toolTip1.UseFading = true;
-            toolTip1.UseAnimation = true;
-            toolTip1.ShowAlways = true;
-            toolTip1.SetToolTip(ctrl, msg);
+            ToolTip toolTip = ToolTipHelper.GetControlToolTip(ctrl.Name);
+            toolTip.InitialDelay = 0;
+            toolTip.IsBalloon = true;
+            toolTip.UseFading = true;
+            toolTip.UseAnimation = true;
+            toolTip.ShowAlways = true;
+            toolTip.SetToolTip(ctrl, msg);
         }
         public static void ExportGridToCsv(System.Windows.Forms.DataGridView grid, string[] ignoreColumns)
         {
