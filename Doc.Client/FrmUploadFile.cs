@@ -179,9 +179,8 @@ namespace Doc.Client
 			bar.Value = progress;
 			if ( !string.IsNullOrEmpty(speed) )
 			{
-				string s = "%" + progress.ToString() + " - " + streamedSize +
+				Text = "%" + progress.ToString() + " - " + streamedSize +
 						"/" + fileSize + " (" + speed + ")";
-				Text = s;
 			}
 		}
 

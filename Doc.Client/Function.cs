@@ -17,8 +17,7 @@ namespace Doc.Client
         public static DateTime? GetDate(DateTimePicker picker) {
             DateTime? d = null;
             if (picker.Checked) {
-                DateTime dt = new DateTime(picker.Value.Year, picker.Value.Month, picker.Value.Day);
-                d = dt;
+                d = new DateTime(picker.Value.Year, picker.Value.Month, picker.Value.Day);
             }
             return d;
         }
@@ -224,9 +223,8 @@ namespace Doc.Client
             if (!string.IsNullOrEmpty(tagList))
             {
                 string[] items = tagList.Split(',');
-                foreach (var item in items)
+                foreach (string str in items)
                 {
-                    string str = item as string;
                     if (!string.IsNullOrEmpty(str) && !string.IsNullOrWhiteSpace(str))
                     {
                         lBox.Items.Add(str.Trim());
