@@ -69,7 +69,7 @@ namespace Doc.Client
 
 		private void txtTag_KeyDown(object sender, KeyEventArgs e)
 		{
-			if ( e.KeyCode == Keys.Return || e.KeyCode == Keys.Return )
+			if ( e.KeyCode == Keys.Enter || e.KeyCode == Keys.Return )
 			{
 				AddTagsToListBox();
 			}
