@@ -60,8 +60,8 @@ namespace Doc.Client
         {
             if (cBoxLang.SelectedIndex == 0)
             {
-                System.Threading.Thread.CurrentThread.CurrentUICulture = new System.Globalization.CultureInfo("en-US");
-                rs.Culture = new System.Globalization.CultureInfo("en-US");
+                System.Threading.Thread.CurrentThread.CurrentUICulture = new System.Globalization.CultureInfo(LangCode.English);
+                rs.Culture = new System.Globalization.CultureInfo(LangCode.English);
                 pBoxLang.BackgroundImage = global::Doc.Client.Properties.Resources.eng_16;
 
                 BackgroundImage = global::Doc.Client.Properties.Resources.frmLogin;
@@ -71,8 +71,8 @@ namespace Doc.Client
             }
             else if (cBoxLang.SelectedIndex == 1)
             {
-                System.Threading.Thread.CurrentThread.CurrentUICulture = new System.Globalization.CultureInfo("tr-TR");
-                rs.Culture = new System.Globalization.CultureInfo("tr-TR");
+                System.Threading.Thread.CurrentThread.CurrentUICulture = new System.Globalization.CultureInfo(LangCode.Turkish);
+                rs.Culture = new System.Globalization.CultureInfo(LangCode.Turkish);
                 pBoxLang.BackgroundImage = global::Doc.Client.Properties.Resources.tr_16;
 
                 BackgroundImage = global::Doc.Client.Properties.Resources.frmLoginTr;
