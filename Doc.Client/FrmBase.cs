@@ -89,7 +89,7 @@ namespace Doc.Client
             MessageBox.Show(e.Exception.Message, rs.error, MessageBoxButtons.OK, MessageBoxIcon.Error);
         }
 
-        private void xScanClick(object sender, EventArgs e)
+        private void btnScan_Click(object sender, EventArgs e)
         {
             using (_frmScan = new FrmScan())
             {
@@ -107,7 +107,7 @@ namespace Doc.Client
         {
             DocSettings settings = _docClient.GetSettings();
             settings.Scanner = scanner;
-            _docClient.SaveSetttings(settings);
+            _docClient.SaveSettings(settings);
         }
 
         /// <summary>Saves the basket's pages under the given file name in the temp folder and uploads each file through FrmUploadFile.</summary>
@@ -159,7 +159,7 @@ namespace Doc.Client
             btnScan.Size = new System.Drawing.Size(120, 25);
             btnScan.TabIndex = 1;
             btnScan.Text = "Scan";
-            btnScan.Click += xScanClick;
+            btnScan.Click += btnScan_Click;
             // 
             // FrmBase
             // 

@@ -60,8 +60,8 @@ namespace Doc.Client
         {
             if (cBoxLang.SelectedIndex == 0)
             {
-                System.Threading.Thread.CurrentThread.CurrentUICulture = new System.Globalization.CultureInfo("en-US");
-                rs.Culture = new System.Globalization.CultureInfo("en-US");
+                System.Threading.Thread.CurrentThread.CurrentUICulture = new System.Globalization.CultureInfo(LangCode.English);
+                rs.Culture = new System.Globalization.CultureInfo(LangCode.English);
                 pBoxLang.BackgroundImage = global::Doc.Client.Properties.Resources.eng_16;
 
                 BackgroundImage = global::Doc.Client.Properties.Resources.frmLogin;
@@ -71,8 +71,8 @@ namespace Doc.Client
             }
             else if (cBoxLang.SelectedIndex == 1)
             {
-                System.Threading.Thread.CurrentThread.CurrentUICulture = new System.Globalization.CultureInfo("tr-TR");
-                rs.Culture = new System.Globalization.CultureInfo("tr-TR");
+                System.Threading.Thread.CurrentThread.CurrentUICulture = new System.Globalization.CultureInfo(LangCode.Turkish);
+                rs.Culture = new System.Globalization.CultureInfo(LangCode.Turkish);
                 pBoxLang.BackgroundImage = global::Doc.Client.Properties.Resources.tr_16;
 
                 BackgroundImage = global::Doc.Client.Properties.Resources.frmLoginTr;
@@ -212,7 +212,7 @@ namespace Doc.Client
                 }
                 _settings.LdapAuthentication = 1;
             }
-            _docClient.SaveSetttings(_settings);
+            _docClient.SaveSettings(_settings);
 
             _ci.EMail = this.txtEMail.Text;
             _ci.Password = this.txtPassword.Text;
@@ -294,7 +294,7 @@ namespace Doc.Client
 
         #region Event handling
 
-        private void txtUserName_KeyDown(object sender, KeyEventArgs e)
+        private void txtEMail_KeyDown(object sender, KeyEventArgs e)
         {
             if (e.KeyCode == Keys.Enter || e.KeyCode == Keys.Return)
             {
@@ -401,7 +401,7 @@ namespace Doc.Client
             {
                 this._settings.EMail = null;
                 this._settings.Password = null;
-                _docClient.SaveSetttings(_settings);
+                _docClient.SaveSettings(_settings);
             }
 
             _loginRes = new LoginResponse();

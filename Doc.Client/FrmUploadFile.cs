@@ -69,7 +69,7 @@ namespace Doc.Client
 
 		private void txtTag_KeyDown(object sender, KeyEventArgs e)
 		{
-			if ( e.KeyCode == Keys.Return || e.KeyCode == Keys.Return )
+			if ( e.KeyCode == Keys.Enter || e.KeyCode == Keys.Return )
 			{
 				AddTagsToListBox();
 			}
@@ -179,9 +179,8 @@ namespace Doc.Client
 			bar.Value = progress;
 			if ( !string.IsNullOrEmpty(speed) )
 			{
-				string s = "%" + progress.ToString() + " - " + streamedSize +
+				Text = "%" + progress.ToString() + " - " + streamedSize +
 						"/" + fileSize + " (" + speed + ")";
-				Text = s;
 			}
 		}
 
@@ -267,13 +266,13 @@ namespace Doc.Client
 
 		private void btnSelectCat_Click(object sender, EventArgs e)
 		{
-			string catList = null;
-			long? xCatId = null;
-			Function.SelectCat(_docClient, ref catList, ref xCatId);
-			if ( xCatId != null )
+			string catDesc = null;
+			long? catId = null;
+			Function.SelectCat(_docClient, ref catDesc, ref catId);
+			if ( catId != null )
 			{
-				txtCatDesc.Text = catList;
-				_catId = xCatId;
+				txtCatDesc.Text = catDesc;
+				_catId = catId;
 			}
 		}
 

@@ -17,8 +17,7 @@ namespace Doc.Client
         public static DateTime? GetDate(DateTimePicker picker) {
             DateTime? d = null;
             if (picker.Checked) {
-                DateTime dt = new DateTime(picker.Value.Year, picker.Value.Month, picker.Value.Day);
-                d = dt;
+                d = new DateTime(picker.Value.Year, picker.Value.Month, picker.Value.Day);
             }
             return d;
         }
@@ -57,13 +56,13 @@ namespace Doc.Client
         }
         public static void AddToolTip(Control ctrl,string msg)
         {
-            ToolTip toolTip1 = ToolTipHelper.GetControlToolTip(ctrl.Name);
-            toolTip1.InitialDelay = 0;
-            toolTip1.IsBalloon = true;
-            toolTip1.UseFading = true;
-            toolTip1.UseAnimation = true;
-            toolTip1.ShowAlways = true;
-            toolTip1.SetToolTip(ctrl, msg);
+            ToolTip toolTip = ToolTipHelper.GetControlToolTip(ctrl.Name);
+            toolTip.InitialDelay = 0;
+            toolTip.IsBalloon = true;
+            toolTip.UseFading = true;
+            toolTip.UseAnimation = true;
+            toolTip.ShowAlways = true;
+            toolTip.SetToolTip(ctrl, msg);
         }
         public static void ExportGridToCsv(System.Windows.Forms.DataGridView grid, string[] ignoreColumns)
         {
@@ -183,7 +182,7 @@ namespace Doc.Client
             }
             return vSettings;
         }
-        public static void SaveSetttings(DocSettings settings,string filePath,string md5Key)
+        public static void SaveSettings(DocSettings settings,string filePath,string md5Key)
         {
             if (!Directory.Exists(Path.GetDirectoryName(filePath)))
             {
@@ -224,9 +223,8 @@ namespace Doc.Client
             if (!string.IsNullOrEmpty(tagList))
             {
                 string[] items = tagList.Split(',');
-                foreach (var item in items)
+                foreach (string str in items)
                 {
-                    string str = item as string;
                     if (!string.IsNullOrEmpty(str) && !string.IsNullOrWhiteSpace(str))
                     {
                         lBox.Items.Add(str.Trim());
