@@ -189,9 +189,9 @@ namespace Util.Scan
             this.SetLanguage();
             this.Localize();
 
-            this.toolStrip.Renderer = new MySR();
-            this.toolStripViewer.Renderer = new MySR();
-            this.toolStripThumb.Renderer = new MySR();
+            this.toolStrip.Renderer = new BorderlessToolStripRenderer();
+            this.toolStripViewer.Renderer = new BorderlessToolStripRenderer();
+            this.toolStripThumb.Renderer = new BorderlessToolStripRenderer();
 
             this.viewer.MouseTool = MouseToolType.Pan;
             this.viewer.Undos.Levels = 1;

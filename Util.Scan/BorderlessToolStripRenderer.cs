@@ -2,9 +2,9 @@ using System.Windows.Forms;
 
 namespace Util.Scan{ 
 
-    public class MySR : System.Windows.Forms.ToolStripSystemRenderer {
+    public class BorderlessToolStripRenderer : System.Windows.Forms.ToolStripSystemRenderer {
 
-        public MySR() {
+        public BorderlessToolStripRenderer() {
         }
 
         protected override void OnRenderToolStripBorder(ToolStripRenderEventArgs e) {
