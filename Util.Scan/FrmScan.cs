@@ -203,14 +203,14 @@ namespace Util.Scan
             this.cBoxResolution.DisplayMember = "Text";
             this.cBoxResolution.ValueMember = "Value";
 
-            var resoutionS = new[] {new { Text = "100 dpi", Value = 100 },
+            var resolutions = new[] {new { Text = "100 dpi", Value = 100 },
                                     new { Text = "200 dpi", Value = 200 },
                                     new { Text = "300 dpi", Value = 300 },
                                     new { Text = "400 dpi", Value = 400 },
                                     new { Text = "500 dpi", Value = 500 },
                                     new { Text = "600 dpi", Value = 600 }};
 
-            this.cBoxResolution.DataSource = resoutionS;
+            this.cBoxResolution.DataSource = resolutions;
 
             this.cBoxProfile.SelectedIndex = 3;
 
@@ -358,15 +358,15 @@ namespace Util.Scan
 
                         img = new AtalaImage(width, height, PixelFormat.Pixel24bppBgr);
 
-                        Atalasoft.Imaging.ImageProcessing.OverlayCommand f =
+                        Atalasoft.Imaging.ImageProcessing.OverlayCommand overlayFront =
                             new Atalasoft.Imaging.ImageProcessing.OverlayCommand(this._imgFront, new System.Drawing.Point
                                                                                         (0, 0));
-                        f.Apply(img);
+                        overlayFront.Apply(img);
 
-                        Atalasoft.Imaging.ImageProcessing.OverlayCommand g =
+                        Atalasoft.Imaging.ImageProcessing.OverlayCommand overlayBack =
                             new Atalasoft.Imaging.ImageProcessing.OverlayCommand(this._imgBack, new System.Drawing.Point
                                                                                         (locBack.X, locBack.Y));
-                        g.Apply(img);
+                        overlayBack.Apply(img);
 
                         this._imgFront = null;
                         this._imgBack = null;
@@ -704,15 +704,15 @@ namespace Util.Scan
                 {
                     if (!String.IsNullOrEmpty(saveFileDialog.FileName))
                     {
-                        string tifTmp = saveFileDialog.FileName;
+                        string filePath = saveFileDialog.FileName;
                         string fileExt = Path.GetExtension(saveFileDialog.FileName);
                         if (fileExt != profile.FileExtension)
                         {
-                            tifTmp = tifTmp.Substring(0, tifTmp.Length - fileExt.Length );
-                            tifTmp += profile.FileExtension;
+                            filePath = filePath.Substring(0, filePath.Length - fileExt.Length );
+                            filePath += profile.FileExtension;
                         }
 
-                        profile.FilePath = tifTmp;
+                        profile.FilePath = filePath;
 
                         profile.FileNameWithoutExtension = Path.GetFileNameWithoutExtension(saveFileDialog.FileName);
 
@@ -1318,22 +1318,22 @@ namespace Util.Scan
             {
                 if (e.Button == MouseButtons.Left)
                 {
-                    int _penSize = 1;
+                    int penSize = 1;
 
                     if (btnPen2px.Checked)
                     {
-                        _penSize = 2;
+                        penSize = 2;
                     }
                     else if (btnPen5px.Checked)
                     {
-                        _penSize = 5;
+                        penSize = 5;
                     }
                     else if (btnPen10px.Checked)
                     {
-                        _penSize = 10;
+                        penSize = 10;
                     }
 
-                    AtalaPen pen = new AtalaPen(this.btnColorPicker.BackColor, _penSize);
+                    AtalaPen pen = new AtalaPen(this.btnColorPicker.BackColor, penSize);
 
                     Canvas canvas = new Canvas(viewer.Image);
                     canvas.DrawLine(_polygonPoints[0], new Point(e.X, e.Y), pen);
