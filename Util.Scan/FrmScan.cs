@@ -594,20 +594,20 @@ namespace Util.Scan
 
         private void FrmScan_KeyDown(object sender, KeyEventArgs e)
         {
-            if (e.KeyValue == 113)
+            if (e.KeyCode == Keys.F2)
             {
                 this.xClean();
             }
-            else if (e.KeyValue == 114)
+            else if (e.KeyCode == Keys.F3)
             {
                 this.Scan();
             }
-            else if (e.KeyValue == 116)
+            else if (e.KeyCode == Keys.F5)
             {
                 this.Save();
             }
 
-            else if (e.KeyValue == 117)
+            else if (e.KeyCode == Keys.F6)
             {
                 this.AddToBasket();
             }
