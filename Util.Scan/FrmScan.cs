@@ -18,7 +18,7 @@ namespace Util.Scan
 {
     public partial class FrmScan : Form
     {
-        #region Fields (14)
+        #region Fields
 
         private Acquisition _acquisition;
         private Device _device;
@@ -42,7 +42,7 @@ namespace Util.Scan
         public event xScannerHandler xScannerSelect;
 
         #endregion Fields
-        #region Properties (3)
+        #region Properties
 
         public string xScanner
         {
@@ -63,8 +63,8 @@ namespace Util.Scan
         }
 
         #endregion Properties
-        #region Methods (97)
-        #region Constructors (1)
+        #region Methods
+        #region Constructors
 
         private DrawMenuMode _drawMode = DrawMenuMode.None;
 
@@ -75,7 +75,7 @@ namespace Util.Scan
         }
 
         #endregion Constructors
-        #region Private methods (95)
+        #region Private methods
 
         private void InitializeAcquisition()
         {
@@ -180,7 +180,7 @@ namespace Util.Scan
             this.btnFill.ToolTipText = rs.fill;
         }
 
-        #endregion Private methods (95)
+        #endregion Private methods
 
         private void FrmScan_Load(object sender, EventArgs e)
         {
