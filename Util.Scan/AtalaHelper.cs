@@ -11,17 +11,16 @@ namespace Util.Scan
     {
         public static AtalaImage CopySelection(AtalaImage sourceImg, Rectangle r)
         {
-            AtalaImage result = sourceImg;
-            if (result.Resolution.X != result.Resolution.Y)
+            if (sourceImg.Resolution.X != sourceImg.Resolution.Y)
             {
-                double k = result.Resolution.Y / result.Resolution.X;
+                double k = sourceImg.Resolution.Y / sourceImg.Resolution.X;
 
                 r = new Rectangle(r.X, (int)(r.Y * k), r.Width, (int)(r.Height * k));
             }
 
             CropCommand command = new CropCommand(r);
-            ImageResults imageResults = command.Apply(result);
-            if (!imageResults.IsImageSourceImage) result.Dispose();
+            ImageResults imageResults = command.Apply(sourceImg);
+            if (!imageResults.IsImageSourceImage) sourceImg.Dispose();
             return imageResults.Image;
         }
 

@@ -640,16 +640,12 @@ namespace Util.Scan
 
         private string GetFileName()
         {
-            string fileName = null;
-
             if (String.IsNullOrEmpty(this.txtFilename.Text))
             {
                 this.SetFilename();
             }
 
-            fileName = this.txtFilename.Text + '.' + this.cBoxFileExt.SelectedItem.ToString();
-
-            return fileName;
+            return this.txtFilename.Text + '.' + this.cBoxFileExt.SelectedItem.ToString();
         }
 
         private void CheckFileType()
@@ -716,7 +712,7 @@ namespace Util.Scan
 
                         profile.FileNameWithoutExtension = Path.GetFileNameWithoutExtension(saveFileDialog.FileName);
 
-                        ScanSaveResponse response = xSave(profile);
+                        xSave(profile);
                         SetFilename();
                         System.Diagnostics.Process.Start(Path.GetDirectoryName(saveFileDialog.FileName));
                     }
@@ -858,8 +854,7 @@ namespace Util.Scan
         private void RefreshPageLabel()
         {
             int pageIndex = this._pageIndex;
-            int totPage = 0;
-            totPage = this.viewer.Images.Count;
+            int totPage = this.viewer.Images.Count;
 
             if (totPage > 0)
             {
@@ -1502,9 +1497,7 @@ namespace Util.Scan
             profile.ShowInterface = cBoxShowInterface.Checked;
             profile.DocumentFeeder = cBoxDocFeeder.Checked;
            
-            var selectedRes = (int)cBoxResolution.SelectedValue;
-
-            profile.Resolution = selectedRes;
+            profile.Resolution = (int)cBoxResolution.SelectedValue;
 
             profile.FileNameWithoutExtension = this.txtFilename.Text;
 
