@@ -18,7 +18,7 @@ namespace Util.Scan
 {
     public partial class FrmScan : Form
     {
-        #region Fields (14)
+        #region Fields
 
         private Acquisition _acquisition;
         private Device _device;
@@ -42,7 +42,7 @@ namespace Util.Scan
         public event xScannerHandler xScannerSelect;
 
         #endregion Fields
-        #region Properties (3)
+        #region Properties
 
         public string xScanner
         {
@@ -63,8 +63,8 @@ namespace Util.Scan
         }
 
         #endregion Properties
-        #region Methods (97)
-        #region Constructors (1)
+        #region Methods
+        #region Constructors
 
         private DrawMenuMode _drawMode = DrawMenuMode.None;
 
@@ -75,7 +75,7 @@ namespace Util.Scan
         }
 
         #endregion Constructors
-        #region Private methods (95)
+        #region Private methods
 
         private void InitializeAcquisition()
         {
@@ -180,7 +180,7 @@ namespace Util.Scan
             this.btnFill.ToolTipText = rs.fill;
         }
 
-        #endregion Private methods (95)
+        #endregion Private methods
 
         private void FrmScan_Load(object sender, EventArgs e)
         {
@@ -189,9 +189,9 @@ namespace Util.Scan
             this.SetLanguage();
             this.Localize();
 
-            this.toolStrip.Renderer = new MySR();
-            this.toolStripViewer.Renderer = new MySR();
-            this.toolStripThumb.Renderer = new MySR();
+            this.toolStrip.Renderer = new BorderlessToolStripRenderer();
+            this.toolStripViewer.Renderer = new BorderlessToolStripRenderer();
+            this.toolStripThumb.Renderer = new BorderlessToolStripRenderer();
 
             this.viewer.MouseTool = MouseToolType.Pan;
             this.viewer.Undos.Levels = 1;
@@ -203,14 +203,14 @@ namespace Util.Scan
             this.cBoxResolution.DisplayMember = "Text";
             this.cBoxResolution.ValueMember = "Value";
 
-            var resoutionS = new[] {new { Text = "100 dpi", Value = 100 },
+            var resolutions = new[] {new { Text = "100 dpi", Value = 100 },
                                     new { Text = "200 dpi", Value = 200 },
                                     new { Text = "300 dpi", Value = 300 },
                                     new { Text = "400 dpi", Value = 400 },
                                     new { Text = "500 dpi", Value = 500 },
                                     new { Text = "600 dpi", Value = 600 }};
 
-            this.cBoxResolution.DataSource = resoutionS;
+            this.cBoxResolution.DataSource = resolutions;
 
             this.cBoxProfile.SelectedIndex = 3;
 
@@ -358,15 +358,15 @@ namespace Util.Scan
 
                         img = new AtalaImage(width, height, PixelFormat.Pixel24bppBgr);
 
-                        Atalasoft.Imaging.ImageProcessing.OverlayCommand f =
+                        Atalasoft.Imaging.ImageProcessing.OverlayCommand overlayFront =
                             new Atalasoft.Imaging.ImageProcessing.OverlayCommand(this._imgFront, new System.Drawing.Point
                                                                                         (0, 0));
-                        f.Apply(img);
+                        overlayFront.Apply(img);
 
-                        Atalasoft.Imaging.ImageProcessing.OverlayCommand g =
+                        Atalasoft.Imaging.ImageProcessing.OverlayCommand overlayBack =
                             new Atalasoft.Imaging.ImageProcessing.OverlayCommand(this._imgBack, new System.Drawing.Point
                                                                                         (locBack.X, locBack.Y));
-                        g.Apply(img);
+                        overlayBack.Apply(img);
 
                         this._imgFront = null;
                         this._imgBack = null;
@@ -594,20 +594,20 @@ namespace Util.Scan
 
         private void FrmScan_KeyDown(object sender, KeyEventArgs e)
         {
-            if (e.KeyValue == 113)
+            if (e.KeyCode == Keys.F2)
             {
                 this.xClean();
             }
-            else if (e.KeyValue == 114)
+            else if (e.KeyCode == Keys.F3)
             {
                 this.Scan();
             }
-            else if (e.KeyValue == 116)
+            else if (e.KeyCode == Keys.F5)
             {
                 this.Save();
             }
 
-            else if (e.KeyValue == 117)
+            else if (e.KeyCode == Keys.F6)
             {
                 this.AddToBasket();
             }
@@ -640,16 +640,12 @@ namespace Util.Scan
 
         private string GetFileName()
         {
-            string fileName = null;
-
             if (String.IsNullOrEmpty(this.txtFilename.Text))
             {
                 this.SetFilename();
             }
 
-            fileName = this.txtFilename.Text + '.' + this.cBoxFileExt.SelectedItem.ToString();
-
-            return fileName;
+            return this.txtFilename.Text + '.' + this.cBoxFileExt.SelectedItem.ToString();
         }
 
         private void CheckFileType()
@@ -704,19 +700,19 @@ namespace Util.Scan
                 {
                     if (!String.IsNullOrEmpty(saveFileDialog.FileName))
                     {
-                        string tifTmp = saveFileDialog.FileName;
+                        string filePath = saveFileDialog.FileName;
                         string fileExt = Path.GetExtension(saveFileDialog.FileName);
                         if (fileExt != profile.FileExtension)
                         {
-                            tifTmp = tifTmp.Substring(0, tifTmp.Length - fileExt.Length );
-                            tifTmp += profile.FileExtension;
+                            filePath = filePath.Substring(0, filePath.Length - fileExt.Length );
+                            filePath += profile.FileExtension;
                         }
 
-                        profile.FilePath = tifTmp;
+                        profile.FilePath = filePath;
 
                         profile.FileNameWithoutExtension = Path.GetFileNameWithoutExtension(saveFileDialog.FileName);
 
-                        ScanSaveResponse response = xSave(profile);
+                        xSave(profile);
                         SetFilename();
                         System.Diagnostics.Process.Start(Path.GetDirectoryName(saveFileDialog.FileName));
                     }
@@ -858,8 +854,7 @@ namespace Util.Scan
         private void RefreshPageLabel()
         {
             int pageIndex = this._pageIndex;
-            int totPage = 0;
-            totPage = this.viewer.Images.Count;
+            int totPage = this.viewer.Images.Count;
 
             if (totPage > 0)
             {
@@ -1318,22 +1313,22 @@ namespace Util.Scan
             {
                 if (e.Button == MouseButtons.Left)
                 {
-                    int _penSize = 1;
+                    int penSize = 1;
 
                     if (btnPen2px.Checked)
                     {
-                        _penSize = 2;
+                        penSize = 2;
                     }
                     else if (btnPen5px.Checked)
                     {
-                        _penSize = 5;
+                        penSize = 5;
                     }
                     else if (btnPen10px.Checked)
                     {
-                        _penSize = 10;
+                        penSize = 10;
                     }
 
-                    AtalaPen pen = new AtalaPen(this.btnColorPicker.BackColor, _penSize);
+                    AtalaPen pen = new AtalaPen(this.btnColorPicker.BackColor, penSize);
 
                     Canvas canvas = new Canvas(viewer.Image);
                     canvas.DrawLine(_polygonPoints[0], new Point(e.X, e.Y), pen);
@@ -1502,9 +1497,7 @@ namespace Util.Scan
             profile.ShowInterface = cBoxShowInterface.Checked;
             profile.DocumentFeeder = cBoxDocFeeder.Checked;
            
-            var selectedRes = (int)cBoxResolution.SelectedValue;
-
-            profile.Resolution = selectedRes;
+            profile.Resolution = (int)cBoxResolution.SelectedValue;
 
             profile.FileNameWithoutExtension = this.txtFilename.Text;
 
