@@ -3,7 +3,7 @@ using System.Collections.Generic;
 
 namespace Util.Scan
 {
-    public class IScanResponse
+    public class ScanResponse
     {
         #region Members
 
@@ -25,7 +25,7 @@ namespace Util.Scan
     }
     
 
-    public class ScanSaveResponse : IScanResponse
+    public class ScanSaveResponse : ScanResponse
     {
         #region Members
         private List<String> _filePathList;
