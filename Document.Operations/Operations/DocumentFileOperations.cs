@@ -35,8 +35,8 @@ namespace Document.Operations
 
         public DocumentFileOperations()
         {
-            Function.Function dfn = new Function.Function();
-            _ip = dfn.GetIp();
+            Function.Function function = new Function.Function();
+            _ip = function.GetIp();
         }
 
         public StreamResponse UploadFile(StreamFile req)
