@@ -27,7 +27,7 @@ namespace Document.Function
 {
     public class Function
     {
-        public Function() : this((string)null) { }
+        public Function() : this(null) { }
 
         public Function(string langCode)
         {
