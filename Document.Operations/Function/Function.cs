@@ -531,19 +531,19 @@ namespace Document.Function
         {
             string desc = null;
 
-            if (dmlType == DmlType.Insert.ToString())
+            if (dmlType == DmlType.Insert)
             {
                 desc = LocalizedStrings.save2;
             }
-            else if (dmlType == DmlType.Delete.ToString())
+            else if (dmlType == DmlType.Delete)
             {
                 desc = LocalizedStrings.delete2;
             }
-            else if (dmlType == DmlType.Update.ToString())
+            else if (dmlType == DmlType.Update)
             {
                 desc = LocalizedStrings.update2;
             }
-            else if (dmlType == DmlType.Select.ToString())
+            else if (dmlType == DmlType.Select)
             {
                 desc = LocalizedStrings.read2;
             }
