@@ -388,8 +388,8 @@ namespace Document.Function
             }
             catch (Exception ex)
             {
-                IDocRequest bReq = new IDocRequest();
-                this.InsertExceptionLog(ex, bReq, MethodBase.GetCurrentMethod().Name, null, null);
+                IDocRequest req = new IDocRequest();
+                this.InsertExceptionLog(ex, req, MethodBase.GetCurrentMethod().Name, null, null);
             }
         }
 
