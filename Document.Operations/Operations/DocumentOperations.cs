@@ -21,8 +21,8 @@ namespace Document.Operations
 
         public DocumentOperations()
         {
-            Function document = new Function((string)null);
-            this._ip = document.GetIp();
+            Function function = new Function((string)null);
+            this._ip = function.GetIp();
         }
 
         #region Internal
