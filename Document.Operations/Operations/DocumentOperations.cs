@@ -21,7 +21,7 @@ namespace Document.Operations
 
         public DocumentOperations()
         {
-            Function function = new Function((string)null);
+            Function function = new Function(null);
             this._ip = function.GetIp();
         }
 
