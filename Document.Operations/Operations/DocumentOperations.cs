@@ -958,7 +958,6 @@ namespace Document.Operations
                 // 2. Core create
                 try
                 {
-                    List<Util.TableLibrary.DOC_USER> UTIL_DOC_USER_LIST = new List<Util.TableLibrary.DOC_USER>();
                     Util.TableLibrary.DOC_USER UTIL_DOC_USER = FUNCTION.AuthenticateUser(req, true, dbManager);
                     req.SessionId = UTIL_DOC_USER.SessionId.Value;
                     Core.Core CORE = new Core.Core(req, dbManager);
