@@ -46,7 +46,7 @@ namespace Document.Operations
 
         public LoginAuthenticationResponse LoginAuthentication(LoginAuthenticationRequest req)
         {
-            LoginAuthenticationResponse RESP = new LoginAuthenticationResponse();
+            LoginAuthenticationResponse resp = new LoginAuthenticationResponse();
             try
             {
                 if (string.IsNullOrEmpty(req.Username))
@@ -59,19 +59,19 @@ namespace Document.Operations
                     throw new Exception("Şifre girilmeli");
                 }
 
-                Function FUNCTION = new Function("Tr-tr");
+                Function function = new Function("Tr-tr");
                 using (DbManager dbManager = new DbManager())
                 {
-                    Util.TableLibrary.DOC_USER UTIL_DOC_USER = new Util.TableLibrary.DOC_USER();
+                    Util.TableLibrary.DOC_USER user = new Util.TableLibrary.DOC_USER();
                     List<Util.TableLibrary.DOC_USER> lstUtilDocUser = new List<Util.TableLibrary.DOC_USER>();
-                    string md5Key = FUNCTION.GetValueFromIssConfig(IssCfgVariable.Md5Key, dbManager).ToString();
-                    UTIL_DOC_USER.EMail.WhereValue = req.Username;
-                    UTIL_DOC_USER.Password.WhereValue = Util.Encryption.Encryption.Encrypt(req.Password, md5Key);
+                    string md5Key = function.GetValueFromIssConfig(IssCfgVariable.Md5Key, dbManager).ToString();
+                    user.EMail.WhereValue = req.Username;
+                    user.Password.WhereValue = Util.Encryption.Encryption.Encrypt(req.Password, md5Key);
 
-                    lstUtilDocUser = dbManager.SelectBaseTableList(UTIL_DOC_USER).Cast<Util.TableLibrary.DOC_USER>().ToList();
+                    lstUtilDocUser = dbManager.SelectBaseTableList(user).Cast<Util.TableLibrary.DOC_USER>().ToList();
                     if (lstUtilDocUser.Count > 0)
                     {
-                        RESP.Success = true;
+                        resp.Success = true;
                     }
                     else if (lstUtilDocUser.Count == 0)
                     {
@@ -79,13 +79,13 @@ namespace Document.Operations
                     }
                 }
 
-                return RESP;
+                return resp;
             }
             catch (Exception ex)
             {
-                RESP.ErrorCode = -1;
-                RESP.ErrorMessage = Util.Helper.StringLeft(ex.Message, 4000);
-                return RESP;
+                resp.ErrorCode = -1;
+                resp.ErrorMessage = Util.Helper.StringLeft(ex.Message, 4000);
+                return resp;
             }
         }
 
@@ -95,8 +95,8 @@ namespace Document.Operations
 
             Initialize(req);
 
-            Function FUNCTION = new Function(req.LangCode);
-            DocResponse RESP = new DocResponse();
+            Function function = new Function(req.LangCode);
+            DocResponse resp = new DocResponse();
 
             // 1. dbManager create
             using (DbManager dbManager = new DbManager())
@@ -104,34 +104,34 @@ namespace Document.Operations
                 // 2. Core create
                 try
                 {
-                    Core.Core CORE = new Core.Core(req, dbManager);
+                    Core.Core core = new Core.Core(req, dbManager);
 
                     // 3. Exec func
-                    RESP = CORE.DeleteDoc(req, dbManager);
+                    resp = core.DeleteDoc(req, dbManager);
                 }
-                catch (DocException DOCEXCEP)
+                catch (DocException dex)
                 {
-                    RESP.ErrorCode = DOCEXCEP.ErrCode;
-                    RESP.ErrorMessage = DOCEXCEP.ErrMessage;
+                    resp.ErrorCode = dex.ErrCode;
+                    resp.ErrorMessage = dex.ErrMessage;
 
-                    return RESP;
+                    return resp;
                 }
-                catch (Exception EXCEP)
+                catch (Exception ex)
                 {
-                    RESP.ErrorCode = 2;
-                    RESP.ErrorMessage = Util.Helper.StringLeft(EXCEP.Message, 4000);
+                    resp.ErrorCode = 2;
+                    resp.ErrorMessage = Util.Helper.StringLeft(ex.Message, 4000);
 
-                    return RESP;
+                    return resp;
                 }
 
                 // 5. log insert
                 long procTime = Environment.TickCount - beginTick;
-                FUNCTION.InsertMethodLog(req, RESP, dbManager, procTime, MethodBase.GetCurrentMethod().Name);
+                function.InsertMethodLog(req, resp, dbManager, procTime, MethodBase.GetCurrentMethod().Name);
             }
 
-            // 6. return RESP
+            // 6. return resp
 
-            return RESP;
+            return resp;
         }
 
         public DocResponse UpdateDocInfo(DocUpdateRequest req)
@@ -140,8 +140,8 @@ namespace Document.Operations
 
             Initialize(req);
 
-            Function FUNCTION = new Function(req.LangCode);
-            DocResponse RESP = new DocResponse();
+            Function function = new Function(req.LangCode);
+            DocResponse resp = new DocResponse();
 
             // 1. dbManager create
             using (DbManager dbManager = new DbManager())
@@ -149,34 +149,34 @@ namespace Document.Operations
                 // 2. Core create
                 try
                 {
-                    Core.Core CORE = new Core.Core(req, dbManager);
+                    Core.Core core = new Core.Core(req, dbManager);
 
                     // 3. Exec func
-                    RESP = CORE.UpdateDocInfo(req, dbManager);
+                    resp = core.UpdateDocInfo(req, dbManager);
                 }
-                catch (DocException DOCEXCEP)
+                catch (DocException dex)
                 {
-                    RESP.ErrorCode = DOCEXCEP.ErrCode;
-                    RESP.ErrorMessage = DOCEXCEP.ErrMessage;
+                    resp.ErrorCode = dex.ErrCode;
+                    resp.ErrorMessage = dex.ErrMessage;
 
-                    return RESP;
+                    return resp;
                 }
-                catch (Exception EXCEP)
+                catch (Exception ex)
                 {
-                    RESP.ErrorCode = 2;
-                    RESP.ErrorMessage = Util.Helper.StringLeft(EXCEP.Message, 4000);
+                    resp.ErrorCode = 2;
+                    resp.ErrorMessage = Util.Helper.StringLeft(ex.Message, 4000);
 
-                    return RESP;
+                    return resp;
                 }
 
                 // 5. log insert
                 long procTime = Environment.TickCount - beginTick;
-                FUNCTION.InsertMethodLog(req, RESP, dbManager, procTime, MethodBase.GetCurrentMethod().Name);
+                function.InsertMethodLog(req, resp, dbManager, procTime, MethodBase.GetCurrentMethod().Name);
             }
 
-            // 6. return RESP
+            // 6. return resp
 
-            return RESP;
+            return resp;
         }
 
         public DocResponse GetDocInfo(IDocRequest req)
@@ -185,8 +185,8 @@ namespace Document.Operations
 
             Initialize(req);
 
-            Function FUNCTION = new Function(req.LangCode);
-            DocResponse RESP = new DocResponse();
+            Function function = new Function(req.LangCode);
+            DocResponse resp = new DocResponse();
 
             // 1. dbManager create
             using (DbManager dbManager = new DbManager())
@@ -194,34 +194,34 @@ namespace Document.Operations
                 // 2. Core create
                 try
                 {
-                    Core.Core CORE = new Core.Core(req, dbManager);
+                    Core.Core core = new Core.Core(req, dbManager);
 
                     // 3. Exec func
-                    RESP = CORE.GetDocInfo(req, dbManager);
+                    resp = core.GetDocInfo(req, dbManager);
                 }
-                catch (DocException DOCEXCEP)
+                catch (DocException dex)
                 {
-                    RESP.ErrorCode = DOCEXCEP.ErrCode;
-                    RESP.ErrorMessage = DOCEXCEP.ErrMessage;
+                    resp.ErrorCode = dex.ErrCode;
+                    resp.ErrorMessage = dex.ErrMessage;
 
-                    return RESP;
+                    return resp;
                 }
-                catch (Exception EXCEP)
+                catch (Exception ex)
                 {
-                    RESP.ErrorCode = 2;
-                    RESP.ErrorMessage = Util.Helper.StringLeft(EXCEP.Message, 4000);
+                    resp.ErrorCode = 2;
+                    resp.ErrorMessage = Util.Helper.StringLeft(ex.Message, 4000);
 
-                    return RESP;
+                    return resp;
                 }
 
                 // 5. log insert
                 long procTime = Environment.TickCount - beginTick;
-                FUNCTION.InsertMethodLog(req, RESP, dbManager, procTime, MethodBase.GetCurrentMethod().Name);
+                function.InsertMethodLog(req, resp, dbManager, procTime, MethodBase.GetCurrentMethod().Name);
             }
 
-            // 6. return RESP
+            // 6. return resp
 
-            return RESP;
+            return resp;
         }
 
         public DocListResponse SearchDoc(IDocRequest req)
@@ -230,8 +230,8 @@ namespace Document.Operations
 
             Initialize(req);
 
-            Function FUNCTION = new Function(req.LangCode);
-            DocListResponse RESP = new DocListResponse();
+            Function function = new Function(req.LangCode);
+            DocListResponse resp = new DocListResponse();
 
             // 1. dbManager create
             using (DbManager dbManager = new DbManager())
@@ -239,34 +239,34 @@ namespace Document.Operations
                 // 2. Core create
                 try
                 {
-                    Core.Core CORE = new Core.Core(req, dbManager);
+                    Core.Core core = new Core.Core(req, dbManager);
 
                     // 3. Exec func
-                    RESP = CORE.SearchDoc(req, dbManager);
+                    resp = core.SearchDoc(req, dbManager);
                 }
-                catch (DocException DOCEXCEP)
+                catch (DocException dex)
                 {
-                    RESP.ErrorCode = DOCEXCEP.ErrCode;
-                    RESP.ErrorMessage = DOCEXCEP.ErrMessage;
+                    resp.ErrorCode = dex.ErrCode;
+                    resp.ErrorMessage = dex.ErrMessage;
 
-                    return RESP;
+                    return resp;
                 }
-                catch (Exception EXCEP)
+                catch (Exception ex)
                 {
-                    RESP.ErrorCode = 2;
-                    RESP.ErrorMessage = Util.Helper.StringLeft(EXCEP.Message, 4000);
+                    resp.ErrorCode = 2;
+                    resp.ErrorMessage = Util.Helper.StringLeft(ex.Message, 4000);
 
-                    return RESP;
+                    return resp;
                 }
 
                 // 5. log insert
                 long procTime = Environment.TickCount - beginTick;
-                FUNCTION.InsertMethodLog(req, RESP, dbManager, procTime, MethodBase.GetCurrentMethod().Name);
+                function.InsertMethodLog(req, resp, dbManager, procTime, MethodBase.GetCurrentMethod().Name);
             }
 
-            // 6. return RESP
+            // 6. return resp
 
-            return RESP;
+            return resp;
         }
 
         public DocCategoryResponse GetCategoryList(IDocRequest req)
@@ -275,8 +275,8 @@ namespace Document.Operations
 
             Initialize(req);
 
-            Function FUNCTION = new Function(req.LangCode);
-            DocCategoryResponse RESP = new DocCategoryResponse();
+            Function function = new Function(req.LangCode);
+            DocCategoryResponse resp = new DocCategoryResponse();
 
             // 1. dbManager create
             using (DbManager dbManager = new DbManager())
@@ -284,34 +284,34 @@ namespace Document.Operations
                 // 2. Core create
                 try
                 {
-                    Core.Core CORE = new Core.Core(req, dbManager);
+                    Core.Core core = new Core.Core(req, dbManager);
 
                     // 3. Exec func
-                    RESP = CORE.GetCategoryList(req, dbManager);
+                    resp = core.GetCategoryList(req, dbManager);
                 }
-                catch (DocException DOCEXCEP)
+                catch (DocException dex)
                 {
-                    RESP.ErrorCode = DOCEXCEP.ErrCode;
-                    RESP.ErrorMessage = DOCEXCEP.ErrMessage;
+                    resp.ErrorCode = dex.ErrCode;
+                    resp.ErrorMessage = dex.ErrMessage;
 
-                    return RESP;
+                    return resp;
                 }
-                catch (Exception EXCEP)
+                catch (Exception ex)
                 {
-                    RESP.ErrorCode = 2;
-                    RESP.ErrorMessage = Util.Helper.StringLeft(EXCEP.Message, 4000);
+                    resp.ErrorCode = 2;
+                    resp.ErrorMessage = Util.Helper.StringLeft(ex.Message, 4000);
 
-                    return RESP;
+                    return resp;
                 }
 
                 // 5. log insert
                 long procTime = Environment.TickCount - beginTick;
-                FUNCTION.InsertMethodLog(req, RESP, dbManager, procTime, MethodBase.GetCurrentMethod().Name);
+                function.InsertMethodLog(req, resp, dbManager, procTime, MethodBase.GetCurrentMethod().Name);
             }
 
-            // 6. return RESP
+            // 6. return resp
 
-            return RESP;
+            return resp;
         }
 
         public DocUserRoleResponse GetUserRoleList(IDocRequest req)
@@ -320,8 +320,8 @@ namespace Document.Operations
 
             Initialize(req);
 
-            Function FUNCTION = new Function(req.LangCode);
-            DocUserRoleResponse RESP = new DocUserRoleResponse();
+            Function function = new Function(req.LangCode);
+            DocUserRoleResponse resp = new DocUserRoleResponse();
 
             // 1. dbManager create
             using (DbManager dbManager = new DbManager())
@@ -329,34 +329,34 @@ namespace Document.Operations
                 // 2. Core create
                 try
                 {
-                    Core.Core CORE = new Core.Core(req, dbManager);
+                    Core.Core core = new Core.Core(req, dbManager);
 
                     // 3. Exec func
-                    RESP = CORE.GetUserRoleList(req, dbManager);
+                    resp = core.GetUserRoleList(req, dbManager);
                 }
-                catch (DocException DOCEXCEP)
+                catch (DocException dex)
                 {
-                    RESP.ErrorCode = DOCEXCEP.ErrCode;
-                    RESP.ErrorMessage = DOCEXCEP.ErrMessage;
+                    resp.ErrorCode = dex.ErrCode;
+                    resp.ErrorMessage = dex.ErrMessage;
 
-                    return RESP;
+                    return resp;
                 }
-                catch (Exception EXCEP)
+                catch (Exception ex)
                 {
-                    RESP.ErrorCode = 2;
-                    RESP.ErrorMessage = Util.Helper.StringLeft(EXCEP.Message, 4000);
+                    resp.ErrorCode = 2;
+                    resp.ErrorMessage = Util.Helper.StringLeft(ex.Message, 4000);
 
-                    return RESP;
+                    return resp;
                 }
 
                 // 5. log insert
                 long procTime = Environment.TickCount - beginTick;
-                FUNCTION.InsertMethodLog(req, RESP, dbManager, procTime, MethodBase.GetCurrentMethod().Name);
+                function.InsertMethodLog(req, resp, dbManager, procTime, MethodBase.GetCurrentMethod().Name);
             }
 
-            // 6. return RESP
+            // 6. return resp
 
-            return RESP;
+            return resp;
         }
 
         public DocUserGroupRoleResponse GetUserGroupRoleList(IDocRequest req)
@@ -365,8 +365,8 @@ namespace Document.Operations
 
             Initialize(req);
 
-            Function FUNCTION = new Function(req.LangCode);
-            DocUserGroupRoleResponse RESP = new DocUserGroupRoleResponse();
+            Function function = new Function(req.LangCode);
+            DocUserGroupRoleResponse resp = new DocUserGroupRoleResponse();
 
             // 1. dbManager create
             using (DbManager dbManager = new DbManager())
@@ -374,34 +374,34 @@ namespace Document.Operations
                 // 2. Core create
                 try
                 {
-                    Core.Core CORE = new Core.Core(req, dbManager);
+                    Core.Core core = new Core.Core(req, dbManager);
 
                     // 3. Exec func
-                    RESP = CORE.GetUserGroupRoleList(req, dbManager);
+                    resp = core.GetUserGroupRoleList(req, dbManager);
                 }
-                catch (DocException DOCEXCEP)
+                catch (DocException dex)
                 {
-                    RESP.ErrorCode = DOCEXCEP.ErrCode;
-                    RESP.ErrorMessage = DOCEXCEP.ErrMessage;
+                    resp.ErrorCode = dex.ErrCode;
+                    resp.ErrorMessage = dex.ErrMessage;
 
-                    return RESP;
+                    return resp;
                 }
-                catch (Exception EXCEP)
+                catch (Exception ex)
                 {
-                    RESP.ErrorCode = 2;
-                    RESP.ErrorMessage = Util.Helper.StringLeft(EXCEP.Message, 4000);
+                    resp.ErrorCode = 2;
+                    resp.ErrorMessage = Util.Helper.StringLeft(ex.Message, 4000);
 
-                    return RESP;
+                    return resp;
                 }
 
                 // 5. log insert
                 long procTime = Environment.TickCount - beginTick;
-                FUNCTION.InsertMethodLog(req, RESP, dbManager, procTime, MethodBase.GetCurrentMethod().Name);
+                function.InsertMethodLog(req, resp, dbManager, procTime, MethodBase.GetCurrentMethod().Name);
             }
 
-            // 6. return RESP
+            // 6. return resp
 
-            return RESP;
+            return resp;
         }
 
         public DocAccessLogResponse SearchAccessLog(IDocRequest req)
@@ -410,8 +410,8 @@ namespace Document.Operations
 
             Initialize(req);
 
-            Function FUNCTION = new Function(req.LangCode);
-            DocAccessLogResponse RESP = new DocAccessLogResponse();
+            Function function = new Function(req.LangCode);
+            DocAccessLogResponse resp = new DocAccessLogResponse();
 
             // 1. dbManager create
             using (DbManager dbManager = new DbManager())
@@ -419,34 +419,34 @@ namespace Document.Operations
                 // 2. Core create
                 try
                 {
-                    Core.Core CORE = new Core.Core(req, dbManager);
+                    Core.Core core = new Core.Core(req, dbManager);
 
                     // 3. Exec func
-                    RESP = CORE.SearchAccessLog(req, dbManager);
+                    resp = core.SearchAccessLog(req, dbManager);
                 }
-                catch (DocException DOCEXCEP)
+                catch (DocException dex)
                 {
-                    RESP.ErrorCode = DOCEXCEP.ErrCode;
-                    RESP.ErrorMessage = DOCEXCEP.ErrMessage;
+                    resp.ErrorCode = dex.ErrCode;
+                    resp.ErrorMessage = dex.ErrMessage;
 
-                    return RESP;
+                    return resp;
                 }
-                catch (Exception EXCEP)
+                catch (Exception ex)
                 {
-                    RESP.ErrorCode = 2;
-                    RESP.ErrorMessage = Util.Helper.StringLeft(EXCEP.Message, 4000);
+                    resp.ErrorCode = 2;
+                    resp.ErrorMessage = Util.Helper.StringLeft(ex.Message, 4000);
 
-                    return RESP;
+                    return resp;
                 }
 
                 // 5. log insert
                 long procTime = Environment.TickCount - beginTick;
-                FUNCTION.InsertMethodLog(req, RESP, dbManager, procTime, MethodBase.GetCurrentMethod().Name);
+                function.InsertMethodLog(req, resp, dbManager, procTime, MethodBase.GetCurrentMethod().Name);
             }
 
-            // 6. return RESP
+            // 6. return resp
 
-            return RESP;
+            return resp;
         }
 
         public IDocResponse UserRoleDml(DocUserRoleRequest req)
@@ -455,8 +455,8 @@ namespace Document.Operations
 
             Initialize(req);
 
-            Function FUNCTION = new Function(req.LangCode);
-            IDocResponse RESP = new IDocResponse();
+            Function function = new Function(req.LangCode);
+            IDocResponse resp = new IDocResponse();
 
             // 1. dbManager create
             using (DbManager dbManager = new DbManager())
@@ -464,34 +464,34 @@ namespace Document.Operations
                 // 2. Core create
                 try
                 {
-                    Core.Core CORE = new Core.Core(req, dbManager);
+                    Core.Core core = new Core.Core(req, dbManager);
 
                     // 3. Exec func
-                    RESP = CORE.UserRoleDml(req, dbManager);
+                    resp = core.UserRoleDml(req, dbManager);
                 }
-                catch (DocException DOCEXCEP)
+                catch (DocException dex)
                 {
-                    RESP.ErrorCode = DOCEXCEP.ErrCode;
-                    RESP.ErrorMessage = DOCEXCEP.ErrMessage;
+                    resp.ErrorCode = dex.ErrCode;
+                    resp.ErrorMessage = dex.ErrMessage;
 
-                    return RESP;
+                    return resp;
                 }
-                catch (Exception EXCEP)
+                catch (Exception ex)
                 {
-                    RESP.ErrorCode = 2;
-                    RESP.ErrorMessage = Util.Helper.StringLeft(EXCEP.Message, 4000);
+                    resp.ErrorCode = 2;
+                    resp.ErrorMessage = Util.Helper.StringLeft(ex.Message, 4000);
 
-                    return RESP;
+                    return resp;
                 }
 
                 // 5. log insert
                 long procTime = Environment.TickCount - beginTick;
-                FUNCTION.InsertMethodLog(req, RESP, dbManager, procTime, MethodBase.GetCurrentMethod().Name);
+                function.InsertMethodLog(req, resp, dbManager, procTime, MethodBase.GetCurrentMethod().Name);
             }
 
-            // 6. return RESP
+            // 6. return resp
 
-            return RESP;
+            return resp;
         }
 
         public IDocResponse UserGroupRoleDml(DocUserGroupRoleRequest req)
@@ -500,8 +500,8 @@ namespace Document.Operations
 
             Initialize(req);
 
-            Function FUNCTION = new Function(req.LangCode);
-            IDocResponse RESP = new IDocResponse();
+            Function function = new Function(req.LangCode);
+            IDocResponse resp = new IDocResponse();
 
             // 1. dbManager create
             using (DbManager dbManager = new DbManager())
@@ -509,34 +509,34 @@ namespace Document.Operations
                 // 2. Core create
                 try
                 {
-                    Core.Core CORE = new Core.Core(req, dbManager);
+                    Core.Core core = new Core.Core(req, dbManager);
 
                     // 3. Exec func
-                    RESP = CORE.UserGroupRoleDml(req, dbManager);
+                    resp = core.UserGroupRoleDml(req, dbManager);
                 }
-                catch (DocException DOCEXCEP)
+                catch (DocException dex)
                 {
-                    RESP.ErrorCode = DOCEXCEP.ErrCode;
-                    RESP.ErrorMessage = DOCEXCEP.ErrMessage;
+                    resp.ErrorCode = dex.ErrCode;
+                    resp.ErrorMessage = dex.ErrMessage;
 
-                    return RESP;
+                    return resp;
                 }
-                catch (Exception EXCEP)
+                catch (Exception ex)
                 {
-                    RESP.ErrorCode = 2;
-                    RESP.ErrorMessage = Util.Helper.StringLeft(EXCEP.Message, 4000);
+                    resp.ErrorCode = 2;
+                    resp.ErrorMessage = Util.Helper.StringLeft(ex.Message, 4000);
 
-                    return RESP;
+                    return resp;
                 }
 
                 // 5. log insert
                 long procTime = Environment.TickCount - beginTick;
-                FUNCTION.InsertMethodLog(req, RESP, dbManager, procTime, MethodBase.GetCurrentMethod().Name);
+                function.InsertMethodLog(req, resp, dbManager, procTime, MethodBase.GetCurrentMethod().Name);
             }
 
-            // 6. return RESP
+            // 6. return resp
 
-            return RESP;
+            return resp;
         }
 
         public IDocResponse CategoryDml(DocCategoryRequest req)
@@ -545,8 +545,8 @@ namespace Document.Operations
 
             Initialize(req);
 
-            Function FUNCTION = new Function(req.LangCode);
-            IDocResponse RESP = new IDocResponse();
+            Function function = new Function(req.LangCode);
+            IDocResponse resp = new IDocResponse();
 
             // 1. dbManager create
             using (DbManager dbManager = new DbManager())
@@ -554,34 +554,34 @@ namespace Document.Operations
                 // 2. Core create
                 try
                 {
-                    Core.Core CORE = new Core.Core(req, dbManager);
+                    Core.Core core = new Core.Core(req, dbManager);
 
                     // 3. Exec func
-                    RESP = CORE.CategoryDml(req, dbManager);
+                    resp = core.CategoryDml(req, dbManager);
                 }
-                catch (DocException DOCEXCEP)
+                catch (DocException dex)
                 {
-                    RESP.ErrorCode = DOCEXCEP.ErrCode;
-                    RESP.ErrorMessage = DOCEXCEP.ErrMessage;
+                    resp.ErrorCode = dex.ErrCode;
+                    resp.ErrorMessage = dex.ErrMessage;
 
-                    return RESP;
+                    return resp;
                 }
-                catch (Exception EXCEP)
+                catch (Exception ex)
                 {
-                    RESP.ErrorCode = 2;
-                    RESP.ErrorMessage = Util.Helper.StringLeft(EXCEP.Message, 4000);
+                    resp.ErrorCode = 2;
+                    resp.ErrorMessage = Util.Helper.StringLeft(ex.Message, 4000);
 
-                    return RESP;
+                    return resp;
                 }
 
                 // 5. log insert
                 long procTime = Environment.TickCount - beginTick;
-                FUNCTION.InsertMethodLog(req, RESP, dbManager, procTime, MethodBase.GetCurrentMethod().Name);
+                function.InsertMethodLog(req, resp, dbManager, procTime, MethodBase.GetCurrentMethod().Name);
             }
 
-            // 6. return RESP
+            // 6. return resp
 
-            return RESP;
+            return resp;
         }
 
         public DocGroupUserResponse GetGroupUserList(IDocRequest req)
@@ -590,8 +590,8 @@ namespace Document.Operations
 
             Initialize(req);
 
-            Function FUNCTION = new Function(req.LangCode);
-            DocGroupUserResponse RESP = new DocGroupUserResponse();
+            Function function = new Function(req.LangCode);
+            DocGroupUserResponse resp = new DocGroupUserResponse();
 
             // 1. dbManager create
             using (DbManager dbManager = new DbManager())
@@ -599,34 +599,34 @@ namespace Document.Operations
                 // 2. Core create
                 try
                 {
-                    Core.Core CORE = new Core.Core(req, dbManager);
+                    Core.Core core = new Core.Core(req, dbManager);
 
                     // 3. Exec func
-                    RESP = CORE.GetGroupUserList(req, dbManager);
+                    resp = core.GetGroupUserList(req, dbManager);
                 }
-                catch (DocException DOCEXCEP)
+                catch (DocException dex)
                 {
-                    RESP.ErrorCode = DOCEXCEP.ErrCode;
-                    RESP.ErrorMessage = DOCEXCEP.ErrMessage;
+                    resp.ErrorCode = dex.ErrCode;
+                    resp.ErrorMessage = dex.ErrMessage;
 
-                    return RESP;
+                    return resp;
                 }
-                catch (Exception EXCEP)
+                catch (Exception ex)
                 {
-                    RESP.ErrorCode = 2;
-                    RESP.ErrorMessage = Util.Helper.StringLeft(EXCEP.Message, 4000);
+                    resp.ErrorCode = 2;
+                    resp.ErrorMessage = Util.Helper.StringLeft(ex.Message, 4000);
 
-                    return RESP;
+                    return resp;
                 }
 
                 // 5. log insert
                 long procTime = Environment.TickCount - beginTick;
-                FUNCTION.InsertMethodLog(req, RESP, dbManager, procTime, MethodBase.GetCurrentMethod().Name);
+                function.InsertMethodLog(req, resp, dbManager, procTime, MethodBase.GetCurrentMethod().Name);
             }
 
-            // 6. return RESP
+            // 6. return resp
 
-            return RESP;
+            return resp;
         }
 
         public IDocResponse UserGroupDml(DocUserGroupRequest req)
@@ -635,8 +635,8 @@ namespace Document.Operations
 
             Initialize(req);
 
-            Function FUNCTION = new Function(req.LangCode);
-            IDocResponse RESP = new IDocResponse();
+            Function function = new Function(req.LangCode);
+            IDocResponse resp = new IDocResponse();
 
             // 1. dbManager create
             using (DbManager dbManager = new DbManager())
@@ -644,34 +644,34 @@ namespace Document.Operations
                 // 2. Core create
                 try
                 {
-                    Core.Core CORE = new Core.Core(req, dbManager);
+                    Core.Core core = new Core.Core(req, dbManager);
 
                     // 3. Exec func
-                    RESP = CORE.UserGroupDml(req, dbManager);
+                    resp = core.UserGroupDml(req, dbManager);
                 }
-                catch (DocException DOCEXCEP)
+                catch (DocException dex)
                 {
-                    RESP.ErrorCode = DOCEXCEP.ErrCode;
-                    RESP.ErrorMessage = DOCEXCEP.ErrMessage;
+                    resp.ErrorCode = dex.ErrCode;
+                    resp.ErrorMessage = dex.ErrMessage;
 
-                    return RESP;
+                    return resp;
                 }
-                catch (Exception EXCEP)
+                catch (Exception ex)
                 {
-                    RESP.ErrorCode = 2;
-                    RESP.ErrorMessage = Util.Helper.StringLeft(EXCEP.Message, 4000);
+                    resp.ErrorCode = 2;
+                    resp.ErrorMessage = Util.Helper.StringLeft(ex.Message, 4000);
 
-                    return RESP;
+                    return resp;
                 }
 
                 // 5. log insert
                 long procTime = Environment.TickCount - beginTick;
-                FUNCTION.InsertMethodLog(req, RESP, dbManager, procTime, MethodBase.GetCurrentMethod().Name);
+                function.InsertMethodLog(req, resp, dbManager, procTime, MethodBase.GetCurrentMethod().Name);
             }
 
-            // 6. return RESP
+            // 6. return resp
 
-            return RESP;
+            return resp;
         }
 
         public DocUserResponse GetUserList(IDocRequest req)
@@ -680,8 +680,8 @@ namespace Document.Operations
 
             Initialize(req);
 
-            Function FUNCTION = new Function(req.LangCode);
-            DocUserResponse RESP = new DocUserResponse();
+            Function function = new Function(req.LangCode);
+            DocUserResponse resp = new DocUserResponse();
 
             // 1. dbManager create
             using (DbManager dbManager = new DbManager())
@@ -689,34 +689,34 @@ namespace Document.Operations
                 // 2. Core create
                 try
                 {
-                    Core.Core CORE = new Core.Core(req, dbManager);
+                    Core.Core core = new Core.Core(req, dbManager);
 
                     // 3. Exec func
-                    RESP = CORE.GetUserList(req, dbManager);
+                    resp = core.GetUserList(req, dbManager);
                 }
-                catch (DocException DOCEXCEP)
+                catch (DocException dex)
                 {
-                    RESP.ErrorCode = DOCEXCEP.ErrCode;
-                    RESP.ErrorMessage = DOCEXCEP.ErrMessage;
+                    resp.ErrorCode = dex.ErrCode;
+                    resp.ErrorMessage = dex.ErrMessage;
 
-                    return RESP;
+                    return resp;
                 }
-                catch (Exception EXCEP)
+                catch (Exception ex)
                 {
-                    RESP.ErrorCode = 2;
-                    RESP.ErrorMessage = Util.Helper.StringLeft(EXCEP.Message, 4000);
+                    resp.ErrorCode = 2;
+                    resp.ErrorMessage = Util.Helper.StringLeft(ex.Message, 4000);
 
-                    return RESP;
+                    return resp;
                 }
 
                 // 5. log insert
                 long procTime = Environment.TickCount - beginTick;
-                FUNCTION.InsertMethodLog(req, RESP, dbManager, procTime, MethodBase.GetCurrentMethod().Name);
+                function.InsertMethodLog(req, resp, dbManager, procTime, MethodBase.GetCurrentMethod().Name);
             }
 
-            // 6. return RESP
+            // 6. return resp
 
-            return RESP;
+            return resp;
         }
 
         public DocUserGroupResponse GetUserGroupList(IDocRequest req)
@@ -725,8 +725,8 @@ namespace Document.Operations
 
             Initialize(req);
 
-            Function FUNCTION = new Function(req.LangCode);
-            DocUserGroupResponse RESP = new DocUserGroupResponse();
+            Function function = new Function(req.LangCode);
+            DocUserGroupResponse resp = new DocUserGroupResponse();
 
             // 1. dbManager create
             using (DbManager dbManager = new DbManager())
@@ -734,34 +734,34 @@ namespace Document.Operations
                 // 2. Core create
                 try
                 {
-                    Core.Core CORE = new Core.Core(req, dbManager);
+                    Core.Core core = new Core.Core(req, dbManager);
 
                     // 3. Exec func
-                    RESP = CORE.GetUserGroupList(req, dbManager);
+                    resp = core.GetUserGroupList(req, dbManager);
                 }
-                catch (DocException DOCEXCEP)
+                catch (DocException dex)
                 {
-                    RESP.ErrorCode = DOCEXCEP.ErrCode;
-                    RESP.ErrorMessage = DOCEXCEP.ErrMessage;
+                    resp.ErrorCode = dex.ErrCode;
+                    resp.ErrorMessage = dex.ErrMessage;
 
-                    return RESP;
+                    return resp;
                 }
-                catch (Exception EXCEP)
+                catch (Exception ex)
                 {
-                    RESP.ErrorCode = 2;
-                    RESP.ErrorMessage = Util.Helper.StringLeft(EXCEP.Message, 4000);
+                    resp.ErrorCode = 2;
+                    resp.ErrorMessage = Util.Helper.StringLeft(ex.Message, 4000);
 
-                    return RESP;
+                    return resp;
                 }
 
                 // 5. log insert
                 long procTime = Environment.TickCount - beginTick;
-                FUNCTION.InsertMethodLog(req, RESP, dbManager, procTime, MethodBase.GetCurrentMethod().Name);
+                function.InsertMethodLog(req, resp, dbManager, procTime, MethodBase.GetCurrentMethod().Name);
             }
 
-            // 6. return RESP
+            // 6. return resp
 
-            return RESP;
+            return resp;
         }
 
         public IDocResponse UserDml(DocUserRequest req)
@@ -770,8 +770,8 @@ namespace Document.Operations
 
             Initialize(req);
 
-            Function FUNCTION = new Function(req.LangCode);
-            IDocResponse RESP = new IDocResponse();
+            Function function = new Function(req.LangCode);
+            IDocResponse resp = new IDocResponse();
 
             // 1. dbManager create
             using (DbManager dbManager = new DbManager())
@@ -779,34 +779,34 @@ namespace Document.Operations
                 // 2. Core create
                 try
                 {
-                    Core.Core CORE = new Core.Core(req, dbManager);
+                    Core.Core core = new Core.Core(req, dbManager);
 
                     // 3. Exec func
-                    RESP = CORE.UserDml(req, dbManager);
+                    resp = core.UserDml(req, dbManager);
                 }
-                catch (DocException DOCEXCEP)
+                catch (DocException dex)
                 {
-                    RESP.ErrorCode = DOCEXCEP.ErrCode;
-                    RESP.ErrorMessage = DOCEXCEP.ErrMessage;
+                    resp.ErrorCode = dex.ErrCode;
+                    resp.ErrorMessage = dex.ErrMessage;
 
-                    return RESP;
+                    return resp;
                 }
-                catch (Exception EXCEP)
+                catch (Exception ex)
                 {
-                    RESP.ErrorCode = 2;
-                    RESP.ErrorMessage = Util.Helper.StringLeft(EXCEP.Message, 4000);
+                    resp.ErrorCode = 2;
+                    resp.ErrorMessage = Util.Helper.StringLeft(ex.Message, 4000);
 
-                    return RESP;
+                    return resp;
                 }
 
                 // 5. log insert
                 long procTime = Environment.TickCount - beginTick;
-                FUNCTION.InsertMethodLog(req, RESP, dbManager, procTime, MethodBase.GetCurrentMethod().Name);
+                function.InsertMethodLog(req, resp, dbManager, procTime, MethodBase.GetCurrentMethod().Name);
             }
 
-            // 6. return RESP
+            // 6. return resp
 
-            return RESP;
+            return resp;
         }
 
         public IDocResponse SendDocsByEMail(DocEMailRequest req)
@@ -815,8 +815,8 @@ namespace Document.Operations
 
             Initialize(req);
 
-            Function FUNCTION = new Function(req.LangCode);
-            IDocResponse RESP = new IDocResponse();
+            Function function = new Function(req.LangCode);
+            IDocResponse resp = new IDocResponse();
 
             // 1. dbManager create
             using (DbManager dbManager = new DbManager())
@@ -824,34 +824,34 @@ namespace Document.Operations
                 // 2. Core create
                 try
                 {
-                    Core.Core CORE = new Core.Core(req, dbManager);
+                    Core.Core core = new Core.Core(req, dbManager);
 
                     // 3. Exec func
-                    RESP = CORE.SendDocsByEMail(req, dbManager);
+                    resp = core.SendDocsByEMail(req, dbManager);
                 }
-                catch (DocException DOCEXCEP)
+                catch (DocException dex)
                 {
-                    RESP.ErrorCode = DOCEXCEP.ErrCode;
-                    RESP.ErrorMessage = DOCEXCEP.ErrMessage;
+                    resp.ErrorCode = dex.ErrCode;
+                    resp.ErrorMessage = dex.ErrMessage;
 
-                    return RESP;
+                    return resp;
                 }
-                catch (Exception EXCEP)
+                catch (Exception ex)
                 {
-                    RESP.ErrorCode = 2;
-                    RESP.ErrorMessage = Util.Helper.StringLeft(EXCEP.Message, 4000);
+                    resp.ErrorCode = 2;
+                    resp.ErrorMessage = Util.Helper.StringLeft(ex.Message, 4000);
 
-                    return RESP;
+                    return resp;
                 }
 
                 // 5. log insert
                 long procTime = Environment.TickCount - beginTick;
-                FUNCTION.InsertMethodLog(req, RESP, dbManager, procTime, MethodBase.GetCurrentMethod().Name);
+                function.InsertMethodLog(req, resp, dbManager, procTime, MethodBase.GetCurrentMethod().Name);
             }
 
-            // 6. return RESP
+            // 6. return resp
 
-            return RESP;
+            return resp;
         }
 
         public IDocResponse SendDocsByLink(DocEMailRequest req)
@@ -860,8 +860,8 @@ namespace Document.Operations
 
             Initialize(req);
 
-            Function FUNCTION = new Function(req.LangCode);
-            IDocResponse RESP = new IDocResponse();
+            Function function = new Function(req.LangCode);
+            IDocResponse resp = new IDocResponse();
 
             // 1. dbManager create
             using (DbManager dbManager = new DbManager())
@@ -869,34 +869,34 @@ namespace Document.Operations
                 // 2. Core create
                 try
                 {
-                    Core.Core CORE = new Core.Core(req, dbManager);
+                    Core.Core core = new Core.Core(req, dbManager);
 
                     // 3. Exec func
-                    RESP = CORE.SendDocsByLink(req, dbManager);
+                    resp = core.SendDocsByLink(req, dbManager);
                 }
-                catch (DocException DOCEXCEP)
+                catch (DocException dex)
                 {
-                    RESP.ErrorCode = DOCEXCEP.ErrCode;
-                    RESP.ErrorMessage = DOCEXCEP.ErrMessage;
+                    resp.ErrorCode = dex.ErrCode;
+                    resp.ErrorMessage = dex.ErrMessage;
 
-                    return RESP;
+                    return resp;
                 }
-                catch (Exception EXCEP)
+                catch (Exception ex)
                 {
-                    RESP.ErrorCode = 2;
-                    RESP.ErrorMessage = Util.Helper.StringLeft(EXCEP.Message, 4000);
+                    resp.ErrorCode = 2;
+                    resp.ErrorMessage = Util.Helper.StringLeft(ex.Message, 4000);
 
-                    return RESP;
+                    return resp;
                 }
 
                 // 5. log insert
                 long procTime = Environment.TickCount - beginTick;
-                FUNCTION.InsertMethodLog(req, RESP, dbManager, procTime, MethodBase.GetCurrentMethod().Name);
+                function.InsertMethodLog(req, resp, dbManager, procTime, MethodBase.GetCurrentMethod().Name);
             }
 
-            // 6. return RESP
+            // 6. return resp
 
-            return RESP;
+            return resp;
         }
 
         public DocAddressBookResponse GetAddressList(IDocRequest req)
@@ -905,8 +905,8 @@ namespace Document.Operations
 
             Initialize(req);
 
-            Function FUNCTION = new Function(req.LangCode);
-            DocAddressBookResponse RESP = new DocAddressBookResponse();
+            Function function = new Function(req.LangCode);
+            DocAddressBookResponse resp = new DocAddressBookResponse();
 
             // 1. dbManager create
             using (DbManager dbManager = new DbManager())
@@ -914,33 +914,33 @@ namespace Document.Operations
                 // 2. Core create
                 try
                 {
-                    Core.Core CORE = new Core.Core(req, dbManager);
+                    Core.Core core = new Core.Core(req, dbManager);
 
                     // 3. Exec func
-                    RESP = CORE.GetAddressList(req, dbManager);
+                    resp = core.GetAddressList(req, dbManager);
                 }
-                catch (DocException DOCEXCEP)
+                catch (DocException dex)
                 {
-                    RESP.ErrorCode = DOCEXCEP.ErrCode;
-                    RESP.ErrorMessage = DOCEXCEP.ErrMessage;
+                    resp.ErrorCode = dex.ErrCode;
+                    resp.ErrorMessage = dex.ErrMessage;
 
-                    return RESP;
+                    return resp;
                 }
-                catch (Exception EXCEP)
+                catch (Exception ex)
                 {
-                    RESP.ErrorCode = 2;
-                    RESP.ErrorMessage = Util.Helper.StringLeft(EXCEP.Message, 4000);
+                    resp.ErrorCode = 2;
+                    resp.ErrorMessage = Util.Helper.StringLeft(ex.Message, 4000);
 
-                    return RESP;
+                    return resp;
                 }
                 // 5. log insert
                 long procTime = Environment.TickCount - beginTick;
-                FUNCTION.InsertMethodLog(req, RESP, dbManager, procTime, MethodBase.GetCurrentMethod().Name);
+                function.InsertMethodLog(req, resp, dbManager, procTime, MethodBase.GetCurrentMethod().Name);
             }
 
-            // 6. return RESP
+            // 6. return resp
 
-            return RESP;
+            return resp;
         }
 
         public LoginResponse Login(IDocRequest req)
@@ -949,8 +949,8 @@ namespace Document.Operations
 
             Initialize(req);
 
-            Function FUNCTION = new Function(req.LangCode);
-            LoginResponse RESP = new LoginResponse();
+            Function function = new Function(req.LangCode);
+            LoginResponse resp = new LoginResponse();
 
             // 1. dbManager create
             using (DbManager dbManager = new DbManager())
@@ -958,36 +958,36 @@ namespace Document.Operations
                 // 2. Core create
                 try
                 {
-                    Util.TableLibrary.DOC_USER UTIL_DOC_USER = FUNCTION.AuthenticateUser(req, true, dbManager);
-                    req.SessionId = UTIL_DOC_USER.SessionId.Value;
-                    Core.Core CORE = new Core.Core(req, dbManager);
+                    Util.TableLibrary.DOC_USER user = function.AuthenticateUser(req, true, dbManager);
+                    req.SessionId = user.SessionId.Value;
+                    Core.Core core = new Core.Core(req, dbManager);
                     // 3. Exec func
-                    RESP = CORE.Login(req, dbManager);
-                    RESP.SessionId = UTIL_DOC_USER.SessionId.Value;
+                    resp = core.Login(req, dbManager);
+                    resp.SessionId = user.SessionId.Value;
                 }
-                catch (DocException DOCEXCEP)
+                catch (DocException dex)
                 {
-                    RESP.ErrorCode = DOCEXCEP.ErrCode;
-                    RESP.ErrorMessage = DOCEXCEP.ErrMessage;
+                    resp.ErrorCode = dex.ErrCode;
+                    resp.ErrorMessage = dex.ErrMessage;
 
-                    return RESP;
+                    return resp;
                 }
-                catch (Exception EXCEP)
+                catch (Exception ex)
                 {
-                    RESP.ErrorCode = 2;
-                    RESP.ErrorMessage = Util.Helper.StringLeft(EXCEP.Message, 4000);
+                    resp.ErrorCode = 2;
+                    resp.ErrorMessage = Util.Helper.StringLeft(ex.Message, 4000);
 
-                    return RESP;
+                    return resp;
                 }
 
                 // 5. log insert
                 long procTime = Environment.TickCount - beginTick;
-                FUNCTION.InsertMethodLog(req, RESP, dbManager, procTime, MethodBase.GetCurrentMethod().Name);
+                function.InsertMethodLog(req, resp, dbManager, procTime, MethodBase.GetCurrentMethod().Name);
             }
 
-            // 6. return RESP
+            // 6. return resp
 
-            return RESP;
+            return resp;
         }
 
         public IDocResponse AddressBookDml(DocAddressBookRequest req)
@@ -996,8 +996,8 @@ namespace Document.Operations
 
             Initialize(req);
 
-            Function FUNCTION = new Function(req.LangCode);
-            IDocResponse RESP = new IDocResponse();
+            Function function = new Function(req.LangCode);
+            IDocResponse resp = new IDocResponse();
 
             // 1. dbManager create
             using (DbManager dbManager = new DbManager())
@@ -1006,34 +1006,34 @@ namespace Document.Operations
                 try
                 {
                     dbManager.BeginTransaction();
-                    Core.Core CORE = new Core.Core(req, dbManager);
+                    Core.Core core = new Core.Core(req, dbManager);
                     // 3. Exec func
-                    RESP = CORE.AddressBookDml(req, dbManager);
+                    resp = core.AddressBookDml(req, dbManager);
                     dbManager.Commit();
                 }
-                catch (DocException DOCEXCEP)
+                catch (DocException dex)
                 {
-                    RESP.ErrorCode = DOCEXCEP.ErrCode;
-                    RESP.ErrorMessage = DOCEXCEP.ErrMessage;
+                    resp.ErrorCode = dex.ErrCode;
+                    resp.ErrorMessage = dex.ErrMessage;
 
-                    return RESP;
+                    return resp;
                 }
-                catch (Exception EXCEP)
+                catch (Exception ex)
                 {
-                    RESP.ErrorCode = 2;
-                    RESP.ErrorMessage = Util.Helper.StringLeft(EXCEP.Message, 4000);
+                    resp.ErrorCode = 2;
+                    resp.ErrorMessage = Util.Helper.StringLeft(ex.Message, 4000);
 
-                    return RESP;
+                    return resp;
                 }
 
                 // 5. log insert
                 long procTime = Environment.TickCount - beginTick;
-                FUNCTION.InsertMethodLog(req, RESP, dbManager, procTime, MethodBase.GetCurrentMethod().Name);
+                function.InsertMethodLog(req, resp, dbManager, procTime, MethodBase.GetCurrentMethod().Name);
             }
 
-            // 6. return RESP
+            // 6. return resp
 
-            return RESP;
+            return resp;
         }
 
         public IDocResponse UpdateCustomer(DocCustomerRequest req)
@@ -1042,8 +1042,8 @@ namespace Document.Operations
 
             Initialize(req);
 
-            Function FUNCTION = new Function(req.LangCode);
-            IDocResponse RESP = new IDocResponse();
+            Function function = new Function(req.LangCode);
+            IDocResponse resp = new IDocResponse();
 
             // 1. dbManager create
             using (DbManager dbManager = new DbManager())
@@ -1051,34 +1051,34 @@ namespace Document.Operations
                 // 2. Core create
                 try
                 {
-                    Core.Core CORE = new Core.Core(req, dbManager);
+                    Core.Core core = new Core.Core(req, dbManager);
 
                     // 3. Exec func
-                    RESP = CORE.UpdateCustomer(req, dbManager);
+                    resp = core.UpdateCustomer(req, dbManager);
                 }
-                catch (DocException DOCEXCEP)
+                catch (DocException dex)
                 {
-                    RESP.ErrorCode = DOCEXCEP.ErrCode;
-                    RESP.ErrorMessage = DOCEXCEP.ErrMessage;
+                    resp.ErrorCode = dex.ErrCode;
+                    resp.ErrorMessage = dex.ErrMessage;
 
-                    return RESP;
+                    return resp;
                 }
-                catch (Exception EXCEP)
+                catch (Exception ex)
                 {
-                    RESP.ErrorCode = 2;
-                    RESP.ErrorMessage = Util.Helper.StringLeft(EXCEP.Message, 4000);
+                    resp.ErrorCode = 2;
+                    resp.ErrorMessage = Util.Helper.StringLeft(ex.Message, 4000);
 
-                    return RESP;
+                    return resp;
                 }
 
                 // 5. log insert
                 long procTime = Environment.TickCount - beginTick;
-                FUNCTION.InsertMethodLog(req, RESP, dbManager, procTime, MethodBase.GetCurrentMethod().Name);
+                function.InsertMethodLog(req, resp, dbManager, procTime, MethodBase.GetCurrentMethod().Name);
             }
 
-            // 6. return RESP
+            // 6. return resp
 
-            return RESP;
+            return resp;
         }
 
         public IDocResponse ChangePassword(DocChangePasswordRequest req)
@@ -1087,8 +1087,8 @@ namespace Document.Operations
 
             Initialize(req);
 
-            Function FUNCTION = new Function(req.LangCode);
-            IDocResponse RESP = new IDocResponse();
+            Function function = new Function(req.LangCode);
+            IDocResponse resp = new IDocResponse();
 
             // 1. dbManager create
             using (DbManager dbManager = new DbManager())
@@ -1096,34 +1096,34 @@ namespace Document.Operations
                 // 2. Core create
                 try
                 {
-                    Core.Core CORE = new Core.Core(req, dbManager);
+                    Core.Core core = new Core.Core(req, dbManager);
 
                     // 3. Exec func
-                    RESP = CORE.ChangePassword(req, dbManager);
+                    resp = core.ChangePassword(req, dbManager);
                 }
-                catch (DocException DOCEXCEP)
+                catch (DocException dex)
                 {
-                    RESP.ErrorCode = DOCEXCEP.ErrCode;
-                    RESP.ErrorMessage = DOCEXCEP.ErrMessage;
+                    resp.ErrorCode = dex.ErrCode;
+                    resp.ErrorMessage = dex.ErrMessage;
 
-                    return RESP;
+                    return resp;
                 }
-                catch (Exception EXCEP)
+                catch (Exception ex)
                 {
-                    RESP.ErrorCode = 2;
-                    RESP.ErrorMessage = Util.Helper.StringLeft(EXCEP.Message, 4000);
+                    resp.ErrorCode = 2;
+                    resp.ErrorMessage = Util.Helper.StringLeft(ex.Message, 4000);
 
-                    return RESP;
+                    return resp;
                 }
 
                 // 5. log insert
                 long procTime = Environment.TickCount - beginTick;
-                FUNCTION.InsertMethodLog(req, RESP, dbManager, procTime, MethodBase.GetCurrentMethod().Name);
+                function.InsertMethodLog(req, resp, dbManager, procTime, MethodBase.GetCurrentMethod().Name);
             }
 
-            // 6. return RESP
+            // 6. return resp
 
-            return RESP;
+            return resp;
         }
 
         public IDocResponse ForgotPassword(IDocRequest req)
@@ -1179,13 +1179,13 @@ namespace Document.Operations
                     MailMessage mail = new MailMessage();
                     mail.To.Add(req.EMail);
                     mail.Subject = LocalizedStrings.changePassReqDesc1;
-                    StringBuilder MAIL_BODY = new StringBuilder();
-                    MAIL_BODY.AppendLine(LocalizedStrings.dear + " " + table.Name.Value);
-                    MAIL_BODY.AppendLine("<br><br>" + LocalizedStrings.changePassReqDesc2);
-                    MAIL_BODY.AppendLine("<br><br>" + LocalizedStrings.changePassReqDesc3 + ": " + newPassword);
-                    MAIL_BODY.AppendLine("<br>" + LocalizedStrings.changePassReqDesc4);
-                    MAIL_BODY.AppendLine("<br><br>" + LocalizedStrings.informationSystem);
-                    mail.Body = MAIL_BODY.ToString();
+                    StringBuilder mailBody = new StringBuilder();
+                    mailBody.AppendLine(LocalizedStrings.dear + " " + table.Name.Value);
+                    mailBody.AppendLine("<br><br>" + LocalizedStrings.changePassReqDesc2);
+                    mailBody.AppendLine("<br><br>" + LocalizedStrings.changePassReqDesc3 + ": " + newPassword);
+                    mailBody.AppendLine("<br>" + LocalizedStrings.changePassReqDesc4);
+                    mailBody.AppendLine("<br><br>" + LocalizedStrings.informationSystem);
+                    mail.Body = mailBody.ToString();
 
                     // stored before it is mailed, so a mailed password always logs in
                     dbManager.Update(table);
@@ -1222,8 +1222,8 @@ namespace Document.Operations
 
             Initialize(req);
 
-            Function FUNCTION = new Function(req.LangCode);
-            CanSaveDocResponse RESP = new CanSaveDocResponse();
+            Function function = new Function(req.LangCode);
+            CanSaveDocResponse resp = new CanSaveDocResponse();
 
             // 1. dbManager create
             using (DbManager dbManager = new DbManager())
@@ -1231,34 +1231,34 @@ namespace Document.Operations
                 // 2. Core create
                 try
                 {
-                    Core.Core CORE = new Core.Core(req, dbManager);
+                    Core.Core core = new Core.Core(req, dbManager);
 
                     // 3. Exec func
-                    RESP = CORE.CanSaveDoc(req, dbManager);
+                    resp = core.CanSaveDoc(req, dbManager);
                 }
-                catch (DocException DOCEXCEP)
+                catch (DocException dex)
                 {
-                    RESP.ErrorCode = DOCEXCEP.ErrCode;
-                    RESP.ErrorMessage = DOCEXCEP.ErrMessage;
+                    resp.ErrorCode = dex.ErrCode;
+                    resp.ErrorMessage = dex.ErrMessage;
 
-                    return RESP;
+                    return resp;
                 }
-                catch (Exception EXCEP)
+                catch (Exception ex)
                 {
-                    RESP.ErrorCode = 2;
-                    RESP.ErrorMessage = Util.Helper.StringLeft(EXCEP.Message, 4000);
+                    resp.ErrorCode = 2;
+                    resp.ErrorMessage = Util.Helper.StringLeft(ex.Message, 4000);
 
-                    return RESP;
+                    return resp;
                 }
 
                 // 5. log insert
                 long procTime = Environment.TickCount - beginTick;
-                FUNCTION.InsertMethodLog(req, RESP, dbManager, procTime, MethodBase.GetCurrentMethod().Name);
+                function.InsertMethodLog(req, resp, dbManager, procTime, MethodBase.GetCurrentMethod().Name);
             }
 
-            // 6. return RESP
+            // 6. return resp
 
-            return RESP;
+            return resp;
         }
 
         public SaveDocResponse SaveDoc(DocRequest req)
@@ -1267,8 +1267,8 @@ namespace Document.Operations
 
             Initialize(req);
 
-            Function FUNCTION = new Function(req.LangCode);
-            SaveDocResponse RESP = new SaveDocResponse();
+            Function function = new Function(req.LangCode);
+            SaveDocResponse resp = new SaveDocResponse();
 
             // 1. dbManager create
             using (DbManager dbManager = new DbManager())
@@ -1276,34 +1276,34 @@ namespace Document.Operations
                 // 2. Core create
                 try
                 {
-                    Core.Core CORE = new Core.Core(req, dbManager);
+                    Core.Core core = new Core.Core(req, dbManager);
 
                     // 3. Exec func
-                    RESP = CORE.SaveDoc(req, dbManager);
+                    resp = core.SaveDoc(req, dbManager);
                 }
-                catch (DocException DOCEXCEP)
+                catch (DocException dex)
                 {
-                    RESP.ErrorCode = DOCEXCEP.ErrCode;
-                    RESP.ErrorMessage = DOCEXCEP.ErrMessage;
+                    resp.ErrorCode = dex.ErrCode;
+                    resp.ErrorMessage = dex.ErrMessage;
 
-                    return RESP;
+                    return resp;
                 }
-                catch (Exception EXCEP)
+                catch (Exception ex)
                 {
-                    RESP.ErrorCode = 2;
-                    RESP.ErrorMessage = Util.Helper.StringLeft(EXCEP.Message, 4000);
+                    resp.ErrorCode = 2;
+                    resp.ErrorMessage = Util.Helper.StringLeft(ex.Message, 4000);
 
-                    return RESP;
+                    return resp;
                 }
 
                 // 5. log insert
                 long procTime = Environment.TickCount - beginTick;
-                FUNCTION.InsertMethodLog(req, RESP, dbManager, procTime, MethodBase.GetCurrentMethod().Name);
+                function.InsertMethodLog(req, resp, dbManager, procTime, MethodBase.GetCurrentMethod().Name);
             }
 
-            // 6. return RESP
+            // 6. return resp
 
-            return RESP;
+            return resp;
         }
 
         public DocResponse GetDocThumb(IDocRequest req)
@@ -1312,8 +1312,8 @@ namespace Document.Operations
 
             Initialize(req);
 
-            Function FUNCTION = new Function(req.LangCode);
-            DocResponse RESP = new DocResponse();
+            Function function = new Function(req.LangCode);
+            DocResponse resp = new DocResponse();
 
             // 1. dbManager create
             using (DbManager dbManager = new DbManager())
@@ -1321,34 +1321,34 @@ namespace Document.Operations
                 // 2. Core create
                 try
                 {
-                    Core.Core CORE = new Core.Core(req, dbManager);
+                    Core.Core core = new Core.Core(req, dbManager);
 
                     // 3. Exec func
-                    RESP = CORE.GetDocThumb(req, dbManager);
+                    resp = core.GetDocThumb(req, dbManager);
                 }
-                catch (DocException DOCEXCEP)
+                catch (DocException dex)
                 {
-                    RESP.ErrorCode = DOCEXCEP.ErrCode;
-                    RESP.ErrorMessage = DOCEXCEP.ErrMessage;
+                    resp.ErrorCode = dex.ErrCode;
+                    resp.ErrorMessage = dex.ErrMessage;
 
-                    return RESP;
+                    return resp;
                 }
-                catch (Exception EXCEP)
+                catch (Exception ex)
                 {
-                    RESP.ErrorCode = 2;
-                    RESP.ErrorMessage = Util.Helper.StringLeft(EXCEP.Message, 4000);
+                    resp.ErrorCode = 2;
+                    resp.ErrorMessage = Util.Helper.StringLeft(ex.Message, 4000);
 
-                    return RESP;
+                    return resp;
                 }
 
                 // 5. log insert
                 long procTime = Environment.TickCount - beginTick;
-                FUNCTION.InsertMethodLog(req, RESP, dbManager, procTime, MethodBase.GetCurrentMethod().Name);
+                function.InsertMethodLog(req, resp, dbManager, procTime, MethodBase.GetCurrentMethod().Name);
             }
 
-            // 6. return RESP
+            // 6. return resp
 
-            return RESP;
+            return resp;
         }
 
         public DocResponse GetDocMobileThumb(IDocRequest req)
@@ -1357,8 +1357,8 @@ namespace Document.Operations
 
             Initialize(req);
 
-            Function FUNCTION = new Function(req.LangCode);
-            DocResponse RESP = new DocResponse();
+            Function function = new Function(req.LangCode);
+            DocResponse resp = new DocResponse();
 
             // 1. dbManager create
             using (DbManager dbManager = new DbManager())
@@ -1366,34 +1366,34 @@ namespace Document.Operations
                 // 2. Core create
                 try
                 {
-                    Core.Core CORE = new Core.Core(req, dbManager);
+                    Core.Core core = new Core.Core(req, dbManager);
 
                     // 3. Exec func
-                    RESP = CORE.GetDocMobileThumb(req, dbManager);
+                    resp = core.GetDocMobileThumb(req, dbManager);
                 }
-                catch (DocException DOCEXCEP)
+                catch (DocException dex)
                 {
-                    RESP.ErrorCode = DOCEXCEP.ErrCode;
-                    RESP.ErrorMessage = DOCEXCEP.ErrMessage;
+                    resp.ErrorCode = dex.ErrCode;
+                    resp.ErrorMessage = dex.ErrMessage;
 
-                    return RESP;
+                    return resp;
                 }
-                catch (Exception EXCEP)
+                catch (Exception ex)
                 {
-                    RESP.ErrorCode = 2;
-                    RESP.ErrorMessage = Util.Helper.StringLeft(EXCEP.Message, 4000);
+                    resp.ErrorCode = 2;
+                    resp.ErrorMessage = Util.Helper.StringLeft(ex.Message, 4000);
 
-                    return RESP;
+                    return resp;
                 }
 
                 // 5. log insert
                 long procTime = Environment.TickCount - beginTick;
-                FUNCTION.InsertMethodLog(req, RESP, dbManager, procTime, MethodBase.GetCurrentMethod().Name);
+                function.InsertMethodLog(req, resp, dbManager, procTime, MethodBase.GetCurrentMethod().Name);
             }
 
-            // 6. return RESP
+            // 6. return resp
 
-            return RESP;
+            return resp;
         }
 
         public IDocResponse ChangeThumbnail(DocRequest req)
@@ -1402,8 +1402,8 @@ namespace Document.Operations
 
             Initialize(req);
 
-            Function FUNCTION = new Function(req.LangCode);
-            IDocResponse RESP = new IDocResponse();
+            Function function = new Function(req.LangCode);
+            IDocResponse resp = new IDocResponse();
 
             // 1. dbManager create
             using (DbManager dbManager = new DbManager())
@@ -1411,34 +1411,34 @@ namespace Document.Operations
                 // 2. Core create
                 try
                 {
-                    Core.Core CORE = new Core.Core(req, dbManager);
+                    Core.Core core = new Core.Core(req, dbManager);
 
                     // 3. Exec func
-                    RESP = CORE.ChangeThumbnail(req, dbManager);
+                    resp = core.ChangeThumbnail(req, dbManager);
                 }
-                catch (DocException DOCEXCEP)
+                catch (DocException dex)
                 {
-                    RESP.ErrorCode = DOCEXCEP.ErrCode;
-                    RESP.ErrorMessage = DOCEXCEP.ErrMessage;
+                    resp.ErrorCode = dex.ErrCode;
+                    resp.ErrorMessage = dex.ErrMessage;
 
-                    return RESP;
+                    return resp;
                 }
-                catch (Exception EXCEP)
+                catch (Exception ex)
                 {
-                    RESP.ErrorCode = 2;
-                    RESP.ErrorMessage = Util.Helper.StringLeft(EXCEP.Message, 4000);
+                    resp.ErrorCode = 2;
+                    resp.ErrorMessage = Util.Helper.StringLeft(ex.Message, 4000);
 
-                    return RESP;
+                    return resp;
                 }
 
                 // 5. log insert
                 long procTime = Environment.TickCount - beginTick;
-                FUNCTION.InsertMethodLog(req, RESP, dbManager, procTime, MethodBase.GetCurrentMethod().Name);
+                function.InsertMethodLog(req, resp, dbManager, procTime, MethodBase.GetCurrentMethod().Name);
             }
 
-            // 6. return RESP
+            // 6. return resp
 
-            return RESP;
+            return resp;
         }
 
         public bool IsAlive()
@@ -1452,8 +1452,8 @@ namespace Document.Operations
 
             Initialize(req);
 
-            Function FUNCTION = new Function(req.LangCode);
-            DocCustomerResponse RESP = new DocCustomerResponse();
+            Function function = new Function(req.LangCode);
+            DocCustomerResponse resp = new DocCustomerResponse();
 
             // 1. dbManager create
             using (DbManager dbManager = new DbManager())
@@ -1461,34 +1461,34 @@ namespace Document.Operations
                 // 2. Core create
                 try
                 {
-                    Core.Core CORE = new Core.Core(req, dbManager);
+                    Core.Core core = new Core.Core(req, dbManager);
 
                     // 3. Exec func
-                    RESP = CORE.GetCustomer(req, dbManager);
+                    resp = core.GetCustomer(req, dbManager);
                 }
-                catch (DocException DOCEXCEP)
+                catch (DocException dex)
                 {
-                    RESP.ErrorCode = DOCEXCEP.ErrCode;
-                    RESP.ErrorMessage = DOCEXCEP.ErrMessage;
+                    resp.ErrorCode = dex.ErrCode;
+                    resp.ErrorMessage = dex.ErrMessage;
 
-                    return RESP;
+                    return resp;
                 }
-                catch (Exception EXCEP)
+                catch (Exception ex)
                 {
-                    RESP.ErrorCode = 2;
-                    RESP.ErrorMessage = Util.Helper.StringLeft(EXCEP.Message, 4000);
+                    resp.ErrorCode = 2;
+                    resp.ErrorMessage = Util.Helper.StringLeft(ex.Message, 4000);
 
-                    return RESP;
+                    return resp;
                 }
 
                 // 5. log insert
                 long procTime = Environment.TickCount - beginTick;
-                FUNCTION.InsertMethodLog(req, RESP, dbManager, procTime, MethodBase.GetCurrentMethod().Name);
+                function.InsertMethodLog(req, resp, dbManager, procTime, MethodBase.GetCurrentMethod().Name);
             }
 
-            // 6. return RESP
+            // 6. return resp
 
-            return RESP;
+            return resp;
         }
 
         public DocCountByCatReportResponse SearchDocCountByCat(IDocRequest req)
@@ -1497,8 +1497,8 @@ namespace Document.Operations
 
             Initialize(req);
 
-            Function FUNCTION = new Function(req.LangCode);
-            DocCountByCatReportResponse RESP = new DocCountByCatReportResponse();
+            Function function = new Function(req.LangCode);
+            DocCountByCatReportResponse resp = new DocCountByCatReportResponse();
 
             // 1. dbManager create
             using (DbManager dbManager = new DbManager())
@@ -1506,34 +1506,34 @@ namespace Document.Operations
                 // 2. Core create
                 try
                 {
-                    Core.Core CORE = new Core.Core(req, dbManager);
+                    Core.Core core = new Core.Core(req, dbManager);
 
                     // 3. Exec func
-                    RESP = CORE.SearchDocCountByCat(req, dbManager);
+                    resp = core.SearchDocCountByCat(req, dbManager);
                 }
-                catch (DocException DOCEXCEP)
+                catch (DocException dex)
                 {
-                    RESP.ErrorCode = DOCEXCEP.ErrCode;
-                    RESP.ErrorMessage = DOCEXCEP.ErrMessage;
+                    resp.ErrorCode = dex.ErrCode;
+                    resp.ErrorMessage = dex.ErrMessage;
 
-                    return RESP;
+                    return resp;
                 }
-                catch (Exception EXCEP)
+                catch (Exception ex)
                 {
-                    RESP.ErrorCode = 2;
-                    RESP.ErrorMessage = Util.Helper.StringLeft(EXCEP.Message, 4000);
+                    resp.ErrorCode = 2;
+                    resp.ErrorMessage = Util.Helper.StringLeft(ex.Message, 4000);
 
-                    return RESP;
+                    return resp;
                 }
 
                 // 5. log insert
                 long procTime = Environment.TickCount - beginTick;
-                FUNCTION.InsertMethodLog(req, RESP, dbManager, procTime, MethodBase.GetCurrentMethod().Name);
+                function.InsertMethodLog(req, resp, dbManager, procTime, MethodBase.GetCurrentMethod().Name);
             }
 
-            // 6. return RESP
+            // 6. return resp
 
-            return RESP;
+            return resp;
         }
 
         public TagGroupResponse GetTagGroupList(IDocRequest req)
@@ -1542,8 +1542,8 @@ namespace Document.Operations
 
             Initialize(req);
 
-            Function FUNCTION = new Function(req.LangCode);
-            TagGroupResponse RESP = new TagGroupResponse();
+            Function function = new Function(req.LangCode);
+            TagGroupResponse resp = new TagGroupResponse();
 
             // 1. dbManager create
             using (DbManager dbManager = new DbManager())
@@ -1551,34 +1551,34 @@ namespace Document.Operations
                 // 2. Core create
                 try
                 {
-                    Core.Core CORE = new Core.Core(req, dbManager);
+                    Core.Core core = new Core.Core(req, dbManager);
 
                     // 3. Exec func
-                    RESP = CORE.GetTagGroupList(req, dbManager);
+                    resp = core.GetTagGroupList(req, dbManager);
                 }
-                catch (DocException DOCEXCEP)
+                catch (DocException dex)
                 {
-                    RESP.ErrorCode = DOCEXCEP.ErrCode;
-                    RESP.ErrorMessage = DOCEXCEP.ErrMessage;
+                    resp.ErrorCode = dex.ErrCode;
+                    resp.ErrorMessage = dex.ErrMessage;
 
-                    return RESP;
+                    return resp;
                 }
-                catch (Exception EXCEP)
+                catch (Exception ex)
                 {
-                    RESP.ErrorCode = 2;
-                    RESP.ErrorMessage = Util.Helper.StringLeft(EXCEP.Message, 4000);
+                    resp.ErrorCode = 2;
+                    resp.ErrorMessage = Util.Helper.StringLeft(ex.Message, 4000);
 
-                    return RESP;
+                    return resp;
                 }
 
                 // 5. log insert
                 long procTime = Environment.TickCount - beginTick;
-                FUNCTION.InsertMethodLog(req, RESP, dbManager, procTime, MethodBase.GetCurrentMethod().Name);
+                function.InsertMethodLog(req, resp, dbManager, procTime, MethodBase.GetCurrentMethod().Name);
             }
 
-            // 6. return RESP
+            // 6. return resp
 
-            return RESP;
+            return resp;
         }
 
         public IDocResponse TagGroupDml(TagGroupRequest req)
@@ -1587,8 +1587,8 @@ namespace Document.Operations
 
             Initialize(req);
 
-            Function FUNCTION = new Function(req.LangCode);
-            IDocResponse RESP = new IDocResponse();
+            Function function = new Function(req.LangCode);
+            IDocResponse resp = new IDocResponse();
 
             // 1. dbManager create
             using (DbManager dbManager = new DbManager())
@@ -1596,34 +1596,34 @@ namespace Document.Operations
                 // 2. Core create
                 try
                 {
-                    Core.Core CORE = new Core.Core(req, dbManager);
+                    Core.Core core = new Core.Core(req, dbManager);
 
                     // 3. Exec func
-                    RESP = CORE.TagGroupDml(req, dbManager);
+                    resp = core.TagGroupDml(req, dbManager);
                 }
-                catch (DocException DOCEXCEP)
+                catch (DocException dex)
                 {
-                    RESP.ErrorCode = DOCEXCEP.ErrCode;
-                    RESP.ErrorMessage = DOCEXCEP.ErrMessage;
+                    resp.ErrorCode = dex.ErrCode;
+                    resp.ErrorMessage = dex.ErrMessage;
 
-                    return RESP;
+                    return resp;
                 }
-                catch (Exception EXCEP)
+                catch (Exception ex)
                 {
-                    RESP.ErrorCode = 2;
-                    RESP.ErrorMessage = Util.Helper.StringLeft(EXCEP.Message, 4000);
+                    resp.ErrorCode = 2;
+                    resp.ErrorMessage = Util.Helper.StringLeft(ex.Message, 4000);
 
-                    return RESP;
+                    return resp;
                 }
 
                 // 5. log insert
                 long procTime = Environment.TickCount - beginTick;
-                FUNCTION.InsertMethodLog(req, RESP, dbManager, procTime, MethodBase.GetCurrentMethod().Name);
+                function.InsertMethodLog(req, resp, dbManager, procTime, MethodBase.GetCurrentMethod().Name);
             }
 
-            // 6. return RESP
+            // 6. return resp
 
-            return RESP;
+            return resp;
         }
 
         public NotificationResponse GetNotificationList(IDocRequest req)
@@ -1632,8 +1632,8 @@ namespace Document.Operations
 
             Initialize(req);
 
-            Function FUNCTION = new Function(req.LangCode);
-            NotificationResponse RESP = new NotificationResponse();
+            Function function = new Function(req.LangCode);
+            NotificationResponse resp = new NotificationResponse();
 
             // 1. dbManager create
             using (DbManager dbManager = new DbManager())
@@ -1641,34 +1641,34 @@ namespace Document.Operations
                 // 2. Core create
                 try
                 {
-                    Core.Core CORE = new Core.Core(req, dbManager);
+                    Core.Core core = new Core.Core(req, dbManager);
 
                     // 3. Exec func
-                    RESP = CORE.GetNotificationList(req, dbManager);
+                    resp = core.GetNotificationList(req, dbManager);
                 }
-                catch (DocException DOCEXCEP)
+                catch (DocException dex)
                 {
-                    RESP.ErrorCode = DOCEXCEP.ErrCode;
-                    RESP.ErrorMessage = DOCEXCEP.ErrMessage;
+                    resp.ErrorCode = dex.ErrCode;
+                    resp.ErrorMessage = dex.ErrMessage;
 
-                    return RESP;
+                    return resp;
                 }
-                catch (Exception EXCEP)
+                catch (Exception ex)
                 {
-                    RESP.ErrorCode = 2;
-                    RESP.ErrorMessage = Util.Helper.StringLeft(EXCEP.Message, 4000);
+                    resp.ErrorCode = 2;
+                    resp.ErrorMessage = Util.Helper.StringLeft(ex.Message, 4000);
 
-                    return RESP;
+                    return resp;
                 }
 
                 // 5. log insert
                 long procTime = Environment.TickCount - beginTick;
-                FUNCTION.InsertMethodLog(req, RESP, dbManager, procTime, MethodBase.GetCurrentMethod().Name);
+                function.InsertMethodLog(req, resp, dbManager, procTime, MethodBase.GetCurrentMethod().Name);
             }
 
-            // 6. return RESP
+            // 6. return resp
 
-            return RESP;
+            return resp;
         }
 
         public IDocResponse NotificationDml(NotificationRequest req)
@@ -1677,8 +1677,8 @@ namespace Document.Operations
 
             Initialize(req);
 
-            Function FUNCTION = new Function(req.LangCode);
-            IDocResponse RESP = new IDocResponse();
+            Function function = new Function(req.LangCode);
+            IDocResponse resp = new IDocResponse();
 
             // 1. dbManager create
             using (DbManager dbManager = new DbManager())
@@ -1686,34 +1686,34 @@ namespace Document.Operations
                 // 2. Core create
                 try
                 {
-                    Core.Core CORE = new Core.Core(req, dbManager);
+                    Core.Core core = new Core.Core(req, dbManager);
 
                     // 3. Exec func
-                    RESP = CORE.NotificationDml(req, dbManager);
+                    resp = core.NotificationDml(req, dbManager);
                 }
-                catch (DocException DOCEXCEP)
+                catch (DocException dex)
                 {
-                    RESP.ErrorCode = DOCEXCEP.ErrCode;
-                    RESP.ErrorMessage = DOCEXCEP.ErrMessage;
+                    resp.ErrorCode = dex.ErrCode;
+                    resp.ErrorMessage = dex.ErrMessage;
 
-                    return RESP;
+                    return resp;
                 }
-                catch (Exception EXCEP)
+                catch (Exception ex)
                 {
-                    RESP.ErrorCode = 2;
-                    RESP.ErrorMessage = Util.Helper.StringLeft(EXCEP.Message, 4000);
+                    resp.ErrorCode = 2;
+                    resp.ErrorMessage = Util.Helper.StringLeft(ex.Message, 4000);
 
-                    return RESP;
+                    return resp;
                 }
 
                 // 5. log insert
                 long procTime = Environment.TickCount - beginTick;
-                FUNCTION.InsertMethodLog(req, RESP, dbManager, procTime, MethodBase.GetCurrentMethod().Name);
+                function.InsertMethodLog(req, resp, dbManager, procTime, MethodBase.GetCurrentMethod().Name);
             }
 
-            // 6. return RESP
+            // 6. return resp
 
-            return RESP;
+            return resp;
         }
 
         public DeptResponse GetDeptList(IDocRequest req)
@@ -1722,8 +1722,8 @@ namespace Document.Operations
 
             Initialize(req);
 
-            Function FUNCTION = new Function(req.LangCode);
-            DeptResponse RESP = new DeptResponse();
+            Function function = new Function(req.LangCode);
+            DeptResponse resp = new DeptResponse();
 
             // 1. dbManager create
             using (DbManager dbManager = new DbManager())
@@ -1731,34 +1731,34 @@ namespace Document.Operations
                 // 2. Core create
                 try
                 {
-                    Core.Core CORE = new Core.Core(req, dbManager);
+                    Core.Core core = new Core.Core(req, dbManager);
 
                     // 3. Exec func
-                    RESP = CORE.GetDeptList(req, dbManager);
+                    resp = core.GetDeptList(req, dbManager);
                 }
-                catch (DocException DOCEXCEP)
+                catch (DocException dex)
                 {
-                    RESP.ErrorCode = DOCEXCEP.ErrCode;
-                    RESP.ErrorMessage = DOCEXCEP.ErrMessage;
+                    resp.ErrorCode = dex.ErrCode;
+                    resp.ErrorMessage = dex.ErrMessage;
 
-                    return RESP;
+                    return resp;
                 }
-                catch (Exception EXCEP)
+                catch (Exception ex)
                 {
-                    RESP.ErrorCode = 2;
-                    RESP.ErrorMessage = Util.Helper.StringLeft(EXCEP.Message, 4000);
+                    resp.ErrorCode = 2;
+                    resp.ErrorMessage = Util.Helper.StringLeft(ex.Message, 4000);
 
-                    return RESP;
+                    return resp;
                 }
 
                 // 5. log insert
                 long procTime = Environment.TickCount - beginTick;
-                FUNCTION.InsertMethodLog(req, RESP, dbManager, procTime, MethodBase.GetCurrentMethod().Name);
+                function.InsertMethodLog(req, resp, dbManager, procTime, MethodBase.GetCurrentMethod().Name);
             }
 
-            // 6. return RESP
+            // 6. return resp
 
-            return RESP;
+            return resp;
         }
 
         public IDocResponse DeptDml(DeptRequest req)
@@ -1767,8 +1767,8 @@ namespace Document.Operations
 
             Initialize(req);
 
-            Function FUNCTION = new Function(req.LangCode);
-            IDocResponse RESP = new IDocResponse();
+            Function function = new Function(req.LangCode);
+            IDocResponse resp = new IDocResponse();
 
             // 1. dbManager create
             using (DbManager dbManager = new DbManager())
@@ -1776,34 +1776,34 @@ namespace Document.Operations
                 // 2. Core create
                 try
                 {
-                    Core.Core CORE = new Core.Core(req, dbManager);
+                    Core.Core core = new Core.Core(req, dbManager);
 
                     // 3. Exec func
-                    RESP = CORE.DeptDml(req, dbManager);
+                    resp = core.DeptDml(req, dbManager);
                 }
-                catch (DocException DOCEXCEP)
+                catch (DocException dex)
                 {
-                    RESP.ErrorCode = DOCEXCEP.ErrCode;
-                    RESP.ErrorMessage = DOCEXCEP.ErrMessage;
+                    resp.ErrorCode = dex.ErrCode;
+                    resp.ErrorMessage = dex.ErrMessage;
 
-                    return RESP;
+                    return resp;
                 }
-                catch (Exception EXCEP)
+                catch (Exception ex)
                 {
-                    RESP.ErrorCode = 2;
-                    RESP.ErrorMessage = Util.Helper.StringLeft(EXCEP.Message, 4000);
+                    resp.ErrorCode = 2;
+                    resp.ErrorMessage = Util.Helper.StringLeft(ex.Message, 4000);
 
-                    return RESP;
+                    return resp;
                 }
 
                 // 5. log insert
                 long procTime = Environment.TickCount - beginTick;
-                FUNCTION.InsertMethodLog(req, RESP, dbManager, procTime, MethodBase.GetCurrentMethod().Name);
+                function.InsertMethodLog(req, resp, dbManager, procTime, MethodBase.GetCurrentMethod().Name);
             }
 
-            // 6. return RESP
+            // 6. return resp
 
-            return RESP;
+            return resp;
         }
 
         public DocDeptRoleResponse GetDeptRoleList(IDocRequest req)
@@ -1812,8 +1812,8 @@ namespace Document.Operations
 
             Initialize(req);
 
-            Function FUNCTION = new Function(req.LangCode);
-            DocDeptRoleResponse RESP = new DocDeptRoleResponse();
+            Function function = new Function(req.LangCode);
+            DocDeptRoleResponse resp = new DocDeptRoleResponse();
 
             // 1. dbManager create
             using (DbManager dbManager = new DbManager())
@@ -1821,34 +1821,34 @@ namespace Document.Operations
                 // 2. Core create
                 try
                 {
-                    Core.Core CORE = new Core.Core(req, dbManager);
+                    Core.Core core = new Core.Core(req, dbManager);
 
                     // 3. Exec func
-                    RESP = CORE.GetDeptRoleList(req, dbManager);
+                    resp = core.GetDeptRoleList(req, dbManager);
                 }
-                catch (DocException DOCEXCEP)
+                catch (DocException dex)
                 {
-                    RESP.ErrorCode = DOCEXCEP.ErrCode;
-                    RESP.ErrorMessage = DOCEXCEP.ErrMessage;
+                    resp.ErrorCode = dex.ErrCode;
+                    resp.ErrorMessage = dex.ErrMessage;
 
-                    return RESP;
+                    return resp;
                 }
-                catch (Exception EXCEP)
+                catch (Exception ex)
                 {
-                    RESP.ErrorCode = 2;
-                    RESP.ErrorMessage = Util.Helper.StringLeft(EXCEP.Message, 4000);
+                    resp.ErrorCode = 2;
+                    resp.ErrorMessage = Util.Helper.StringLeft(ex.Message, 4000);
 
-                    return RESP;
+                    return resp;
                 }
 
                 // 5. log insert
                 long procTime = Environment.TickCount - beginTick;
-                FUNCTION.InsertMethodLog(req, RESP, dbManager, procTime, MethodBase.GetCurrentMethod().Name);
+                function.InsertMethodLog(req, resp, dbManager, procTime, MethodBase.GetCurrentMethod().Name);
             }
 
-            // 6. return RESP
+            // 6. return resp
 
-            return RESP;
+            return resp;
         }
 
         public IDocResponse DeptRoleDml(DocDeptRoleRequest req)
@@ -1857,8 +1857,8 @@ namespace Document.Operations
 
             Initialize(req);
 
-            Function FUNCTION = new Function(req.LangCode);
-            IDocResponse RESP = new IDocResponse();
+            Function function = new Function(req.LangCode);
+            IDocResponse resp = new IDocResponse();
 
             // 1. dbManager create
             using (DbManager dbManager = new DbManager())
@@ -1866,34 +1866,34 @@ namespace Document.Operations
                 // 2. Core create
                 try
                 {
-                    Core.Core CORE = new Core.Core(req, dbManager);
+                    Core.Core core = new Core.Core(req, dbManager);
 
                     // 3. Exec func
-                    RESP = CORE.DeptRoleDml(req, dbManager);
+                    resp = core.DeptRoleDml(req, dbManager);
                 }
-                catch (DocException DOCEXCEP)
+                catch (DocException dex)
                 {
-                    RESP.ErrorCode = DOCEXCEP.ErrCode;
-                    RESP.ErrorMessage = DOCEXCEP.ErrMessage;
+                    resp.ErrorCode = dex.ErrCode;
+                    resp.ErrorMessage = dex.ErrMessage;
 
-                    return RESP;
+                    return resp;
                 }
-                catch (Exception EXCEP)
+                catch (Exception ex)
                 {
-                    RESP.ErrorCode = 2;
-                    RESP.ErrorMessage = Util.Helper.StringLeft(EXCEP.Message, 4000);
+                    resp.ErrorCode = 2;
+                    resp.ErrorMessage = Util.Helper.StringLeft(ex.Message, 4000);
 
-                    return RESP;
+                    return resp;
                 }
 
                 // 5. log insert
                 long procTime = Environment.TickCount - beginTick;
-                FUNCTION.InsertMethodLog(req, RESP, dbManager, procTime, MethodBase.GetCurrentMethod().Name);
+                function.InsertMethodLog(req, resp, dbManager, procTime, MethodBase.GetCurrentMethod().Name);
             }
 
-            // 6. return RESP
+            // 6. return resp
 
-            return RESP;
+            return resp;
         }
 
         public LdapInfoResponse GetLdapInfo(IDocRequest req)
@@ -1902,8 +1902,8 @@ namespace Document.Operations
 
             Initialize(req);
 
-            Function FUNCTION = new Function(req.LangCode);
-            LdapInfoResponse RESP = new LdapInfoResponse();
+            Function function = new Function(req.LangCode);
+            LdapInfoResponse resp = new LdapInfoResponse();
 
             // 1. dbManager create
             using (DbManager dbManager = new DbManager())
@@ -1916,33 +1916,33 @@ namespace Document.Operations
                     }
 
                     // the directory's service account stays here: Function.AuthenticateUser uses it to check the domain password
-                    RESP.LdapPath = FUNCTION.GetValueFromIssConfig(IssCfgVariable.LdapPath, dbManager);
+                    resp.LdapPath = function.GetValueFromIssConfig(IssCfgVariable.LdapPath, dbManager);
                 }
-                catch (DocException DOCEXCEP)
+                catch (DocException dex)
                 {
-                    RESP.ErrorCode = DOCEXCEP.ErrCode;
-                    RESP.ErrorMessage = DOCEXCEP.ErrMessage;
+                    resp.ErrorCode = dex.ErrCode;
+                    resp.ErrorMessage = dex.ErrMessage;
 
-                    return RESP;
+                    return resp;
                 }
-                catch (Exception EXCEP)
+                catch (Exception ex)
                 {
-                    RESP.ErrorCode = 2;
-                    RESP.ErrorMessage = Util.Helper.StringLeft(EXCEP.Message, 4000);
+                    resp.ErrorCode = 2;
+                    resp.ErrorMessage = Util.Helper.StringLeft(ex.Message, 4000);
 
-                    return RESP;
+                    return resp;
                 }
 
                 // 5. log insert
                 long procTime = Environment.TickCount - beginTick;
-                FUNCTION.InsertMethodLog(req, RESP, dbManager, procTime, MethodBase.GetCurrentMethod().Name);
+                function.InsertMethodLog(req, resp, dbManager, procTime, MethodBase.GetCurrentMethod().Name);
             }
 
-            // 6. return RESP
+            // 6. return resp
 
-            RESP.Success = true;
+            resp.Success = true;
 
-            return RESP;
+            return resp;
         }
 
         public DeletedDocListResponse SearchDeletedDoc(IDocRequest req)
@@ -1951,8 +1951,8 @@ namespace Document.Operations
 
             Initialize(req);
 
-            Function FUNCTION = new Function(req.LangCode);
-            DeletedDocListResponse RESP = new DeletedDocListResponse();
+            Function function = new Function(req.LangCode);
+            DeletedDocListResponse resp = new DeletedDocListResponse();
 
             // 1. dbManager create
             using (DbManager dbManager = new DbManager())
@@ -1960,34 +1960,34 @@ namespace Document.Operations
                 // 2. Core create
                 try
                 {
-                    Core.Core CORE = new Core.Core(req, dbManager);
+                    Core.Core core = new Core.Core(req, dbManager);
 
                     // 3. Exec func
-                    RESP = CORE.SearchDeletedDoc(req, dbManager);
+                    resp = core.SearchDeletedDoc(req, dbManager);
                 }
-                catch (DocException DOCEXCEP)
+                catch (DocException dex)
                 {
-                    RESP.ErrorCode = DOCEXCEP.ErrCode;
-                    RESP.ErrorMessage = DOCEXCEP.ErrMessage;
+                    resp.ErrorCode = dex.ErrCode;
+                    resp.ErrorMessage = dex.ErrMessage;
 
-                    return RESP;
+                    return resp;
                 }
-                catch (Exception EXCEP)
+                catch (Exception ex)
                 {
-                    RESP.ErrorCode = 2;
-                    RESP.ErrorMessage = Util.Helper.StringLeft(EXCEP.Message, 4000);
+                    resp.ErrorCode = 2;
+                    resp.ErrorMessage = Util.Helper.StringLeft(ex.Message, 4000);
 
-                    return RESP;
+                    return resp;
                 }
 
                 // 5. log insert
                 long procTime = Environment.TickCount - beginTick;
-                FUNCTION.InsertMethodLog(req, RESP, dbManager, procTime, MethodBase.GetCurrentMethod().Name);
+                function.InsertMethodLog(req, resp, dbManager, procTime, MethodBase.GetCurrentMethod().Name);
             }
 
-            // 6. return RESP
+            // 6. return resp
 
-            return RESP;
+            return resp;
         }
 
         public DeletedDocResponse GetDeletedDocInfo(IDocRequest req)
@@ -1996,8 +1996,8 @@ namespace Document.Operations
 
             Initialize(req);
 
-            Function FUNCTION = new Function(req.LangCode);
-            DeletedDocResponse RESP = new DeletedDocResponse();
+            Function function = new Function(req.LangCode);
+            DeletedDocResponse resp = new DeletedDocResponse();
 
             // 1. dbManager create
             using (DbManager dbManager = new DbManager())
@@ -2005,34 +2005,34 @@ namespace Document.Operations
                 // 2. Core create
                 try
                 {
-                    Core.Core CORE = new Core.Core(req, dbManager);
+                    Core.Core core = new Core.Core(req, dbManager);
 
                     // 3. Exec func
-                    RESP = CORE.GetDeletedDocInfo(req, dbManager);
+                    resp = core.GetDeletedDocInfo(req, dbManager);
                 }
-                catch (DocException DOCEXCEP)
+                catch (DocException dex)
                 {
-                    RESP.ErrorCode = DOCEXCEP.ErrCode;
-                    RESP.ErrorMessage = DOCEXCEP.ErrMessage;
+                    resp.ErrorCode = dex.ErrCode;
+                    resp.ErrorMessage = dex.ErrMessage;
 
-                    return RESP;
+                    return resp;
                 }
-                catch (Exception EXCEP)
+                catch (Exception ex)
                 {
-                    RESP.ErrorCode = 2;
-                    RESP.ErrorMessage = Util.Helper.StringLeft(EXCEP.Message, 4000);
+                    resp.ErrorCode = 2;
+                    resp.ErrorMessage = Util.Helper.StringLeft(ex.Message, 4000);
 
-                    return RESP;
+                    return resp;
                 }
 
                 // 5. log insert
                 long procTime = Environment.TickCount - beginTick;
-                FUNCTION.InsertMethodLog(req, RESP, dbManager, procTime, MethodBase.GetCurrentMethod().Name);
+                function.InsertMethodLog(req, resp, dbManager, procTime, MethodBase.GetCurrentMethod().Name);
             }
 
-            // 6. return RESP
+            // 6. return resp
 
-            return RESP;
+            return resp;
         }
 
         public UpdateFilenameResponse UpdateFilenameWithTag(UpdateFilenameRequest req)
@@ -2041,8 +2041,8 @@ namespace Document.Operations
 
             Initialize(req);
 
-            Function FUNCTION = new Function(req.LangCode);
-            UpdateFilenameResponse RESP = new UpdateFilenameResponse();
+            Function function = new Function(req.LangCode);
+            UpdateFilenameResponse resp = new UpdateFilenameResponse();
 
             // 1. dbManager create
             using (DbManager dbManager = new DbManager())
@@ -2050,34 +2050,34 @@ namespace Document.Operations
                 // 2. Core create
                 try
                 {
-                    Core.Core CORE = new Core.Core(req, dbManager);
+                    Core.Core core = new Core.Core(req, dbManager);
 
                     // 3. Exec func
-                    RESP = CORE.UpdateFilenameWithTag(req, dbManager);
+                    resp = core.UpdateFilenameWithTag(req, dbManager);
                 }
-                catch (DocException DOCEXCEP)
+                catch (DocException dex)
                 {
-                    RESP.ErrorCode = DOCEXCEP.ErrCode;
-                    RESP.ErrorMessage = DOCEXCEP.ErrMessage;
+                    resp.ErrorCode = dex.ErrCode;
+                    resp.ErrorMessage = dex.ErrMessage;
 
-                    return RESP;
+                    return resp;
                 }
-                catch (Exception EXCEP)
+                catch (Exception ex)
                 {
-                    RESP.ErrorCode = 2;
-                    RESP.ErrorMessage = Util.Helper.StringLeft(EXCEP.Message, 4000);
+                    resp.ErrorCode = 2;
+                    resp.ErrorMessage = Util.Helper.StringLeft(ex.Message, 4000);
 
-                    return RESP;
+                    return resp;
                 }
 
                 // 5. log insert
                 long procTime = Environment.TickCount - beginTick;
-                FUNCTION.InsertMethodLog(req, RESP, dbManager, procTime, MethodBase.GetCurrentMethod().Name);
+                function.InsertMethodLog(req, resp, dbManager, procTime, MethodBase.GetCurrentMethod().Name);
             }
 
-            // 6. return RESP
+            // 6. return resp
 
-            return RESP;
+            return resp;
         }
     }
 }
