@@ -27,7 +27,7 @@ namespace Document.Function
 {
     public class Function
     {
-        public Function() : this((string)null) { }
+        public Function() : this(null) { }
 
         public Function(string langCode)
         {
@@ -388,8 +388,8 @@ namespace Document.Function
             }
             catch (Exception ex)
             {
-                IDocRequest bReq = new IDocRequest();
-                this.InsertExceptionLog(ex, bReq, MethodBase.GetCurrentMethod().Name, null, null);
+                IDocRequest req = new IDocRequest();
+                this.InsertExceptionLog(ex, req, MethodBase.GetCurrentMethod().Name, null, null);
             }
         }
 
@@ -531,19 +531,19 @@ namespace Document.Function
         {
             string desc = null;
 
-            if (dmlType == DmlType.Insert.ToString())
+            if (dmlType == DmlType.Insert)
             {
                 desc = LocalizedStrings.save2;
             }
-            else if (dmlType == DmlType.Delete.ToString())
+            else if (dmlType == DmlType.Delete)
             {
                 desc = LocalizedStrings.delete2;
             }
-            else if (dmlType == DmlType.Update.ToString())
+            else if (dmlType == DmlType.Update)
             {
                 desc = LocalizedStrings.update2;
             }
-            else if (dmlType == DmlType.Select.ToString())
+            else if (dmlType == DmlType.Select)
             {
                 desc = LocalizedStrings.read2;
             }
