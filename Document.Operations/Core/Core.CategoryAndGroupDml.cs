@@ -18,7 +18,7 @@ namespace Document.Core
 
         public IDocResponse CategoryDml(DocCategoryRequest req, DbManager dbMan)
         {
-            IDocResponse s = new IDocResponse();
+            IDocResponse res = new IDocResponse();
             Function.Function f = new Document.Function.Function(req.LangCode);
             try
             {
@@ -34,37 +34,37 @@ namespace Document.Core
 
                 if (req.DmlType == DmlType.Insert && dur.AddCategory.Value != 1)
                 {
-                    s.ErrorCode = 1;
-                    s.ErrorMessage = Messages.insufficientPrivileges;
-                    return s;
+                    res.ErrorCode = 1;
+                    res.ErrorMessage = Messages.insufficientPrivileges;
+                    return res;
                 }
 
                 if (req.DmlType == DmlType.Update && dur.UpdateCategory.Value != 1)
                 {
-                    s.ErrorCode = 1;
-                    s.ErrorMessage = Messages.insufficientPrivileges;
-                    return s;
+                    res.ErrorCode = 1;
+                    res.ErrorMessage = Messages.insufficientPrivileges;
+                    return res;
                 }
 
                 if (req.DmlType == DmlType.Delete && dur.DeleteCategory.Value != 1)
                 {
-                    s.ErrorCode = 1;
-                    s.ErrorMessage = Messages.insufficientPrivileges;
-                    return s;
+                    res.ErrorCode = 1;
+                    res.ErrorMessage = Messages.insufficientPrivileges;
+                    return res;
                 }
 
                 if (req.Category == null)
                 {
-                    s.ErrorCode = 1;
-                    s.ErrorMessage = Messages.catMandatory;
-                    return s;
+                    res.ErrorCode = 1;
+                    res.ErrorMessage = Messages.catMandatory;
+                    return res;
                 }
 
                 if (string.IsNullOrEmpty(req.DmlType))
                 {
-                    s.ErrorCode = 1;
-                    s.ErrorMessage = Messages.dmlTypeMandatory;
-                    return s;
+                    res.ErrorCode = 1;
+                    res.ErrorMessage = Messages.dmlTypeMandatory;
+                    return res;
                 }
 
                 Mapping map = new Mapping();
@@ -79,9 +79,9 @@ namespace Document.Core
                 {
                     if(string.IsNullOrEmpty(dbTableObj.Description.Value))
                     {
-                        s.ErrorCode = 1;
-                        s.ErrorMessage = Messages.catNameMandatory;
-                        return s;
+                        res.ErrorCode = 1;
+                        res.ErrorMessage = Messages.catNameMandatory;
+                        return res;
                     }
 
                     dbTableObj.DocCategoryId.Value = f.GetNextValueFromSeq(SeqVariable.DocCategoryId);
@@ -120,9 +120,9 @@ namespace Document.Core
                 {
                     if(dbTableObj.DocCategoryId.Value == null)
                     {
-                        s.ErrorCode = 1;
-                        s.ErrorMessage = Messages.catIdMandatory;
-                        return s;
+                        res.ErrorCode = 1;
+                        res.ErrorMessage = Messages.catIdMandatory;
+                        return res;
                     }
 
                     dbMan.Update(dbTableObj);
@@ -131,9 +131,9 @@ namespace Document.Core
                 {
                     if (dbTableObj.DocCategoryId.Value == null)
                     {
-                        s.ErrorCode = 1;
-                        s.ErrorMessage = Messages.catIdMandatory;
-                        return s;
+                        res.ErrorCode = 1;
+                        res.ErrorMessage = Messages.catIdMandatory;
+                        return res;
                     }
 
                     DOC_VER ver = new DOC_VER();
@@ -142,9 +142,9 @@ namespace Document.Core
                     List<DOC_VER> verList = dbMan.SelectBaseTableList(ver) as List<DOC_VER>;
                     if (verList.Count > 0)
                     {
-                        s.ErrorCode = 1;
-                        s.ErrorMessage = Messages.catNotDeleted;
-                        return s;
+                        res.ErrorCode = 1;
+                        res.ErrorMessage = Messages.catNotDeleted;
+                        return res;
                     }
 
                     DOC_CATEGORY cat = new DOC_CATEGORY();
@@ -153,9 +153,9 @@ namespace Document.Core
                     List<DOC_CATEGORY> catList = dbMan.SelectBaseTableList(cat) as List<DOC_CATEGORY>;
                     if (catList.Count > 0)
                     {
-                        s.ErrorCode = 1;
-                        s.ErrorMessage = Messages.catNotDeleted2;
-                        return s;
+                        res.ErrorCode = 1;
+                        res.ErrorMessage = Messages.catNotDeleted2;
+                        return res;
                     }
 
                     DOC_USER_ROLE du = new DOC_USER_ROLE();
@@ -172,27 +172,27 @@ namespace Document.Core
                 }
                 else
                 {
-                    s.ErrorCode = 1;
-                    s.ErrorMessage = Messages.invalidDmlType;
-                    return s;
+                    res.ErrorCode = 1;
+                    res.ErrorMessage = Messages.invalidDmlType;
+                    return res;
                 }
             }
             catch (DocException de)
             {
-                s.ErrorCode = de.ErrCode;
-                s.ErrorMessage = de.ErrMessage;
-                return s;
+                res.ErrorCode = de.ErrCode;
+                res.ErrorMessage = de.ErrMessage;
+                return res;
             }
             catch (Exception ex)
             {
                 f.InsertExceptionLog(ex, req, MethodBase.GetCurrentMethod().Name);
-                s.ErrorCode = 2;
-                s.ErrorMessage = Messages.generalErrMsg;
-                return s;
+                res.ErrorCode = 2;
+                res.ErrorMessage = Messages.generalErrMsg;
+                return res;
             }
 
-            s.Success = true;
-            return s;
+            res.Success = true;
+            return res;
         }
 
         #endregion
@@ -201,7 +201,7 @@ namespace Document.Core
 
         public IDocResponse UserGroupDml(DocUserGroupRequest req, DbManager dbMan) 
         {
-            IDocResponse s = new IDocResponse();
+            IDocResponse res = new IDocResponse();
             Function.Function f = new Document.Function.Function(req.LangCode);
             try
             {
@@ -209,16 +209,16 @@ namespace Document.Core
 
                 if (req.UserGroup == null)
                 {
-                    s.ErrorCode = 1;
-                    s.ErrorMessage = Messages.userGroupMandatory;
-                    return s;
+                    res.ErrorCode = 1;
+                    res.ErrorMessage = Messages.userGroupMandatory;
+                    return res;
                 }
 
                 if (string.IsNullOrEmpty(req.DmlType))
                 {
-                    s.ErrorCode = 1;
-                    s.ErrorMessage = Messages.dmlTypeMandatory;
-                    return s;
+                    res.ErrorCode = 1;
+                    res.ErrorMessage = Messages.dmlTypeMandatory;
+                    return res;
                 }
 
                 Mapping map = new Mapping();
@@ -244,9 +244,9 @@ namespace Document.Core
                     if (string.IsNullOrEmpty(ugg.GroupName.Value))
                     {
                         dbMan.Rollback();
-                        s.ErrorCode = 1;
-                        s.ErrorMessage = Messages.userGroupNameMandatory;
-                        return s;
+                        res.ErrorCode = 1;
+                        res.ErrorMessage = Messages.userGroupNameMandatory;
+                        return res;
                     }
 
                     ugg.GroupId.Value = f.GetNextValueFromSeq(SeqVariable.DocUserGroupId);
@@ -267,9 +267,9 @@ namespace Document.Core
                     if (ugg.GroupId.Value == null)
                     {
                         dbMan.Rollback();
-                        s.ErrorCode = 1;
-                        s.ErrorMessage = Messages.userGroupIdMandatory;
-                        return s;
+                        res.ErrorCode = 1;
+                        res.ErrorMessage = Messages.userGroupIdMandatory;
+                        return res;
                     }
 
                     OnlyGroupOwnerCanDoControl(req, ugg.GroupId.Value, dbMan);
@@ -277,9 +277,9 @@ namespace Document.Core
                     if (string.IsNullOrEmpty(ugg.GroupName.Value))
                     {
                         dbMan.Rollback();
-                        s.ErrorCode = 1;
-                        s.ErrorMessage = Messages.userGroupNameMandatory;
-                        return s;
+                        res.ErrorCode = 1;
+                        res.ErrorMessage = Messages.userGroupNameMandatory;
+                        return res;
                     }
 
                     DOC_USER_GROUP_USER ugu = new DOC_USER_GROUP_USER();
@@ -304,9 +304,9 @@ namespace Document.Core
                     if (ugg.GroupId.Value == null)
                     {
                         dbMan.Rollback();
-                        s.ErrorCode = 1;
-                        s.ErrorMessage = Messages.userGroupIdMandatory;
-                        return s;
+                        res.ErrorCode = 1;
+                        res.ErrorMessage = Messages.userGroupIdMandatory;
+                        return res;
                     }
 
                     DOC_USER_GROUP_ROLE ugr = new DOC_USER_GROUP_ROLE();
@@ -329,9 +329,9 @@ namespace Document.Core
                 else
                 {
                     dbMan.Rollback();
-                    s.ErrorCode = 1;
-                    s.ErrorMessage = Messages.invalidDmlType;
-                    return s;
+                    res.ErrorCode = 1;
+                    res.ErrorMessage = Messages.invalidDmlType;
+                    return res;
                 }
 
                 dbMan.Commit();
@@ -339,21 +339,21 @@ namespace Document.Core
             catch (DocException DE)
             {
                 dbMan.Rollback();
-                s.ErrorCode = DE.ErrCode;
-                s.ErrorMessage = DE.ErrMessage;
-                return s;
+                res.ErrorCode = DE.ErrCode;
+                res.ErrorMessage = DE.ErrMessage;
+                return res;
             }
             catch (Exception ex)
             {
                 dbMan.Rollback();
                 f.InsertExceptionLog(ex, req, MethodBase.GetCurrentMethod().Name);
-                s.ErrorCode = 2;
-                s.ErrorMessage = Messages.generalErrMsg;
-                return s;
+                res.ErrorCode = 2;
+                res.ErrorMessage = Messages.generalErrMsg;
+                return res;
             }
 
-            s.Success = true;
-            return s;
+            res.Success = true;
+            return res;
         }
 
         #endregion
@@ -362,7 +362,7 @@ namespace Document.Core
 
         public IDocResponse UserRoleDml(DocUserRoleRequest req, DbManager dbMan)
         {
-            IDocResponse s = new IDocResponse();
+            IDocResponse res = new IDocResponse();
             Function.Function f = new Document.Function.Function(req.LangCode);
             try
             {
@@ -371,16 +371,16 @@ namespace Document.Core
 
                 if (req.UserRoleList == null)
                 {
-                    s.ErrorCode = 1;
-                    s.ErrorMessage = Messages.userRoleMandatory;
-                    return s;
+                    res.ErrorCode = 1;
+                    res.ErrorMessage = Messages.userRoleMandatory;
+                    return res;
                 }
 
                 if (req.SearchCriteria.UserId == null)
                 {
-                    s.ErrorCode = 1;
-                    s.ErrorMessage = Messages.userIdMandatory;
-                    return s;
+                    res.ErrorCode = 1;
+                    res.ErrorMessage = Messages.userIdMandatory;
+                    return res;
                 }
 
                 dbMan.BeginTransaction();
@@ -401,9 +401,9 @@ namespace Document.Core
                     if (du.DocCategoryId == null)
                     {
                         dbMan.Rollback();
-                        s.ErrorCode = 1;
-                        s.ErrorMessage = Messages.catIdMandatory;
-                        return s;
+                        res.ErrorCode = 1;
+                        res.ErrorMessage = Messages.catIdMandatory;
+                        return res;
                     }
 
                     if(du.Xread == 1 || du.Xwrite == 1 || du.Xupdate == 1 || du.Xdelete == 1)
@@ -432,21 +432,21 @@ namespace Document.Core
             }
             catch (DocException DE)
             {
-                s.ErrorCode = DE.ErrCode;
-                s.ErrorMessage = DE.ErrMessage;
-                return s;
+                res.ErrorCode = DE.ErrCode;
+                res.ErrorMessage = DE.ErrMessage;
+                return res;
             }
             catch (Exception ex)
             {
                 dbMan.Rollback();
                 f.InsertExceptionLog(ex, req, MethodBase.GetCurrentMethod().Name);
-                s.ErrorCode = 2;
-                s.ErrorMessage = Messages.generalErrMsg;
-                return s;
+                res.ErrorCode = 2;
+                res.ErrorMessage = Messages.generalErrMsg;
+                return res;
             }
 
-            s.Success = true;
-            return s;
+            res.Success = true;
+            return res;
         }
 
         #endregion
@@ -455,7 +455,7 @@ namespace Document.Core
 
         public IDocResponse UserGroupRoleDml(DocUserGroupRoleRequest req, DbManager dbMan)
         {
-            IDocResponse s = new IDocResponse();
+            IDocResponse res = new IDocResponse();
             Function.Function f = new Document.Function.Function(req.LangCode);
             try
             {
@@ -465,16 +465,16 @@ namespace Document.Core
 
                 if (req.GroupRoleList == null)
                 {
-                    s.ErrorCode = 1;
-                    s.ErrorMessage = Messages.userGroupRoleMandatory;
-                    return s;
+                    res.ErrorCode = 1;
+                    res.ErrorMessage = Messages.userGroupRoleMandatory;
+                    return res;
                 }
 
                 if (req.SearchCriteria.UserGroupId == null)
                 {
-                    s.ErrorCode = 1;
-                    s.ErrorMessage = Messages.userGroupIdMandatory;
-                    return s;
+                    res.ErrorCode = 1;
+                    res.ErrorMessage = Messages.userGroupIdMandatory;
+                    return res;
                 }
 
                 dbMan.BeginTransaction();
@@ -495,9 +495,9 @@ namespace Document.Core
                     if (du.DocCategoryId == null)
                     {
                         dbMan.Rollback();
-                        s.ErrorCode = 1;
-                        s.ErrorMessage = Messages.catIdMandatory;
-                        return s;
+                        res.ErrorCode = 1;
+                        res.ErrorMessage = Messages.catIdMandatory;
+                        return res;
                     }
 
                     if (du.Xread == 1 || du.Xwrite == 1 || du.Xupdate == 1 || du.Xdelete == 1)
@@ -526,21 +526,21 @@ namespace Document.Core
             }
             catch (DocException DE)
             {
-                s.ErrorCode = DE.ErrCode;
-                s.ErrorMessage = DE.ErrMessage;
-                return s;
+                res.ErrorCode = DE.ErrCode;
+                res.ErrorMessage = DE.ErrMessage;
+                return res;
             }
             catch (Exception ex)
             {
                 dbMan.Rollback();
                 f.InsertExceptionLog(ex, req, MethodBase.GetCurrentMethod().Name);
-                s.ErrorCode = 2;
-                s.ErrorMessage = Messages.generalErrMsg;
-                return s;
+                res.ErrorCode = 2;
+                res.ErrorMessage = Messages.generalErrMsg;
+                return res;
             }
 
-            s.Success = true;
-            return s;
+            res.Success = true;
+            return res;
         }
 
         #endregion

@@ -311,8 +311,8 @@ namespace Document.Core
         /// </summary>
         public IDocResponse UpdateCustomer(DocCustomerRequest req, DbManager dbMan)
         {
-            IDocResponse s = new IDocResponse();
-            Function.Function y = new Function.Function(req.LangCode);
+            IDocResponse res = new IDocResponse();
+            Function.Function func = new Function.Function(req.LangCode);
 
             try
             {
@@ -320,21 +320,21 @@ namespace Document.Core
 
                 if (req.Customer == null)
                 {
-                    s.ErrorCode = 1;
-                    s.ErrorMessage = Messages.customerMandatory;
-                    return s;
+                    res.ErrorCode = 1;
+                    res.ErrorMessage = Messages.customerMandatory;
+                    return res;
                 }
                 if (string.IsNullOrEmpty(req.Customer.EMail))
                 {
-                    s.ErrorCode = 1;
-                    s.ErrorMessage = Messages.emailMandatory;
-                    return s;
+                    res.ErrorCode = 1;
+                    res.ErrorMessage = Messages.emailMandatory;
+                    return res;
                 }
                 if (!Helper.IsValidEmail(req.Customer.EMail))
                 {
-                    s.ErrorCode = 1;
-                    s.ErrorMessage = Messages.invalidEmail;
-                    return s;
+                    res.ErrorCode = 1;
+                    res.ErrorMessage = Messages.invalidEmail;
+                    return res;
                 }
 
                 dbMan.BeginTransaction();
@@ -353,9 +353,9 @@ namespace Document.Core
                     if (dt.Rows.Count > 0)
                     {
                         dbMan.Rollback();
-                        s.ErrorCode = 1;
-                        s.ErrorMessage = Messages.emailInUse;
-                        return s;
+                        res.ErrorCode = 1;
+                        res.ErrorMessage = Messages.emailInUse;
+                        return res;
                     }
                 }
 
@@ -382,20 +382,20 @@ namespace Document.Core
             }
             catch (DocException de)
             {
-                s.ErrorCode = de.ErrCode;
-                s.ErrorMessage = de.ErrMessage;
-                return s;
+                res.ErrorCode = de.ErrCode;
+                res.ErrorMessage = de.ErrMessage;
+                return res;
             }
             catch (Exception ex)
             {
                 dbMan.Rollback();
-                y.InsertExceptionLog(ex, req, MethodBase.GetCurrentMethod().Name, null, null);
-                s.ErrorCode = 2;
-                s.ErrorMessage = Messages.generalErrMsg;
-                return s;
+                func.InsertExceptionLog(ex, req, MethodBase.GetCurrentMethod().Name, null, null);
+                res.ErrorCode = 2;
+                res.ErrorMessage = Messages.generalErrMsg;
+                return res;
             }
-            s.Success = true;
-            return s;
+            res.Success = true;
+            return res;
         }
 
         /// <summary>
@@ -403,8 +403,8 @@ namespace Document.Core
         /// </summary>
         public DocAddressBookResponse GetAddressList(IDocRequest req, DbManager dbMan)
         {
-            DocAddressBookResponse s = new DocAddressBookResponse();
-            Function.Function y = new Function.Function(req.LangCode);
+            DocAddressBookResponse res = new DocAddressBookResponse();
+            Function.Function func = new Function.Function(req.LangCode);
             List<DocAddressBook> addressList = new List<DocAddressBook>();
             Mapping mapp = new Mapping();
 
@@ -424,23 +424,23 @@ namespace Document.Core
                     addressList.Add(adb);
                 }
 
-                s.AddressList = addressList;
+                res.AddressList = addressList;
             }
             catch (DocException de)
             {
-                s.ErrorCode = de.ErrCode;
-                s.ErrorMessage = de.ErrMessage;
-                return s;
+                res.ErrorCode = de.ErrCode;
+                res.ErrorMessage = de.ErrMessage;
+                return res;
             }
             catch (Exception ex)
             {
-                y.InsertExceptionLog(ex, req, MethodBase.GetCurrentMethod().Name, null, null);
-                s.ErrorCode = 2;
-                s.ErrorMessage = Messages.generalErrMsg;
-                return s;
+                func.InsertExceptionLog(ex, req, MethodBase.GetCurrentMethod().Name, null, null);
+                res.ErrorCode = 2;
+                res.ErrorMessage = Messages.generalErrMsg;
+                return res;
             }
-            s.Success = true;
-            return s;
+            res.Success = true;
+            return res;
         }
 
         private void AddGroupExtRole(DocUserExtRole extRole, long? userId, DbManager dbMan)
