@@ -491,12 +491,12 @@ namespace Document.Core
                 where.DocNotificationId.WhereValue = req.SearchCriteria.NotificationId;
                 where.NotificationTypeId.WhereValue = req.SearchCriteria.NotificationTypeId;
                 where.CustomerId.WhereValue = req.CustomerId;
-                List<DOC_NOTIFICATION> bol = new List<DOC_NOTIFICATION>();
-                bol = (List<DOC_NOTIFICATION>)dbMan.SelectBaseTableList(where);
-                foreach (DOC_NOTIFICATION notOfc in bol)
+                List<DOC_NOTIFICATION> notificationList = new List<DOC_NOTIFICATION>();
+                notificationList = (List<DOC_NOTIFICATION>)dbMan.SelectBaseTableList(where);
+                foreach (DOC_NOTIFICATION notification in notificationList)
                 {
                     DocNotification item = new DocNotification();
-                    mpp.BaseTableToObject(notOfc, item);
+                    mpp.BaseTableToObject(notification, item);
                     rows.Add(item);
                 }
                 ret.List = rows;

@@ -332,7 +332,7 @@ namespace Document.Core
             long tickStart = Environment.TickCount;
             DocResponse res = new DocResponse();
             Function.Function fn = new Function.Function(req.LangCode);
-            var docId = (long?)null;
+            var previousDocVerId = (long?)null;
             var maxDocVerId = (long?)null;
             DOC_VER objDocVer = new DOC_VER();
             long fileSize = 0;
@@ -405,10 +405,10 @@ namespace Document.Core
                 }
                 else if (dt.Rows.Count > 1)
                 {
-                    docId = Convert.ToInt64(dt.Rows[1][0]);
+                    previousDocVerId = Convert.ToInt64(dt.Rows[1][0]);
                     DOC doc = new DOC();
                     doc.DocId.WhereValue = req.SearchCriteria.DocId.Value;
-                    doc.DocVerId.Value = docId;
+                    doc.DocVerId.Value = previousDocVerId;
                     dbMan.Update(doc);
                 }
 

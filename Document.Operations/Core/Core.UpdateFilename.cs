@@ -11,7 +11,7 @@ namespace Document.Core
     {
         public UpdateFilenameResponse UpdateFilenameWithTag(UpdateFilenameRequest req, DbManager dbMan)
         {
-            Document.Function.Function comp = new Document.Function.Function(req.LangCode);
+            Document.Function.Function func = new Document.Function.Function(req.LangCode);
             UpdateFilenameResponse res = new UpdateFilenameResponse();
             List<DocVer> docVers = new List<DocVer>();
 
@@ -102,7 +102,7 @@ namespace Document.Core
             catch (Exception ex)
             {
 
-                ((Document.Function.Function)comp).InsertExceptionLog(ex, req, MethodBase.GetCurrentMethod().Name, null, null);
+                ((Document.Function.Function)func).InsertExceptionLog(ex, req, MethodBase.GetCurrentMethod().Name, null, null);
 
                 res.ErrorCode = 2;
                 res.ErrorMessage = Messages.generalErrMsg;

@@ -267,7 +267,7 @@ namespace Document.Core
 
       public DocResponse GetDocInfo(IDocRequest req, DbManager dbMan)
       {
-         long iresStartTime = Environment.TickCount;
+         long startTime = Environment.TickCount;
          DocResponse resp = new DocResponse();
          Mapping mapping = new Mapping();
          DOC_VER doc_ver = new DOC_VER();
@@ -340,7 +340,7 @@ namespace Document.Core
 
             resp.Doc = selleRen;
 
-            long duration = Environment.TickCount - iresStartTime;
+            long duration = Environment.TickCount - startTime;
 
             DOC_ACCESS_LOG dal;
 
@@ -383,7 +383,7 @@ namespace Document.Core
 
       public DeletedDocResponse GetDeletedDocInfo(IDocRequest req, DbManager dbMan)
       {
-         long iresStartTime = Environment.TickCount;
+         long startTime = Environment.TickCount;
          DeletedDocResponse resp = new DeletedDocResponse();
          Mapping mapping = new Mapping();
          DOC_DELETED doc_deleted = new DOC_DELETED();
@@ -468,7 +468,7 @@ namespace Document.Core
 
             resp.Doc = selleRen;
 
-            long duration = Environment.TickCount - iresStartTime;
+            long duration = Environment.TickCount - startTime;
 
             DOC_ACCESS_LOG dal;
 
