@@ -74,7 +74,7 @@ namespace Document.Core
                 }
                 DOC_CATEGORY category = new DOC_CATEGORY();
                 category.CustomerId.WhereValue = req.CustomerId;
-                category.DocCategoryId.WhereValue = (long)doc.DocCategoryId;
+                category.DocCategoryId.WhereValue = doc.DocCategoryId;
                 category = (DOC_CATEGORY)dbMan.SelectBaseTable(category);
                 if (category == null)
                 {
@@ -267,7 +267,7 @@ namespace Document.Core
                     res.ErrorMessage = Messages.fileSizeLimit + ": " + FileSystemManager.ConvertByteToStr((long)category.MaxFileSize.Value);
                     return res;
                 }
-                fnc.UserRoleControl(req, (long)req.Doc.DocCategoryId, DmlType.Insert, dbMan);
+                fnc.UserRoleControl(req, req.Doc.DocCategoryId, DmlType.Insert, dbMan);
                 if (category.FileSave.Value != 1)
                 {
                     res.ErrorCode = 1;
@@ -356,7 +356,7 @@ namespace Document.Core
                                     WHERE Doc.DOC_ID=Ver.DOC_ID
                                       AND Doc.DOC_VER_ID=Ver.DOC_VER_ID
                                       AND Doc.DOC_ID=@prm1";
-                    DbParameter prm1 = dbMan.GetNewDbParameter("prm1", (long)doc.DocId, DbType.Int64);
+                    DbParameter prm1 = dbMan.GetNewDbParameter("prm1", doc.DocId, DbType.Int64);
                     dtDoc = dbMan.ExecuteDataTable(sql, prm1);
                     if (dtDoc.Rows.Count == 0)
                     {

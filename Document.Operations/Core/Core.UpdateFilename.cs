@@ -102,7 +102,7 @@ namespace Document.Core
             catch (Exception ex)
             {
 
-                ((Document.Function.Function)func).InsertExceptionLog(ex, req, MethodBase.GetCurrentMethod().Name, null, null);
+                func.InsertExceptionLog(ex, req, MethodBase.GetCurrentMethod().Name, null, null);
 
                 res.ErrorCode = 2;
                 res.ErrorMessage = Messages.generalErrMsg;

@@ -368,12 +368,12 @@ namespace Document.Core
                 oCustomer = (DOC_CUSTOMER)dbMan.SelectBaseTable(oCustomer);
 
                 oCustomer.CustomerId.WhereValue = req.CustomerId;
-                oCustomer.CompanyName.Value = ((DocCustomer)req.Customer).CompanyName;
-                oCustomer.TaxOffice.Value = ((DocCustomer)req.Customer).TaxOffice;
-                oCustomer.TaxNumber.Value = ((DocCustomer)req.Customer).TaxNumber;
-                oCustomer.TradeRegNum.Value = ((DocCustomer)req.Customer).TradeRegNum;
-                oCustomer.TcKn.Value = ((DocCustomer)req.Customer).TcKn;
-                oCustomer.InvoiceAddress.Value = ((DocCustomer)req.Customer).InvoiceAddress;
+                oCustomer.CompanyName.Value = req.Customer.CompanyName;
+                oCustomer.TaxOffice.Value = req.Customer.TaxOffice;
+                oCustomer.TaxNumber.Value = req.Customer.TaxNumber;
+                oCustomer.TradeRegNum.Value = req.Customer.TradeRegNum;
+                oCustomer.TcKn.Value = req.Customer.TcKn;
+                oCustomer.InvoiceAddress.Value = req.Customer.InvoiceAddress;
 
                 dbMan.Update(oUser);
                 dbMan.Update(oCustomer);
