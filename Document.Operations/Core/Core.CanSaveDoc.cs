@@ -386,8 +386,7 @@ namespace Document.Core
                 }
                 else
                 {
-                    string wantVariable = IssCfgVariable.DocTempPath;
-                    string DocTempPath = fnc.GetValueFromIssConfig(wantVariable, dbMan).ToString();
+                    string DocTempPath = fnc.GetValueFromIssConfig(IssCfgVariable.DocTempPath, dbMan).ToString();
                     string path = Path.Combine(DocTempPath, doc.TempFilePath);
                     if (!IsInsideFolder(DocTempPath, path))
                     {

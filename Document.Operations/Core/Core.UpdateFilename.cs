@@ -17,8 +17,7 @@ namespace Document.Core
 
             try
             {
-                List<long?> docVerIdList = req.DocVerIdList;
-                foreach (long? docVerId in docVerIdList)
+                foreach (long? docVerId in req.DocVerIdList)
                 {
                     long startTicks = System.Environment.TickCount;
                     DOC_VER docVer = new DOC_VER();
