@@ -344,9 +344,7 @@ namespace Document.Core
                 msg.Attachments.Dispose();
                 msg.Dispose();
             }
-            #region
             res.Success = true;
-            #endregion
             return res;
         }
         #endregion
@@ -497,9 +495,7 @@ namespace Document.Core
                 res.ErrorMessage = Messages.generalErrMsg;
                 return res;
             }
-            #region
             res.Success = true;
-            #endregion
             return res;
         }
 
