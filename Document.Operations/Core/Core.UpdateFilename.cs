@@ -11,14 +11,13 @@ namespace Document.Core
     {
         public UpdateFilenameResponse UpdateFilenameWithTag(UpdateFilenameRequest req, DbManager dbMan)
         {
-            Document.Function.Function comp = new Document.Function.Function(req.LangCode);
+            Document.Function.Function func = new Document.Function.Function(req.LangCode);
             UpdateFilenameResponse res = new UpdateFilenameResponse();
             List<DocVer> docVers = new List<DocVer>();
 
             try
             {
-                List<long?> docVerIdList = req.DocVerIdList;
-                foreach (long? docVerId in docVerIdList)
+                foreach (long? docVerId in req.DocVerIdList)
                 {
                     long startTicks = System.Environment.TickCount;
                     DOC_VER docVer = new DOC_VER();
@@ -102,7 +101,7 @@ namespace Document.Core
             catch (Exception ex)
             {
 
-                ((Document.Function.Function)comp).InsertExceptionLog(ex, req, MethodBase.GetCurrentMethod().Name, null, null);
+                func.InsertExceptionLog(ex, req, MethodBase.GetCurrentMethod().Name, null, null);
 
                 res.ErrorCode = 2;
                 res.ErrorMessage = Messages.generalErrMsg;
